@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class TimeScaleIrrelKeyEventDetector : MonoBehaviour
+{
+    public delegate void OnKeyDown(KeyCode keyDown);
+    
+    /// <summary>
+    /// Listeners attach here with += and receive the pressed key code.
+    /// </summary>
+    public OnKeyDown keyDown;
+    
+    void Update ()
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Editor marker that stores one timing value.
+/// </summary>
+public class UPathTime : MonoBehaviour
+{
+    public float time;
+
+
+}
