@@ -1,0 +1,13 @@
+using UnityEngine;
+
+// The game's systems, created at start by the boot component and kept for the game's life.
+public class GameSystem : Singleton<GameSystem>
+{
+    public EngineFramework mEngineFramework;
+
+    public void Init(EngineFramework framework)
+    {
+        mEngineFramework = framework;
+        Debug.Log("Game started");
+    }
+}
