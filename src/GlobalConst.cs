@@ -1,0 +1,12 @@
+using UnityEngine;
+
+// Settings shared across the game.
+public static class GlobalConst
+{
+    // Tables are read from their text form; a few have no XML reader.
+    public static bool IS_READ_TXT_CONFIG = true;
+    // The "all hedgings" attribute id of the RoleBase table.
+    public const uint ALL_HEDGING_ID = 0;
+    public static string PersistentDataPath { get { return Application.persistentDataPath; } }
+    public static string GamePlatPath = "Game";
+}
