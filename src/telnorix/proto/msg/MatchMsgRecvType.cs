@@ -1,0 +1,8 @@
+namespace telnorix.proto.msg
+{
+  [global::ProtoBuf.ProtoContract(Name=@"MatchMsgRecvType")]
+  public enum MatchMsgRecvType
+  {
+  }
+
+}

@@ -1,0 +1,11 @@
+namespace telnorix.proto.msg
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"MultiAwardList")]
+  public class MultiAwardList : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}

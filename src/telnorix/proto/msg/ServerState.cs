@@ -1,0 +1,8 @@
+namespace telnorix.proto.msg
+{
+  [global::ProtoBuf.ProtoContract(Name=@"ServerState")]
+  public enum ServerState
+  {
+  }
+
+}

@@ -1,0 +1,34 @@
+namespace telnorix.proto.msg
+{
+  [global::ProtoBuf.ProtoContract(Name=@"TraceType")]
+  public enum TraceType
+  {
+    [global::ProtoBuf.ProtoEnum(Name=@"RandomSeed", Value=1)]
+    RandomSeed = 1,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"AccIDSeq", Value=2)]
+    AccIDSeq = 2,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"OpeningShowIndex", Value=3)]
+    OpeningShowIndex = 3,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"TurnInput", Value=4)]
+    TurnInput = 4,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"AccountOffline", Value=5)]
+    AccountOffline = 5,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"AccountReconnect", Value=6)]
+    AccountReconnect = 6,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"HedgingCalc", Value=7)]
+    HedgingCalc = 7,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"DunkRate1", Value=8)]
+    DunkRate1 = 8,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"ExitGameResp", Value=9)]
+    ExitGameResp = 9
+  }
+
+}
