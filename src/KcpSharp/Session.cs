@@ -60,6 +60,7 @@ namespace KcpSharp
             set
             {
                 mRcp.m_convId = value;
+                mKcp.conv = value;
                 mConvId = value;
             }
         }
@@ -113,7 +114,7 @@ namespace KcpSharp
             mKcpSwitchQueue = new SwitchQueue<ArraySegment<byte>>();
             mRcpSwitchQueue = new SwitchQueue<ArraySegment<byte>>();
 
-            mKcp = new KCP((uint)mConvId, delegate (byte[] buf, int len) {
+            mKcp = new KCP(mConvId, delegate (byte[] buf, int len) {
                 if (buf.Length > len)
                 {
                     buf[len] = s_PacketTypeKcp;
@@ -127,8 +128,10 @@ namespace KcpSharp
             });
 
             mRcp = new RcpEx(mConvId, delegate (byte[] buf, int len) {
-                if (buf.Length >= len)
+                if (buf.Length > len)
                 {
+                    buf[len] = s_PacketTypeRcp;
+                    ++len;
                     mSocket.Send(mRemoteEndpoint, new ArraySegment<byte>(buf, 0, len));
                 }
                 else
@@ -223,7 +226,7 @@ namespace KcpSharp
                 int i = 0;
                 for (; i != segs.Count; ++i)
                 {
-                    unitedInfo.AddRange(segs[i].Array);
+                    unitedInfo.AddRange(segs[i]);
                 }
                 ArraySegment<byte> rcpSeg = new ArraySegment<byte>(unitedInfo.ToArray());
                 mRcp.Send(mManager.LastFrameTime, rcpSeg);
@@ -349,12 +352,12 @@ namespace KcpSharp
 
         void ProcessReceiveQueue(uint time, ref SwitchQueue<ArraySegment<byte>> switchQueue, ref bool needUpdate, bool bRcp = false)
         {
-            mLastRecvTime = time;
             // switch receive queue
             switchQueue.Switch();
 
             if (!switchQueue.Empty())
             {
+                mLastRecvTime = time;
                 if (!IsEstablished)
                 {
                     mStatus |= Status.ESTABLISHED;

@@ -96,7 +96,8 @@ namespace KcpSharp
             {
                 return;
             }
-            byte type = Convert.ToByte('R');
+            byte type = Utils.LastOfSegment(seg);
+            seg = new ArraySegment<byte>(seg.Array, seg.Offset, seg.Count - 1);
             ulong conv = Session.DecodeConv(type, seg);
             ulong origConv = conv >> 32;
 
@@ -187,6 +188,7 @@ namespace KcpSharp
             {
                 if (lazyUpdate)
                 {
+                    session.LazyUpdate(time);
                 }
                 session.Update(time);
             }

@@ -1,3 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using KcpSharp;
 using Xunit;
 
 namespace Game.Tests
@@ -16,6 +22,163 @@ namespace Game.Tests
             Assert.Equal(1000u, calc.NextRto(990));
             calc.Update(0);
             Assert.True(calc.Rto >= 30);
+        }
+
+        // A one-way path that loses every third datagram and hands the rest on in reverse order each tick.
+        class LossyPath
+        {
+            List<byte[]> mInFlight = new List<byte[]>();
+            int mCount;
+
+            public void Put(byte[] buf, int len)
+            {
+                if (++mCount % 3 != 0)
+                {
+                    byte[] copy = new byte[len];
+                    Buffer.BlockCopy(buf, 0, copy, 0, len);
+                    mInFlight.Add(copy);
+                }
+            }
+
+            public void Deliver(Action<byte[]> input)
+            {
+                List<byte[]> batch = mInFlight;
+                mInFlight = new List<byte[]>();
+                for (int i = batch.Count - 1; i >= 0; --i)
+                {
+                    input(batch[i]);
+                }
+            }
+        }
+
+        static byte[] Message(int i)
+        {
+            // every seventh message needs several datagrams
+            byte[] data = new byte[i % 7 == 0 ? 3000 + i : 10 + i];
+            for (int k = 0; k < data.Length; ++k)
+            {
+                data[k] = (byte)(i + k);
+            }
+            return data;
+        }
+
+        [Fact]
+        public void KcpDeliversInOrderOverLossyReorderingPath()
+        {
+            LossyPath ab = new LossyPath(), ba = new LossyPath();
+            KCP a = new KCP(5, ab.Put), b = new KCP(5, ba.Put);
+            a.NoDelay(1, 10, 2, 1);
+            b.NoDelay(1, 10, 2, 1);
+            for (int i = 0; i < 40; ++i)
+            {
+                Assert.Equal(0, a.Send(Message(i), 0, Message(i).Length));
+            }
+            List<byte[]> got = new List<byte[]>();
+            for (uint t = 0; t < 20000 && got.Count < 40; t += 10)
+            {
+                a.Update(t);
+                b.Update(t);
+                ab.Deliver(d => b.Input(d, 0, d.Length));
+                ba.Deliver(d => a.Input(d, 0, d.Length));
+                while (b.PeekSize() > 0)
+                {
+                    byte[] m = new byte[b.PeekSize()];
+                    Assert.Equal(m.Length, b.Recv(new ArraySegment<byte>(m)));
+                    got.Add(m);
+                }
+            }
+            Assert.Equal(40, got.Count);
+            for (int i = 0; i < 40; ++i)
+            {
+                Assert.Equal(Message(i), got[i]);
+            }
+        }
+
+        [Fact]
+        public void RcpDeliversInOrderOverLossyReorderingPath()
+        {
+            LossyPath ab = new LossyPath(), ba = new LossyPath();
+            RcpEx a = new RcpEx(5, ab.Put), b = new RcpEx(5, ba.Put);
+            for (int i = 0; i < 40; ++i)
+            {
+                a.Send(0, new ArraySegment<byte>(Message(i)));
+            }
+            List<byte[]> got = new List<byte[]>();
+            for (uint t = 0; t < 20000 && got.Count < 40; t += 10)
+            {
+                a.Update(t);
+                b.Update(t);
+                ab.Deliver(d => b.Input(d, 0, d.Length, null));
+                ba.Deliver(d => a.Input(d, 0, d.Length, null));
+                while (b.PeekSize() > 0)
+                {
+                    byte[] m = new byte[b.PeekSize()];
+                    Assert.Equal(m.Length, b.Recv(new ArraySegment<byte>(m)));
+                    got.Add(m);
+                }
+            }
+            Assert.Equal(40, got.Count);
+            for (int i = 0; i < 40; ++i)
+            {
+                Assert.Equal(Message(i), got[i]);
+            }
+        }
+
+        static int FreePort()
+        {
+            using (Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+            {
+                s.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+                return ((IPEndPoint)s.LocalEndPoint).Port;
+            }
+        }
+
+        [Fact]
+        public void SessionPairTalksBothWaysOverUdpThenDropsTheSilentPeer()
+        {
+            int portA = FreePort(), portB = FreePort();
+            ThreadDgramSocket socketA = new ThreadDgramSocket(portA);
+            ThreadDgramSocketEx socketB = new ThreadDgramSocketEx(portB);
+            try
+            {
+                SessionManager managerA = new SessionManager(), managerB = new SessionManager();
+                managerA.Attach(socketA);
+                managerB.Attach(socketB);
+                ulong conv = 7UL << 32;
+                Session a = managerA.CreateSession(socketA, new IPEndPoint(IPAddress.Loopback, portB), conv);
+                Session b = managerB.CreateSession(socketB, new IPEndPoint(IPAddress.Loopback, portA), conv);
+                string atB = null, atA = null;
+                bool disconnected = false;
+                b.EventPacketReceived += s => atB = Utils.GetString(s.Receive());
+                a.EventPacketReceivedRcp += s => atA = Utils.GetString(s.Receive(true));
+                a.EventDisconnected += s => disconnected = true;
+                a.Send(Utils.GetSegment("ping"));
+                b.Send(Utils.GetSegment("pong"), true);
+                DateTime end = DateTime.UtcNow.AddSeconds(5);
+                while ((atA == null || atB == null) && DateTime.UtcNow < end)
+                {
+                    managerA.Update();
+                    managerB.Update();
+                    Thread.Sleep(1);
+                }
+                Assert.Equal("ping", atB);
+                Assert.Equal("pong", atA);
+                Assert.True(a.IsEstablished);
+
+                socketB.Close();
+                uint now = Utils.TickSinceStartup32();
+                for (uint t = now; !disconnected && t < now + 20000; t += 250)
+                {
+                    managerA.Update(t);
+                }
+                Assert.True(disconnected);
+                Assert.True(a.IsClosed);
+            }
+            finally
+            {
+                socketA.Close();
+                socketB.Close();
+            }
         }
     }
 }
