@@ -83,6 +83,13 @@ namespace UnityEngine
         public void LookAt(Transform target) { LookAt(target.position); }
         public void Translate(Vector3 d) { localPosition += d; }
         public void Rotate(Vector3 euler) { localRotation = localRotation * Quaternion.Euler(euler); }
+        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
+        public void Rotate(Vector3 axis, float angle, Space relativeTo)
+        {
+            Quaternion q = Quaternion.AngleAxis(angle, axis);
+            if (relativeTo == Space.World) rotation = q * rotation;
+            else localRotation = localRotation * q;
+        }
 
         internal void CopyPose(Transform from)
         {
