@@ -142,7 +142,7 @@ public class ThirdPartManager
         }
         else
         {
-            Debug.LogErrorFormat("Parse firedate error for {0},id:{1}", firedate, pushId);
+            Debug.LogErrorFormat("Parse firedate error for {0},id:{1}", timeStr, pushId);
         }
     }
 

@@ -381,20 +381,4 @@ namespace UnityEngine
         public AssetBundle assetBundle { get { return path == null ? null : AssetBundle.LoadFromFile(path); } }
         public void Dispose() { }
     }
-
-    // There is no Java VM: calls go nowhere, and a static object field gives a blank object.
-    public class AndroidJavaObject : IDisposable
-    {
-        public AndroidJavaObject(string className, params object[] args) { }
-        public void Call(string methodName, params object[] args) { }
-        public T GetStatic<T>(string fieldName)
-        {
-            return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(fieldName) : default(T);
-        }
-        public void Dispose() { }
-    }
-    public class AndroidJavaClass : AndroidJavaObject
-    {
-        public AndroidJavaClass(string className) : base(className) { }
-    }
 }

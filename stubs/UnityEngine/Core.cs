@@ -192,20 +192,22 @@ namespace UnityEngine
         public TouchPhase phase;
     }
 
-    // Fed by the typed "key" lines: a key is down for one frame.
+    // Fed by the typed "key" lines: a key is down for one frame; a typed "click" is a touch that ends in that frame.
     public static class Input
     {
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
+        static readonly List<Touch> touches = new List<Touch>();
         internal static void Press(KeyCode key) { down.Add(key); }
-        internal static void EndFrame() { down.Clear(); }
+        internal static void Touch(Vector2 position) { touches.Add(new Touch { position = position, phase = TouchPhase.Ended }); }
+        internal static void EndFrame() { down.Clear(); touches.Clear(); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
         public static bool GetKey(KeyCode key) { return down.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return false; }
         public static bool GetMouseButton(int button) { return down.Contains(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonDown(int button) { return down.Contains(KeyCode.Mouse0 + button); }
         public static Vector3 mousePosition { get { return Vector3.zero; } }
-        public static int touchCount { get { return 0; } }
-        public static Touch GetTouch(int index) { throw new ArgumentOutOfRangeException("index"); }
+        public static int touchCount { get { return touches.Count; } }
+        public static Touch GetTouch(int index) { return touches[index]; }
     }
 
     public static class Screen

@@ -80,12 +80,25 @@ namespace UnityEngine
                 case "click":
                     GameObject target = GameObject.Find(arg);
                     if (target == null) Console.WriteLine("no active object at " + arg);
-                    else { target.SendMessage("OnClick"); RunFrame(); }
+                    else { Input.Touch(ScreenPoint(target)); target.SendMessage("OnClick"); RunFrame(); }
+                    break;
+                case "drag":
+                    string[] parts = arg.Split(' ');
+                    GameObject dragged = parts.Length == 3 ? GameObject.Find(parts[0]) : null;
+                    if (dragged == null) Console.WriteLine("no active object at " + arg);
+                    else { dragged.SendMessage("OnDrag", new Vector2(Number(parts[1]), Number(parts[2]))); RunFrame(); }
                     break;
                 case "add":
                     Type type = FindType(arg);
                     if (type == null || !typeof(Component).IsAssignableFrom(type)) Console.WriteLine("no component named " + arg);
-                    else { new GameObject(arg).AddComponent(type); Console.WriteLine("added " + arg); }
+                    else
+                    {
+                        // The designer's art is not in the project: the parts the component looks up are made blank.
+                        GameObject go = new GameObject(arg);
+                        go.placeholder = true;
+                        go.AddComponent(type);
+                        Console.WriteLine("added " + arg);
+                    }
                     break;
                 case "quit": Application.Quit(); break;
                 default:
@@ -98,6 +111,23 @@ namespace UnityEngine
 
         // Typed lines that later parts of the player answer (for example "lua").
         public static readonly Dictionary<string, Action<string>> commands = new Dictionary<string, Action<string>>();
+
+        static float Number(string s)
+        {
+            float f;
+            return float.TryParse(s, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out f) ? f : 0f;
+        }
+
+        // Where a touch on the object lands: through the camera beside it under its root (a UI root holds its
+        // camera), else the main camera, else the middle of the screen.
+        static Vector2 ScreenPoint(GameObject go)
+        {
+            Camera cam = go.transform.root.GetComponentInChildren<Camera>();
+            if (cam == null) cam = Camera.main;
+            if (cam == null) return new Vector2(Screen.width / 2, Screen.height / 2);
+            Vector3 p = cam.WorldToScreenPoint(go.transform.position);
+            return new Vector2(p.x, p.y);
+        }
 
         static Type FindType(string name)
         {

@@ -1,0 +1,193 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // What the game printed while an action ran.
+    public static class Printed
+    {
+        public static string By(Action action)
+        {
+            TextWriter old = Console.Out;
+            StringWriter sw = new StringWriter();
+            Console.SetOut(sw);
+            try { action(); }
+            finally { Console.SetOut(old); }
+            return sw.ToString();
+        }
+    }
+
+    public class UiTests
+    {
+        // As the typed "add" places a component: on blank art whose parts are made when looked up.
+        static T Add<T>() where T : Component
+        {
+            UnityPlayer.Execute("add " + typeof(T).Name);
+            return GameObject.Find(typeof(T).Name).GetComponent<T>();
+        }
+
+        static string Sprite(Component c, string path) { return c.transform.Find(path).GetComponent<UISprite>().spriteName; }
+
+        [Fact]
+        public void TipClosesOnATouch()
+        {
+            Engine.Start();
+            UITips tip = Add<UITips>();
+            UnityPlayer.RunFrames(1);
+            Assert.Same(tip, UITips.tip);
+            UnityPlayer.Execute("click UITips");
+            UnityPlayer.RunFrames(1);
+            Assert.False(tip);
+            Assert.Null(UITips.tip);
+        }
+
+        [Fact]
+        public void RateTipDrawsThePercentAsDigitsClampedTo10Through100()
+        {
+            Engine.Start();
+            RateTip tip = Add<RateTip>();
+            tip.SetRate(0.456f);
+            Assert.Equal("l_4", Sprite(tip, "shiwei"));
+            Assert.Equal("l_5", Sprite(tip, "gewei"));
+            Assert.False(tip.transform.Find("baiwei").gameObject.activeSelf);
+            tip.SetRate(1.7f);
+            Assert.True(tip.transform.Find("baiwei").gameObject.activeSelf);
+            Assert.Equal("l_1", Sprite(tip, "baiwei"));
+            Assert.Equal("l_0", Sprite(tip, "shiwei"));
+            tip.SetRate(0.02f);
+            Assert.Equal("l_1", Sprite(tip, "shiwei"));
+            Assert.Equal("l_0", Sprite(tip, "gewei"));
+            tip.Show();
+            Assert.True(tip.GetComponent<TweenAlpha>().enabled);
+            UnityEngine.Object.Destroy(tip.gameObject);
+        }
+
+        [Fact]
+        public void ReturnButtonShowsThePressedImageWhileHeld()
+        {
+            Engine.Start();
+            ReturnButton button = Add<ReturnButton>();
+            button.ButtonPressed(true);
+            Assert.Equal("return_pressed", button.GetComponent<UISprite>().spriteName);
+            button.ButtonPressed(false);
+            Assert.Equal("return", button.GetComponent<UISprite>().spriteName);
+            UnityEngine.Object.Destroy(button.gameObject);
+        }
+
+        [Fact]
+        public void LabelFlashesOnlyAfterAChangeAndReportsTheEnd()
+        {
+            Engine.Start();
+            LabelFlashAnimation flash = Add<LabelFlashAnimation>();
+            UnityPlayer.RunFrames(1);
+            int done = 0;
+            flash.Play(Color.red, () => done++);
+            UnityPlayer.RunFor(0.5f);
+            Assert.Equal(0, done);
+            flash.SetChanged(true);
+            flash.Play(Color.red, () => done++);
+            UnityPlayer.RunFor(0.15f);
+            Assert.True(flash.transform.localScale.x > 1.5f);
+            UnityPlayer.RunFor(0.5f);
+            Assert.Equal(1, done);
+            Assert.Equal(1f, flash.transform.localScale.x, 3);
+            Assert.Equal(Color.white, flash.GetComponent<UILabel>().color);
+            UnityEngine.Object.Destroy(flash.gameObject);
+        }
+
+        [Fact]
+        public void CheckTextListsTheLabelsThatHaveText()
+        {
+            Engine.Start();
+            GameObject root = new GameObject("Root");
+            GameObject a = new GameObject("A"), b = new GameObject("B");
+            a.transform.parent = root.transform;
+            b.transform.parent = root.transform;
+            a.AddComponent<UILabel>().text = "hello";
+            b.AddComponent<UILabel>();
+            b.SetActive(false);
+            CheckUILabelText check = root.AddComponent<CheckUILabelText>();
+            check.runGameObj = root;
+            string log = Printed.By(() => check.SendMessage("checkText"));
+            Assert.Contains("I:0 text:hello path:Root\\A", log);
+            Assert.DoesNotContain("I:1", log);
+            UnityEngine.Object.Destroy(root);
+        }
+
+        [Fact]
+        public void PlaceholderSwapsItselfForThePrefabAndKeepsItsState()
+        {
+            Engine.Start();
+            GameObject parent = new GameObject("Parent");
+            GameObject slot = new GameObject("Slot");
+            slot.transform.parent = parent.transform;
+            slot.transform.localPosition = new Vector3(1, 2, 3);
+            slot.SetActive(false);
+            GameObjectPlaceholder placeholder = slot.AddComponent<GameObjectPlaceholder>();
+            GameObject prefab = new GameObject("Item");
+            placeholder.prefab = prefab;
+            GameObject spawned = GameObjectPlaceholder.Replace(slot);
+            UnityPlayer.RunFrames(1);
+            Assert.False(slot);
+            Assert.Equal("Slot", spawned.name);
+            Assert.Same(parent.transform, spawned.transform.parent);
+            Assert.Equal(new Vector3(1, 2, 3), spawned.transform.localPosition);
+            Assert.False(spawned.activeSelf);
+            Assert.Same(spawned, GameObjectPlaceholder.Replace(spawned));
+            UnityEngine.Object.Destroy(parent);
+            UnityEngine.Object.Destroy(prefab);
+        }
+
+        [Fact]
+        public void LoadBarWidthFollowsTheScreenShape()
+        {
+            Engine.Start();
+            LoadBarAdaptive bar = Add<LoadBarAdaptive>();
+            Assert.Equal(1309, bar.GetComponent<UIWidget>().width);
+            UnityEngine.Object.Destroy(bar.gameObject);
+        }
+
+        [Fact]
+        public void DraggingTheParentTurnsTheModel()
+        {
+            Engine.Start();
+            GameObject panel = new GameObject("ModelPanel");
+            GameObject model = new GameObject("Model");
+            model.transform.parent = panel.transform;
+            model.AddComponent<UIModelRotate>();
+            UnityPlayer.Execute("drag ModelPanel 100 0");
+            Assert.Equal(310f, model.transform.localEulerAngles.y, 2);
+            UnityEngine.Object.Destroy(panel);
+        }
+
+        [Fact]
+        public void VideoLoadsFromTheDataFolderAndPlaysOnTheButton()
+        {
+            Engine.Start();
+            File.WriteAllText(Path.Combine(Application.persistentDataPath, "intro.mp4"), "video");
+            GameObject go = new GameObject("Video");
+            go.SetActive(false);
+            MediaPlayerCtrl ctrl = go.AddComponent<MediaPlayerCtrl>();
+            ctrl.m_strFileName = "intro.mp4";
+            ctrl.m_bAutoPlay = false;
+            GameObject button = new GameObject("PlayBtn");
+            button.transform.parent = go.transform;
+            button.SetActive(false);
+            go.AddComponent<MediaPlayer>();
+            go.SetActive(true);
+            UnityPlayer.RunFrames(2);
+            Assert.True(button.activeSelf);
+            UnityPlayer.Execute("click Video/PlayBtn");
+            Assert.False(button.activeSelf);
+            Assert.Equal(MediaPlayerCtrl.MEDIAPLAYER_STATE.PLAYING, ctrl.GetCurrentState());
+            UnityPlayer.RunFor(1.2f);
+            Assert.False(button.activeSelf);
+            string log = Printed.By(() => { go.GetComponent<MediaPlayer>().Load("missing.mp4"); UnityPlayer.RunFrames(1); });
+            Assert.Contains("MEDIA_ERROR_IO", log);
+            Assert.Equal(MediaPlayerCtrl.MEDIAPLAYER_STATE.ERROR, ctrl.GetCurrentState());
+            UnityEngine.Object.Destroy(go);
+        }
+    }
+}
