@@ -3,10 +3,18 @@ using UnityEngine;
 // The game's boot component: it lives for the whole game, runs the game's coroutines and starts GameSystem.
 public class EngineFramework : MonoSingleton<EngineFramework>
 {
+    // Set when the application quits, so long work started earlier can stop.
+    public static bool IsApplicationExit;
+
     protected override void Awake()
     {
         base.Awake();
         DontDestroyOnLoad(gameObject);
         GameSystem.Instance.Init(this);
+    }
+
+    void OnApplicationQuit()
+    {
+        IsApplicationExit = true;
     }
 }

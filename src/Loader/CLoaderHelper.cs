@@ -1,0 +1,45 @@
+namespace Loader
+{
+    using UnityEngine;
+
+    /// <summary>
+    /// Reads the config tables of the current region: configPath is the resource folder that holds
+    /// them ("Config", or a region's folder chosen on the server list).
+    /// </summary>
+    public class CLoaderHelper : Singleton<CLoaderHelper>
+    {
+        public string configPath = "Config";
+
+        /// <summary>
+        /// A table by its bare name, from the cache or from configPath; null when there is no such
+        /// file.
+        /// </summary>
+        public TextAsset GetConfigByName(string name, ResourceTag tag)
+        {
+            string path = configPath + "/" + name;
+            TextAsset ta = CResource.Instance.GetAsset(path) as TextAsset;
+            if (ta == null)
+            {
+                ta = Resources.Load<TextAsset>(path);
+                if (ta != null)
+                {
+                    CResource.Instance.Add(path, ta, tag);
+                }
+            }
+            return ta;
+        }
+
+        /// <summary>
+        /// Drops the cached tables once they are parsed; unloadAll also unloads the text assets,
+        /// unloadUnused then frees what nothing references.
+        /// </summary>
+        public void ClearConfigCache(bool unloadAll, bool unloadUnused)
+        {
+            CResource.Instance.UnloadByTag(ResourceTag.etConfigRes, unloadAll);
+            if (unloadUnused)
+            {
+                Resources.UnloadUnusedAssets();
+            }
+        }
+    }
+}

@@ -1,0 +1,26 @@
+// What a loaded resource belongs to, so a group of them can be dropped together. Lua passes it as a short.
+public enum ResourceTag : short
+{
+    etConfigRes,
+    RESIDENT,
+    ResidentLevel,
+    LEVEL_UI,
+    LEVEL_FIGHT,
+    Login,
+    MAIN,
+    UI,
+    UIBattle,
+    UIHead,
+    UIMisc,
+    TOPBARS,
+    BANNER,
+    AtlasBg,
+    AtlasCommon,
+    Equip,
+    Match,
+    MatchLogic,
+    MatchSource,
+    MATCH_RESULT,
+    ScenePrefab,
+    RT_AUDIO,
+}
