@@ -25,22 +25,17 @@ public class AttrNameConfig : ConfigBase
         AttrNameDatas.Clear();
         byId.Clear();
         bySymbol.Clear();
-        foreach (Dictionary<string, string> row in CommonFunction.ReadTxtRows(name, text))
+        foreach (TabRow row in TabRow.Read(name, text))
         {
             AttrNameData data = new AttrNameData();
-            data.id = CommonFunction.GetUInt(row, "id");
-            data.type = (AttributeType)Enum.Parse(typeof(AttributeType), CommonFunction.GetText(row, "type"));
-            data.symbol = CommonFunction.GetText(row, "symbol");
-            data.name = CommonFunction.GetText(row, "name");
-            data.display = CommonFunction.GetUInt(row, "display");
-            data.is_factor = CommonFunction.GetUInt(row, "is_factor");
-            IM.Number.TryParse(CommonFunction.GetText(row, "fc_weight"), out data.fc_weight);
-            string recommend = CommonFunction.GetText(row, "recommend");
-            if (recommend != string.Empty)
-            {
-                foreach (string id in recommend.Split('&'))
-                    data.recommend.Add(uint.Parse(id));
-            }
+            data.id = row.UInt("id");
+            data.type = (AttributeType)Enum.Parse(typeof(AttributeType), row.Str("type"));
+            data.symbol = row.Str("symbol");
+            data.name = row.Str("name");
+            data.display = row.UInt("display");
+            data.is_factor = row.UInt("is_factor");
+            IM.Number.TryParse(row.Str("fc_weight"), out data.fc_weight);
+            data.recommend = row.UInts("recommend");
             AttrNameDatas.Add(data);
             byId[data.id] = data;
             bySymbol[data.symbol] = data;

@@ -24,13 +24,13 @@ public class CareerConfig : ConfigBase
     void ReadConfig(string text)
     {
         chapters.Clear();
-        foreach (Dictionary<string, string> row in CommonFunction.ReadTxtRows(name, text))
+        foreach (TabRow row in TabRow.Read(name, text))
         {
             ChapterData data = new ChapterData();
-            data.id = CommonFunction.GetUInt(row, "ID");
-            data.name = CommonFunction.GetText(row, "name");
-            data.icon = CommonFunction.GetText(row, "icon");
-            data.open_level = CommonFunction.GetUInt(row, "open_level");
+            data.id = row.UInt("ID");
+            data.name = row.Str("name");
+            data.icon = row.Str("icon");
+            data.open_level = row.UInt("open_level");
             chapters[data.id] = data;
         }
     }

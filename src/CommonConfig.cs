@@ -18,11 +18,11 @@ public class CommonConfig : ConfigBase
     void ReadConfig(string text)
     {
         values.Clear();
-        foreach (Dictionary<string, string> row in CommonFunction.ReadTxtRows(name, text))
+        foreach (TabRow row in TabRow.Read(name, text))
         {
-            string key = CommonFunction.GetText(row, "name");
+            string key = row.Str("name");
             if (!values.ContainsKey(key))
-                values.Add(key, CommonFunction.GetText(row, "value"));
+                values.Add(key, row.Str("value"));
         }
     }
 

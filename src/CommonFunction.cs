@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Xml;
 using UnityEngine;
 
@@ -42,49 +41,5 @@ public static class CommonFunction
         DateTime t;
         if (!DateTime.TryParse(time, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeLocal, out t)) return 0;
         return new DateTimeOffset(t).ToUnixTimeSeconds();
-    }
-
-    // A tab-separated table: rows split on CRLF, the first row names the columns, each later row
-    // gives one dictionary of column -> cell. Empty rows and rows whose switch cell is "#" are left out.
-    public static List<Dictionary<string, string>> ReadTxtRows(string name, string text)
-    {
-        List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
-        string[] lines = text.Split(new string[] { "\r\n" }, StringSplitOptions.None);
-        if (lines.Length <= 1)
-        {
-            Debug.LogErrorFormat("配置文件{0}，未读出内容！", name);
-            return rows;
-        }
-        string[] header = lines[0].Split(new char[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
-        for (int i = 1; i < lines.Length; i++)
-        {
-            if (lines[i] == string.Empty)
-                continue;
-            string[] cells = lines[i].Split('\t');
-            Dictionary<string, string> row = new Dictionary<string, string>();
-            for (int j = 0; j < cells.Length && j < header.Length; j++)
-                row[header[j]] = cells[j];
-            string sw;
-            if (!row.TryGetValue("switch", out sw) || sw != "#")
-                rows.Add(row);
-        }
-        return rows;
-    }
-
-    // A cell as uint; 0 when the row has no such cell or it does not parse.
-    public static uint GetUInt(Dictionary<string, string> row, string column)
-    {
-        string s;
-        uint v = 0;
-        if (row.TryGetValue(column, out s))
-            uint.TryParse(s, out v);
-        return v;
-    }
-
-    // A cell as text; empty when the row has no such cell.
-    public static string GetText(Dictionary<string, string> row, string column)
-    {
-        string s;
-        return row.TryGetValue(column, out s) ? s : string.Empty;
     }
 }

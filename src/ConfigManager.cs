@@ -24,12 +24,14 @@ public class ConfigManager : ConfigManagerBase<ConfigManager>, ConfigBase.IConfi
     /// </summary>
     string ConfigBase.IConfigLoader.LoadText(string file)
     {
-        return LoadAsset(file).text;
+        TextAsset ta = LoadAsset(file);
+        return ta != null ? ta.text : null;
     }
 
     byte[] ConfigBase.IConfigLoader.LoadBytes(string file)
     {
-        return LoadAsset(file).bytes;
+        TextAsset ta = LoadAsset(file);
+        return ta != null ? ta.bytes : null;
     }
 
     /// <summary>

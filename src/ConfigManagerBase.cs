@@ -250,6 +250,7 @@ public abstract class ConfigManagerBase<T> : MonoSingleton<T>
         }
 
         groupInfo.isParsed = true;
+        Interlocked.Add(ref _parsedGroupCount, 1);
 
         watch.Stop();
         Debug.LogFormat("End parse config group:{0}, time:{1} (Coroutine)", group, watch.ElapsedMilliseconds);

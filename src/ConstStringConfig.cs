@@ -16,11 +16,11 @@ public class ConstStringConfig : ConfigBase
     void ReadConfig(string text)
     {
         strings.Clear();
-        foreach (Dictionary<string, string> row in CommonFunction.ReadTxtRows(name, text))
+        foreach (TabRow row in TabRow.Read(name, text))
         {
-            string key = CommonFunction.GetText(row, "name");
+            string key = row.Str("name");
             if (!strings.ContainsKey(key))
-                strings.Add(key, CommonFunction.GetText(row, "info"));
+                strings.Add(key, row.Str("info"));
         }
     }
 

@@ -19,13 +19,13 @@ public class FashionConfig : ConfigBase
     void ReadConfig(string text)
     {
         fashionDatas.Clear();
-        foreach (Dictionary<string, string> row in CommonFunction.ReadTxtRows(name, text))
+        foreach (TabRow row in TabRow.Read(name, text))
         {
             FashionData data = new FashionData();
-            data.fashion_id = CommonFunction.GetUInt(row, "fashion_id");
-            data.reset_id = CommonFunction.GetUInt(row, "reset_id");
-            data.reset_num = CommonFunction.GetUInt(row, "reset_num");
-            data.add_attrs = CommonFunction.GetText(row, "add_attrs");
+            data.fashion_id = row.UInt("fashion_id");
+            data.reset_id = row.UInt("reset_id");
+            data.reset_num = row.UInt("reset_num");
+            data.add_attrs = row.Str("add_attrs");
             data.SplitAttrs();
             fashionDatas[data.fashion_id] = data;
         }

@@ -39,16 +39,16 @@ public class GameModeConfig : ConfigBase
     void ReadGameMode(string text)
     {
         gameModes.Clear();
-        foreach (Dictionary<string, string> row in CommonFunction.ReadTxtRows("GameMode", text))
+        foreach (TabRow row in TabRow.Read("GameMode", text))
         {
             GameMode mode = new GameMode();
-            mode.id = CommonFunction.GetUInt(row, "ID");
-            mode.matchType = (MatchType)Enum.Parse(typeof(MatchType), CommonFunction.GetText(row, "match_type"));
-            mode.leagueType = (LeagueType)Enum.Parse(typeof(LeagueType), CommonFunction.GetText(row, "league_type"));
-            mode.level = (GameMatch.Level)Enum.Parse(typeof(GameMatch.Level), CommonFunction.GetText(row, "level"));
-            mode.time = CommonFunction.GetUInt(row, "time");
-            mode.scene = CommonFunction.GetText(row, "scene");
-            string mapped = CommonFunction.GetText(row, "mapped_npc");
+            mode.id = row.UInt("ID");
+            mode.matchType = (MatchType)Enum.Parse(typeof(MatchType), row.Str("match_type"));
+            mode.leagueType = (LeagueType)Enum.Parse(typeof(LeagueType), row.Str("league_type"));
+            mode.level = (GameMatch.Level)Enum.Parse(typeof(GameMatch.Level), row.Str("level"));
+            mode.time = row.UInt("time");
+            mode.scene = row.Str("scene");
+            string mapped = row.Str("mapped_npc");
             if (mapped != string.Empty)
             {
                 foreach (string item in mapped.Split('&'))
@@ -57,7 +57,7 @@ public class GameModeConfig : ConfigBase
                     mode.mappedNPC[(PositionType)uint.Parse(kv[0])] = uint.Parse(kv[1]);
                 }
             }
-            string unmapped = CommonFunction.GetText(row, "unmapped_npc");
+            string unmapped = row.Str("unmapped_npc");
             if (unmapped != string.Empty)
             {
                 foreach (string pool in unmapped.Split('|'))
@@ -75,18 +75,18 @@ public class GameModeConfig : ConfigBase
     void ReadComboBonus(string text)
     {
         comboBonus.Clear();
-        foreach (Dictionary<string, string> row in CommonFunction.ReadTxtRows("ComboBonus", text))
+        foreach (TabRow row in TabRow.Read("ComboBonus", text))
         {
-            MatchType type = (MatchType)Enum.Parse(typeof(MatchType), CommonFunction.GetText(row, "match_type"));
+            MatchType type = (MatchType)Enum.Parse(typeof(MatchType), row.Str("match_type"));
             float bonus;
-            float.TryParse(CommonFunction.GetText(row, "bonus"), NumberStyles.Float, CultureInfo.InvariantCulture, out bonus);
+            float.TryParse(row.Str("bonus"), NumberStyles.Float, CultureInfo.InvariantCulture, out bonus);
             List<KeyValuePair<uint, float>> list;
             if (!comboBonus.TryGetValue(type, out list))
             {
                 list = new List<KeyValuePair<uint, float>>();
                 comboBonus.Add(type, list);
             }
-            list.Add(new KeyValuePair<uint, float>(CommonFunction.GetUInt(row, "combo"), bonus));
+            list.Add(new KeyValuePair<uint, float>(row.UInt("combo"), bonus));
         }
     }
 

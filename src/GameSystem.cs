@@ -1,7 +1,7 @@
 using UnityEngine;
 
 // The game's systems, created at start by the boot component and kept for the game's life.
-public class GameSystem : Singleton<GameSystem>
+public partial class GameSystem : Singleton<GameSystem>
 {
     public EngineFramework mEngineFramework;
 
@@ -9,5 +9,9 @@ public class GameSystem : Singleton<GameSystem>
     {
         mEngineFramework = framework;
         Debug.Log("Game started");
+        InitConfigs();
     }
+
+    // The config tables are joined in GameSystem.Configs.cs once every registered table builds.
+    partial void InitConfigs();
 }

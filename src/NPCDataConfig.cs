@@ -1,25 +1,15 @@
 using System.Collections.Generic;
-
-public class NPCConfig
-{
-    public uint id;
-    public string name;
-    public int position;
-    public uint aiid;
-    public uint bias;
-    public uint talent;
-    public uint level;
-    public uint quality;
-    public Dictionary<string, uint> attrs = new Dictionary<string, uint>();
-}
+using telnorix.proto.config;
 
 /// <summary>
-/// The computer-played roles (ids above 10000): name, position, AI and attributes by symbol.
+/// The computer-played roles (ids above 10000): name, position and AI, and their attributes by
+/// symbol.
 /// </summary>
 public class NPCDataConfig : ConfigBase
 {
     private string name = "NPCData";
     private Dictionary<uint, NPCConfig> configs = new Dictionary<uint, NPCConfig>();
+    private Dictionary<uint, AttrData> attrDatas = new Dictionary<uint, AttrData>();
 
     public NPCDataConfig()
     {
@@ -32,51 +22,54 @@ public class NPCDataConfig : ConfigBase
     void ReadConfig(string text)
     {
         configs.Clear();
-        foreach (Dictionary<string, string> row in CommonFunction.ReadTxtRows(name, text))
+        attrDatas.Clear();
+        foreach (TabRow row in TabRow.Read(name, text))
         {
-            NPCConfig data = new NPCConfig();
-            data.id = CommonFunction.GetUInt(row, "ID");
-            data.name = CommonFunction.GetText(row, "name");
-            data.position = (int)CommonFunction.GetUInt(row, "position");
-            data.aiid = CommonFunction.GetUInt(row, "aiid");
-            data.bias = CommonFunction.GetUInt(row, "bias");
-            data.talent = CommonFunction.GetUInt(row, "talent");
-            data.level = CommonFunction.GetUInt(row, "level");
-            data.quality = CommonFunction.GetUInt(row, "quality");
-            string attrs = CommonFunction.GetText(row, "attrs");
-            if (attrs != string.Empty)
+            uint id = row.UInt("ID");
+            NPCConfig config = new NPCConfig();
+            config.name = row.Str("name");
+            config.position = row.UInt("position");
+            config.aiid = row.UInt("aiid");
+            configs[id] = config;
+
+            AttrData attrData = new AttrData();
+            attrData.bias = row.UInt("bias");
+            attrData.talent = row.UInt("talent");
+            attrData.level = row.UInt("level");
+            attrData.quality = row.UInt("quality");
+            foreach (string item in row.Strs("attrs"))
             {
-                foreach (string item in attrs.Split('&'))
-                {
-                    string[] kv = item.Split(':');
-                    data.attrs[kv[0]] = uint.Parse(kv[1]);
-                }
+                string[] kv = item.Split(':');
+                attrData.attrs[kv[0]] = uint.Parse(kv[1]);
             }
-            configs[data.id] = data;
+            attrDatas[id] = attrData;
         }
     }
 
+    /// <summary>
+    /// Null for an unknown id.
+    /// </summary>
     public NPCConfig GetConfigData(uint id)
     {
-        NPCConfig data;
-        configs.TryGetValue(id, out data);
-        return data;
+        NPCConfig config;
+        configs.TryGetValue(id, out config);
+        return config;
     }
 
     /// <summary>
-    /// A fresh copy of the NPC's attributes; null for an unknown id.
+    /// A fresh copy of the NPC's attributes, for a match to change; null for an unknown id.
     /// </summary>
     public AttrData GetNPCAttrData(uint id)
     {
-        NPCConfig data = GetConfigData(id);
-        if (data == null)
+        AttrData data;
+        if (!attrDatas.TryGetValue(id, out data))
             return null;
-        AttrData attrData = new AttrData();
-        attrData.attrs = new Dictionary<string, uint>(data.attrs);
-        attrData.bias = data.bias;
-        attrData.talent = data.talent;
-        attrData.level = data.level;
-        attrData.quality = data.quality;
-        return attrData;
+        AttrData copy = new AttrData();
+        copy.attrs = new Dictionary<string, uint>(data.attrs);
+        copy.bias = data.bias;
+        copy.talent = data.talent;
+        copy.level = data.level;
+        copy.quality = data.quality;
+        return copy;
     }
 }

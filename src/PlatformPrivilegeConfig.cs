@@ -25,14 +25,14 @@ public class PlatformPrivilegeConfig : ConfigBase
     void ReadConfig(string text)
     {
         configs.Clear();
-        foreach (Dictionary<string, string> row in CommonFunction.ReadTxtRows(name, text))
+        foreach (TabRow row in TabRow.Read(name, text))
         {
             PlatformPrivilegeData data = new PlatformPrivilegeData();
-            data.id = CommonFunction.GetUInt(row, "id");
-            data.plat = CommonFunction.GetUInt(row, "plat");
-            data.name = CommonFunction.GetText(row, "name");
-            data.icon = CommonFunction.GetText(row, "icon");
-            data.desc = CommonFunction.GetText(row, "desc");
+            data.id = row.UInt("id");
+            data.plat = row.UInt("plat");
+            data.name = row.Str("name");
+            data.icon = row.Str("icon");
+            data.desc = row.Str("desc");
             configs[data.id] = data;
         }
     }

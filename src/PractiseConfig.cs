@@ -19,17 +19,17 @@ public class PractiseConfig : ConfigBase
     }
 
     // One row: it registers no file.
-    private PractiseConfig(Dictionary<string, string> row)
+    private PractiseConfig(TabRow row)
     {
-        ID = CommonFunction.GetUInt(row, "ID");
-        title = CommonFunction.GetText(row, "title");
-        is_activity = CommonFunction.GetUInt(row, "is_activity");
+        ID = row.UInt("ID");
+        title = row.Str("title");
+        is_activity = row.UInt("is_activity");
     }
 
     void ReadConfig(string text)
     {
         configs.Clear();
-        foreach (Dictionary<string, string> row in CommonFunction.ReadTxtRows(name, text))
+        foreach (TabRow row in TabRow.Read(name, text))
         {
             PractiseConfig item = new PractiseConfig(row);
             configs[item.ID] = item;

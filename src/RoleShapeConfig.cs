@@ -16,17 +16,17 @@ public class RoleShapeConfig : ConfigBase
     void ReadConfig(string text)
     {
         configs.Clear();
-        foreach (Dictionary<string, string> row in CommonFunction.ReadTxtRows(name, text))
+        foreach (TabRow row in TabRow.Read(name, text))
         {
             RoleShape shape = new RoleShape();
-            shape.roleShapeId = CommonFunction.GetUInt(row, "ID");
-            shape.height = CommonFunction.GetUInt(row, "height");
-            shape.body_id = CommonFunction.GetUInt(row, "body");
-            shape.hair_id = CommonFunction.GetUInt(row, "hair");
-            shape.upper_id = CommonFunction.GetUInt(row, "upper");
-            shape.lower_id = CommonFunction.GetUInt(row, "lower");
-            shape.shoes_id = CommonFunction.GetUInt(row, "shoes");
-            shape.back_id = CommonFunction.GetUInt(row, "back");
+            shape.roleShapeId = row.UInt("ID");
+            shape.height = row.UInt("height");
+            shape.body_id = row.UInt("body");
+            shape.hair_id = row.UInt("hair");
+            shape.upper_id = row.UInt("upper");
+            shape.lower_id = row.UInt("lower");
+            shape.shoes_id = row.UInt("shoes");
+            shape.back_id = row.UInt("back");
             configs[shape.roleShapeId] = shape;
         }
     }

@@ -25,23 +25,16 @@ public class ShareConfig : ConfigBase
     void ReadShareBase(string text)
     {
         shareBases.Clear();
-        foreach (Dictionary<string, string> row in CommonFunction.ReadTxtRows("ShareBase", text))
+        foreach (TabRow row in TabRow.Read("ShareBase", text))
         {
             ShareBase data = new ShareBase();
-            data.id = CommonFunction.GetUInt(row, "id");
-            data.type = CommonFunction.GetUInt(row, "type");
-            string res = CommonFunction.GetText(row, "res_id");
-            if (res != string.Empty)
-            {
-                string[] ids = res.Split('&');
-                data.res_id = new uint[ids.Length];
-                for (int i = 0; i < ids.Length; i++)
-                    data.res_id[i] = uint.Parse(ids[i]);
-            }
-            data.id0 = CommonFunction.GetUInt(row, "id0");
-            data.id1 = CommonFunction.GetUInt(row, "id1");
-            data.id2 = CommonFunction.GetUInt(row, "id2");
-            data.id3 = CommonFunction.GetUInt(row, "id3");
+            data.id = row.UInt("id");
+            data.type = row.UInt("type");
+            data.res_id = row.UInts("res_id").ToArray();
+            data.id0 = row.UInt("id0");
+            data.id1 = row.UInt("id1");
+            data.id2 = row.UInt("id2");
+            data.id3 = row.UInt("id3");
             shareBases[data.id] = data;
         }
     }
@@ -49,20 +42,20 @@ public class ShareConfig : ConfigBase
     void ReadShareInfo(string text)
     {
         shareInfos.Clear();
-        foreach (Dictionary<string, string> row in CommonFunction.ReadTxtRows("ShareInfo", text))
+        foreach (TabRow row in TabRow.Read("ShareInfo", text))
         {
             ShareInfo data = new ShareInfo();
-            data.id = CommonFunction.GetUInt(row, "id");
-            data.type = CommonFunction.GetUInt(row, "type");
-            data.flag = CommonFunction.GetUInt(row, "flag");
-            data.action = (int)CommonFunction.GetUInt(row, "action");
-            data.tag = CommonFunction.GetUInt(row, "tag");
-            data.title = CommonFunction.GetText(row, "title");
-            data.desc = CommonFunction.GetText(row, "desc");
-            data.icon = CommonFunction.GetText(row, "icon");
-            data.preview = CommonFunction.GetText(row, "preview");
-            data.ext = CommonFunction.GetText(row, "ext");
-            data.url = CommonFunction.GetText(row, "url");
+            data.id = row.UInt("id");
+            data.type = row.UInt("type");
+            data.flag = row.UInt("flag");
+            data.action = (int)row.UInt("action");
+            data.tag = row.UInt("tag");
+            data.title = row.Str("title");
+            data.desc = row.Str("desc");
+            data.icon = row.Str("icon");
+            data.preview = row.Str("preview");
+            data.ext = row.Str("ext");
+            data.url = row.Str("url");
             shareInfos[data.id] = data;
         }
     }
@@ -73,15 +66,15 @@ public class ShareConfig : ConfigBase
     void ReadShareRes(string text)
     {
         shareRes.Clear();
-        foreach (Dictionary<string, string> row in CommonFunction.ReadTxtRows("ShareRes", text))
+        foreach (TabRow row in TabRow.Read("ShareRes", text))
         {
             ShareRes data = new ShareRes();
-            data.id = CommonFunction.GetUInt(row, "id");
-            data.picAtlas = CommonFunction.GetText(row, "pic_atlas");
-            data.pic = CommonFunction.GetText(row, "pic");
-            data.fontAtlas = CommonFunction.GetText(row, "font_atlas");
-            data.fontPic = CommonFunction.GetText(row, "font_pic");
-            string[] xyz = CommonFunction.GetText(row, "position").Split(',');
+            data.id = row.UInt("id");
+            data.picAtlas = row.Str("pic_atlas");
+            data.pic = row.Str("pic");
+            data.fontAtlas = row.Str("font_atlas");
+            data.fontPic = row.Str("font_pic");
+            string[] xyz = row.Str("position").Split(',');
             if (xyz.Length == 3)
             {
                 data.position = new Vector3(float.Parse(xyz[0], CultureInfo.InvariantCulture),

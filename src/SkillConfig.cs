@@ -16,19 +16,17 @@ public class SkillConfig : ConfigBase
     void ReadConfig(string text)
     {
         skillEffectItems.Clear();
-        foreach (Dictionary<string, string> row in CommonFunction.ReadTxtRows(name, text))
+        foreach (TabRow row in TabRow.Read(name, text))
         {
             SkillEffectData data = new SkillEffectData();
-            data.id = CommonFunction.GetUInt(row, "id");
-            data.effectRes = CommonFunction.GetText(row, "effect_res");
-            data.playBackType = CommonFunction.GetUInt(row, "play_back_type");
-            data.tagPointOwner = CommonFunction.GetUInt(row, "tag_point_owner");
-            string points = CommonFunction.GetText(row, "tag_points");
-            if (points != string.Empty)
-                data.tagPoints.AddRange(points.Split('&'));
-            data.moveWithTagPoint = CommonFunction.GetUInt(row, "move_with_tag_point");
-            data.startFrame = CommonFunction.GetUInt(row, "start_frame");
-            data.endFrame = CommonFunction.GetUInt(row, "end_frame");
+            data.id = row.UInt("id");
+            data.effectRes = row.Str("effect_res");
+            data.playBackType = row.UInt("play_back_type");
+            data.tagPointOwner = row.UInt("tag_point_owner");
+            data.tagPoints = row.Strs("tag_points");
+            data.moveWithTagPoint = row.UInt("move_with_tag_point");
+            data.startFrame = row.UInt("start_frame");
+            data.endFrame = row.UInt("end_frame");
             skillEffectItems[data.id] = data;
         }
     }

@@ -81,7 +81,7 @@ namespace UnityEngine
         public WWW(string url)
         {
             this.url = url;
-            path = url.StartsWith("file://") ? new Uri(url).LocalPath : url.Contains("://") ? null : url;
+            path = url.StartsWith("file://") ? "/" + url.Substring(7).TrimStart('/') : url.Contains("://") ? null : url;
             if (path == null) error = "unsupported URL";
             else if (!File.Exists(path)) error = "file not found: " + path;
             else bytes = File.ReadAllBytes(path);

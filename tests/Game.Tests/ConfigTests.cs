@@ -1,4 +1,8 @@
 using System.Collections.Generic;
+using System.IO;
+using ClientGame;
+using GameCore;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -31,6 +35,178 @@ namespace Game.Tests
             Assert.False(config.Condition(2, 4));
             Assert.Equal("Rate us", config.GetTxtContent(2));
             Assert.Null(config.GetTxtContent(4));
+        }
+
+        // The pipeline of ConfigManager with a few of the real tables, reading the shipped files
+        // through the loader helper as ConfigManager does.
+        public class Tables : ConfigManagerBase<Tables>, ConfigBase.IConfigLoader
+        {
+            protected override void RegisterConfigs()
+            {
+                RegisterConfig<CommonConfig>(EnumConfigGroup.Pre);
+                RegisterConfig<ConstStringConfig>(EnumConfigGroup.Pre);
+                RegisterConfig<PractiseConfig>(EnumConfigGroup.Common);
+                RegisterConfig<MaskWordConfig>(EnumConfigGroup.Common);
+                RegisterConfig<AppStoreCmtConfig>(EnumConfigGroup.Common);
+            }
+            public string LoadText(string file)
+            {
+                TextAsset ta = Loader.CLoaderHelper.Instance.GetConfigByName(file, ResourceTag.etConfigRes);
+                return ta != null ? ta.text : null;
+            }
+            public byte[] LoadBytes(string file) { return null; }
+            public void Clear() { Loader.CLoaderHelper.Instance.ClearConfigCache(false, false); }
+        }
+
+        [Fact]
+        public void GroupsParseOneFilePerFrameAndTheCacheIsDroppedWhenAllAreDone()
+        {
+            Engine.Start();
+            Tables tables = MonoSingleton<Tables>.Instance;
+            tables.Register();
+            tables.LoadPre();
+            Assert.NotNull(Loader.CResource.Instance.GetAsset("Config/Common"));
+            tables.ParseGroupSync(EnumConfigGroup.Pre);
+            Assert.Equal(3u, tables.GetConfig<CommonConfig>().GetUInt("StrategyLoseTrigger"));
+            Assert.Null(tables.GetConfig<CommonConfig>().GetString("gOldLoadingBg"));
+            for (EnumConfigGroup g = EnumConfigGroup.Common; g < EnumConfigGroup.Count; g++)
+                tables.QueueParseGroupAsync(g);
+            Assert.Equal(3, tables.pendingFileCount);
+            UnityPlayer.RunFrames(1);
+            Assert.InRange(tables.pendingFileCount, 1, 2);
+            UnityPlayer.RunFrames(5);
+            Assert.False(tables.IsParsing());
+            PractiseConfig practise = tables.GetConfig<PractiseConfig>();
+            Assert.True(practise.isReady);
+            Assert.Equal(1u, practise.GetConfig(2).is_activity);
+            Assert.Equal(0u, practise.GetConfig(1).is_activity);
+            Assert.Null(practise.GetConfig(3));
+            Assert.Null(Loader.CResource.Instance.GetAsset("Config/Common"));
+        }
+
+        [Fact]
+        public void MissingTableParsesEmptyAndStillCountsItsFile()
+        {
+            Assert.Null(Loader.CLoaderHelper.Instance.GetConfigByName("NoSuchTable", ResourceTag.etConfigRes));
+            ConstStringConfig config = new ConstStringConfig { loader = new TextLoader() };
+            int parsed = 0;
+            config.onFileParsed = () => parsed++;
+            config.Parse();
+            Assert.True(config.isReady);
+            Assert.Equal(1, parsed);
+            Assert.False(config.ContainsString("STR_NPC"));
+            Assert.Equal("STR_NPC", config.GetInfoByName("STR_NPC"));
+        }
+
+        [Fact]
+        public void MaskWordsSplitOnEitherLineEndAndSkipBlankLines()
+        {
+            TextLoader loader = new TextLoader();
+            loader.files["maskWord"] = "bad\r\nworse\n\r\nworst\n";
+            MaskWordConfig config = new MaskWordConfig { loader = loader };
+            config.Parse();
+            Assert.Equal(new[] { "bad", "worse", "worst" }, config.allMaskWord);
+        }
+
+        [Fact]
+        public void RegionListGivesCountriesAndConfigFolderByArea()
+        {
+            AreaOfCConfig areas = AreaOfCConfig.Instance;
+            Assert.Equal(new[] { "th", "vn", "id", "my" }, areas.GetListByKey(2).countries);
+            Assert.Equal("Config_SEA", areas.GetConfigName(2));
+            Assert.Equal("Config_EU", areas.GetConfigName(4));
+            Assert.Equal("Config", areas.GetConfigName(1));
+            Assert.Null(areas.GetListByKey(5));
+        }
+
+        [Fact]
+        public void LanguageTextAnswersByNameAndFallsBackToTheName()
+        {
+            GameLanguageTextManager.Instance.load();
+            Assert.Equal("加载中...", GameLanguageTextManager.Instance.GetInfoByName("LOADING"));
+            Assert.Equal("OLD_TEXT", GameLanguageTextManager.Instance.GetInfoByName("OLD_TEXT"));
+        }
+
+        [Fact]
+        public void AnimationConfigReadsClipsAndEvents()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "// clips\nrun, 0, 20, loop, 5, Step(L), 15, Land\n\nidle,0,30,Once // rest\n");
+            List<AnimConfigItem> items;
+            Assert.True(PlayerActConfig.Instance.ReadConfig(path, out items));
+            Assert.Equal(2, items.Count);
+            Assert.Equal(WrapMode.Loop, items[0].wrapMode);
+            Assert.Equal(20, items[0].endFrame);
+            Assert.Equal("Step", items[0].animEvents[0].eventFunctionName);
+            Assert.Equal("L", items[0].animEvents[0].stringParameter);
+            Assert.Equal(15, items[0].animEvents[1].keyFrame);
+            Assert.Equal(0, items[0].animEvents[1].paramCnt);
+            Assert.Equal(WrapMode.Once, items[1].wrapMode);
+            File.Delete(path);
+            Assert.False(PlayerActConfig.Instance.ReadConfig(path, out items));
+            Assert.Empty(items);
+        }
+
+        [Fact]
+        public void TurnTableWritesAndReadsFramesWithTheirOperations()
+        {
+            CTurnTable table = new CTurnTable("turns");
+            CTurnRecord record = new CTurnRecord { time = 0.5, frameNum = 7 };
+            record.OperationList.Add(new COperation { dir = 3, cmd = 2, acc_id = "p1" });
+            record.OperationList.Add(new COperation { dir = 0, cmd = 5, acc_id = "p2" });
+            table.AddRecord(record);
+            table.AddRecord(new CTurnRecord { time = 1, frameNum = 8 });
+            string path = Path.GetTempFileName();
+            table.WriteTxt(path);
+
+            CTurnTable read = new CTurnTable("turns");
+            Assert.True(read.ReadTxt(path));
+            Assert.Equal(2, read.Count);
+            CTurnRecord first = (CTurnRecord)read[0];
+            Assert.Equal(0.5, first.time);
+            Assert.Equal(7u, first.frameNum);
+            Assert.Equal("p2", first.OperationList[1].acc_id);
+            Assert.Equal(5u, first.OperationList[1].cmd);
+            Assert.Empty(((CTurnRecord)read[1]).OperationList);
+            File.Delete(path);
+            Assert.False(new CTurnTable("none").ReadTxt(path));
+        }
+
+        [Fact]
+        public void CdnCacheDownloadsOnceLoadsTextureAndClearsUnrequestedFiles()
+        {
+            Engine.Start();
+            string source = Path.Combine(Path.GetTempPath(), "cdn_banner.png");
+            File.WriteAllBytes(source, new byte[] { 1, 2, 3 });
+            string url = "file://" + source;
+            CDNActiveFileManager cdn = CDNActiveFileManager.Instance;
+            string cached = Path.Combine(cdn.CDNFolder, "cdn_banner.png");
+            string stale = Path.Combine(cdn.CDNFolder, "old.png");
+            File.Delete(cached);
+            File.WriteAllBytes(stale, new byte[] { 9 });
+
+            cdn.DownLoadFile(url);
+            for (int i = 0; i < 100 && !File.Exists(cached); i++)
+            {
+                UnityPlayer.RunFrames(1);
+                System.Threading.Thread.Sleep(5);
+            }
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(cached));
+
+            Texture texture = null;
+            cdn.LoadTexture(url, t => texture = t);
+            UnityPlayer.RunFrames(2);
+            Assert.Equal("cdn_banner", texture.name);
+            bool called = false;
+            cdn.LoadTexture("file:///nowhere/none.png", t => { called = true; texture = t; });
+            Assert.True(called);
+            Assert.Null(texture);
+
+            cdn.ClearCache();
+            Assert.True(File.Exists(cached));
+            Assert.False(File.Exists(stale));
+            cdn.ClearCache();
+            Assert.False(File.Exists(cached));
         }
     }
 }
