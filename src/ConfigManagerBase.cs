@@ -115,8 +115,19 @@ public abstract class ConfigManagerBase<T> : MonoSingleton<T>
         return pendingFileCount != 0;
     }
 
+    /// <summary>
+    /// Reads every table again, and each group parses again on its next request.
+    /// </summary>
     public void LoadAll()
     {
+        for (int i = 0; i < groups.Length; i++)
+        {
+            groups[i].isParsed = false;
+            foreach (var config in groups[i].configs)
+            {
+                config.Load();
+            }
+        }
     }
 
     public void LoadPre()

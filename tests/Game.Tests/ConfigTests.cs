@@ -82,6 +82,15 @@ namespace Game.Tests
             Assert.Equal(0u, practise.GetConfig(1).is_activity);
             Assert.Null(practise.GetConfig(3));
             Assert.Null(Loader.CResource.Instance.GetAsset("Config/Common"));
+
+            tables.QueueParseGroupAsync(EnumConfigGroup.Common);
+            Assert.Equal(0, tables.pendingFileCount);
+            tables.LoadAll();
+            tables.QueueParseGroupAsync(EnumConfigGroup.Common);
+            Assert.Equal(3, tables.pendingFileCount);
+            UnityPlayer.RunFrames(5);
+            Assert.Equal(0, tables.pendingFileCount);
+            Assert.Equal(1u, practise.GetConfig(2).is_activity);
         }
 
         [Fact]
