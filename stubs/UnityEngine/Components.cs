@@ -332,6 +332,7 @@ namespace UnityEngine
         public Object LoadAsset(string assetName, Type type)
         {
             string file = Path.Combine(folder, assetName);
+            if (type == typeof(AssetBundleManifest)) return File.Exists(file) ? new AssetBundleManifest(File.ReadAllLines(file)) : null;
             if (!File.Exists(file) || !type.IsAssignableFrom(typeof(TextAsset))) return null;
             return new TextAsset(Path.GetFileNameWithoutExtension(file), File.ReadAllBytes(file));
         }
