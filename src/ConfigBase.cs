@@ -108,7 +108,15 @@ public abstract class ConfigBase
             var filename = kv.Key;
             var fileinfo = _fileinfos[i].Value;
 
-            fileinfo.Parse();
+            // As in Parse, a failing table is logged and the module goes on.
+            try
+            {
+                fileinfo.Parse();
+            }
+            catch (Exception exception)
+            {
+                Debug.LogError(exception);
+            }
 
             // Fires for every registered file, even one whose loaded content was null, so a
             // listener counting down by fileCount reaches zero.
