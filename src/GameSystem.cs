@@ -4,6 +4,7 @@ using UnityEngine;
 public class GameSystem : Singleton<GameSystem>
 {
     public EngineFramework mEngineFramework;
+    public LuaScriptMgr mLuaScriptMgr = new LuaScriptMgr();
 
     public void Init(EngineFramework framework)
     {

@@ -953,7 +953,7 @@ public class UintBooleanListWrap
 			{
 				LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
 				// The Lua comparer receives two elements and must return a negative, zero or
-				// positive number, unboxed here as Int32. An inconsistent ordering can make Sort
+				// positive number (a double), truncated here to Int32. An inconsistent ordering can make Sort
 				// throw InvalidOperationException. Equal elements may end up in any order because
 				// the sort is not stable.
 				arg0 = (param0, param1) =>
@@ -965,7 +965,7 @@ public class UintBooleanListWrap
 					func.PCall(top, 2);
 					var ret = func.PopValues(top);
 					func.EndPCall(top);
-					return (Int32)ret[0];
+					return (Int32)(double)ret[0];
 				};
 			}
 

@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using LuaInterface;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class Tally
+    {
+        public string name = "tally";
+    }
+
+    public class Counter : Tally
+    {
+        public int value;
+    }
+
+    // Wraps in the style of the generated ones in src/.
+    public static class CounterWraps
+    {
+        public static void Register(IntPtr L)
+        {
+            LuaScriptMgr.RegisterLib(L, "Tally", typeof(Tally), new LuaMethod[] { new LuaMethod("Name", Name) }, new LuaField[0], typeof(object));
+            LuaScriptMgr.RegisterLib(L, "Counter", typeof(Counter), new LuaMethod[]
+            {
+                new LuaMethod("New", New),
+                new LuaMethod("Add", Add),
+                new LuaMethod("Fail", Fail),
+                new LuaMethod("Each", Each),
+            }, new LuaField[] { new LuaField("value", get_value, set_value) }, typeof(Tally));
+        }
+
+        static int Name(IntPtr L)
+        {
+            LuaScriptMgr.Push(L, ((Tally)LuaScriptMgr.GetNetObjectSelf(L, 1, "Tally")).name);
+            return 1;
+        }
+
+        static int New(IntPtr L)
+        {
+            LuaScriptMgr.PushObject(L, new Counter { value = (int)LuaScriptMgr.GetNumber(L, 1) });
+            return 1;
+        }
+
+        static int Add(IntPtr L)
+        {
+            LuaScriptMgr.CheckArgsCount(L, 2);
+            Counter obj = (Counter)LuaScriptMgr.GetNetObjectSelf(L, 1, "Counter");
+            obj.value += (int)LuaScriptMgr.GetNumber(L, 2);
+            LuaScriptMgr.Push(L, obj.value);
+            return 1;
+        }
+
+        static int Fail(IntPtr L)
+        {
+            if (LuaDLL.lua_gettop(L) == 0) throw new InvalidOperationException("boom");
+            return LuaDLL.luaL_error(L, "bad counter");
+        }
+
+        // Calls the Lua function in slot 2 with the counter, as the wraps' predicates do.
+        static int Each(IntPtr L)
+        {
+            Counter obj = (Counter)LuaScriptMgr.GetNetObjectSelf(L, 1, "Counter");
+            LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
+            int top = func.BeginPCall();
+            LuaScriptMgr.PushObject(L, obj);
+            func.PCall(top, 1);
+            object[] objs = func.PopValues(top);
+            func.EndPCall(top);
+            return 0;
+        }
+
+        static int get_value(IntPtr L)
+        {
+            LuaScriptMgr.Push(L, ((Counter)LuaScriptMgr.GetLuaObject(L, 1)).value);
+            return 1;
+        }
+
+        static int set_value(IntPtr L)
+        {
+            ((Counter)LuaScriptMgr.GetLuaObject(L, 1)).value = (int)LuaScriptMgr.GetNumber(L, 3);
+            return 0;
+        }
+    }
+
+    public class LuaTests
+    {
+        static LuaScriptMgr Lua()
+        {
+            Engine.Start();
+            CounterWraps.Register(LuaScriptMgr.Instance.lua.L);
+            return LuaScriptMgr.Instance;
+        }
+
+        [Fact]
+        public void LuaCallsWrappedMethodsFieldsAndBaseTypeMethods()
+        {
+            object[] r = Lua().DoString("local c, same = Counter.New(5) c.value = c.value + 1 c:Each(function(x) same = x == c end) return c:Add(2), c:Name(), same");
+            Assert.Equal(new object[] { 8.0, "tally", true }, r);
+        }
+
+        [Fact]
+        public void GameTypeWithoutWrapIsBoundByReflectionWhenLuaNamesIt()
+        {
+            object[] r = Lua().DoString("local go = GameObject.New('ball') return go.name, GameObject.Find('ball') == go");
+            Assert.Equal(new object[] { "ball", true }, r);
+        }
+
+        [Fact]
+        public void CSharpErrorsInCallbacksBecomeLuaErrorsAndTheVmGoesOn()
+        {
+            object[] r = Lua().DoString(
+                "local a, e1 = pcall(Counter.Fail) " +
+                "local b, e2 = pcall(Counter.Fail, 1) " +
+                "local c, e3 = pcall(function() Counter.New(1):Each(function(x) error('inner ' .. x.value) end) end) " +
+                "return a, e1, b, e2, c, e3");
+            Assert.Equal(false, r[0]);
+            Assert.Contains("InvalidOperationException: boom", (string)r[1]);
+            Assert.Equal(false, r[2]);
+            Assert.EndsWith("bad counter", (string)r[3]);
+            Assert.Equal(false, r[4]);
+            Assert.Contains("inner 1", (string)r[5]);
+            Assert.Equal(new object[] { 2.0 }, Lua().DoString("return 1 + 1"));
+            Assert.Throws<LuaScriptException>(() => Lua().DoString("Counter.Fail()"));
+        }
+
+        [Fact]
+        public void CallLuaFunctionCallsScriptFunctionsAndLogsUndefinedOnes()
+        {
+            LuaScriptMgr lua = Lua();
+            lua.DoString("Util = {} function Util.Sum(a, b) return a + b, tostring(b) end");
+            Assert.Equal(new object[] { 5.0, "3" }, lua.CallLuaFunction("Util.Sum", 2, 3));
+
+            TextWriter console = Console.Out;
+            StringWriter log = new StringWriter();
+            Console.SetOut(log);
+            try
+            {
+                Assert.Null(lua.CallLuaFunction("Util.Missing", 1));
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.Contains("Error: Lua function Util.Missing", log.ToString());
+        }
+
+        [Fact]
+        public void LuaTablesAreReadAndWrittenFromBothSides()
+        {
+            LuaScriptMgr lua = Lua();
+            LuaTable t = lua.lua.NewTable();
+            t.Set("a", 1);
+            t[1] = "x";
+            lua.GetLuaTable("_G")["shared"] = t;
+            Assert.Equal(new object[] { 2.0, 1.0, "x" }, lua.DoString("return shared.a + 1, #shared, shared[1]"));
+
+            LuaTable obj = (LuaTable)lua.DoString("shared.b = true return setmetatable({}, { __index = { k = 7 } })")[0];
+            Assert.Equal(7.0, obj["k"]);
+            Assert.Equal(true, t["b"]);
+            Assert.Equal(3, t.Values.Count);
+        }
+
+        [Fact]
+        public void LuaToolTurnsObjectsAndListsIntoTables()
+        {
+            LuaScriptMgr lua = Lua();
+            LuaTable t = lua.GetLuaTable("_G");
+            t["obj"] = LuaTool.GetLuaTable(new Counter { value = 3 });
+            t["list"] = new List<string> { "a", "b" }.toLuaTable();
+            t["seq"] = LuaTool.toLuaTable((IEnumerable<int>)new int[] { 7 });
+            Assert.Equal(new object[] { 3.0, "tally", 2.0, "b", 7.0 }, lua.DoString("return obj.value, obj.name, #list, list[2], seq['0']"));
+        }
+
+        [Fact]
+        public void UintBooleanListSortsWithALuaComparer()
+        {
+            LuaScriptMgr lua = Lua();
+            lua.GetLuaTable("_G")["pairs3"] = new List<KeyValuePair<uint, bool>>
+            {
+                new KeyValuePair<uint, bool>(3, true), new KeyValuePair<uint, bool>(1, false), new KeyValuePair<uint, bool>(2, true),
+            };
+            object[] r = lua.DoString("local l = UintBooleanList.New(pairs3) l:Sort(function(a, b) return a.Key - b.Key end) " +
+                "return l.Count, l:get_Item(0).Key, l:get_Item(2).Value, pairs3:get_Item(0).Key");
+            Assert.Equal(new object[] { 3.0, 1.0, true, 3.0 }, r);
+        }
+
+        [Fact]
+        public void TypedLuaLineRunsInTheGameVm()
+        {
+            Lua();
+            UnityPlayer.Execute("lua fromLine = 40 + 2");
+            Assert.Equal(new object[] { 42.0 }, LuaScriptMgr.Instance.DoString("return fromLine"));
+        }
+    }
+}
