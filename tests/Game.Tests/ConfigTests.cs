@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using ClientGame;
 using GameCore;
+using telnorix.proto.msg;
 using UnityEngine;
 using Xunit;
 
@@ -45,9 +46,14 @@ namespace Game.Tests
             {
                 RegisterConfig<CommonConfig>(EnumConfigGroup.Pre);
                 RegisterConfig<ConstStringConfig>(EnumConfigGroup.Pre);
+                RegisterConfig<MsgCouplingConfig>(EnumConfigGroup.Pre);
+                RegisterConfig<AnnouncementConfig>(EnumConfigGroup.Pre);
                 RegisterConfig<PractiseConfig>(EnumConfigGroup.Common);
                 RegisterConfig<MaskWordConfig>(EnumConfigGroup.Common);
                 RegisterConfig<AppStoreCmtConfig>(EnumConfigGroup.Common);
+                RegisterConfig<RoleShopConfig>(EnumConfigGroup.Common);
+                RegisterConfig<FashionConfig>(EnumConfigGroup.Common);
+                RegisterConfig<ShareConfig>(EnumConfigGroup.MSDK);
             }
             public string LoadText(string file)
             {
@@ -69,26 +75,38 @@ namespace Game.Tests
             tables.ParseGroupSync(EnumConfigGroup.Pre);
             Assert.Equal(3u, tables.GetConfig<CommonConfig>().GetUInt("StrategyLoseTrigger"));
             Assert.Null(tables.GetConfig<CommonConfig>().GetString("gOldLoadingBg"));
+            MsgCouplingConfig coupling = tables.GetConfig<MsgCouplingConfig>();
+            Assert.True(coupling.mapMsgs[MsgID.ExitGameReqID].resendOnReconn);
+            Assert.Equal(MsgID.LoginPushPopConfigRespID, coupling.mapMsgs[MsgID.LoginPushPopConfigReqID].responses[0]);
+            Assert.False(coupling.mapMsgs.ContainsKey(MsgID.HeartbeatID));
+            Assert.Equal("版本更新", tables.GetConfig<AnnouncementConfig>().GetOpenItem().title);
             for (EnumConfigGroup g = EnumConfigGroup.Common; g < EnumConfigGroup.Count; g++)
                 tables.QueueParseGroupAsync(g);
-            Assert.Equal(3, tables.pendingFileCount);
+            Assert.Equal(8, tables.pendingFileCount);
             UnityPlayer.RunFrames(1);
-            Assert.InRange(tables.pendingFileCount, 1, 2);
-            UnityPlayer.RunFrames(5);
+            Assert.InRange(tables.pendingFileCount, 6, 7);
+            UnityPlayer.RunFrames(10);
             Assert.False(tables.IsParsing());
             PractiseConfig practise = tables.GetConfig<PractiseConfig>();
             Assert.True(practise.isReady);
             Assert.Equal(1u, practise.GetConfig(2).is_activity);
             Assert.Equal(0u, practise.GetConfig(1).is_activity);
             Assert.Null(practise.GetConfig(3));
+            Assert.Equal("3001:40", tables.GetConfig<RoleShopConfig>().GetConfig(1).discount_price);
+            Assert.Null(tables.GetConfig<RoleShopConfig>().GetConfig(2));
+            Assert.Equal(5u, tables.GetConfig<FashionConfig>().GetFashionData(5001).attrs[7]);
+            ShareConfig share = tables.GetConfig<ShareConfig>();
+            Assert.Equal("invite_wx", share.GetShareInfo(1, SDKManager.eSharePlat.WechatScene_Session).ext);
+            Assert.Contains(share.GetShareResRandom(1).id, new[] { 1u, 2u });
+            Assert.Null(share.GetShareBase(9));
             Assert.Null(Loader.CResource.Instance.GetAsset("Config/Common"));
 
             tables.QueueParseGroupAsync(EnumConfigGroup.Common);
             Assert.Equal(0, tables.pendingFileCount);
             tables.LoadAll();
             tables.QueueParseGroupAsync(EnumConfigGroup.Common);
-            Assert.Equal(3, tables.pendingFileCount);
-            UnityPlayer.RunFrames(5);
+            Assert.Equal(5, tables.pendingFileCount);
+            UnityPlayer.RunFrames(7);
             Assert.Equal(0, tables.pendingFileCount);
             Assert.Equal(1u, practise.GetConfig(2).is_activity);
         }
