@@ -9,4 +9,6 @@ public static class GlobalConst
     public const uint ALL_HEDGING_ID = 0;
     public static string PersistentDataPath { get { return Application.persistentDataPath; } }
     public static string GamePlatPath = "Game";
+    // Seconds two animation clips blend over when AnimationBlend names no length for the pair.
+    public static readonly IM.Number CROSS_FADE_LENGTH = new IM.Number(0, 200);
 }

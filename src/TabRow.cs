@@ -69,6 +69,26 @@ public class TabRow
         return value;
     }
 
+    public IM.Number Number(string key)
+    {
+        IM.Number value;
+        IM.Number.TryParse(Str(key), out value);
+        return value;
+    }
+
+    /// <summary>
+    /// "x,y,z" as a vector; missing or bad parts read as 0.
+    /// </summary>
+    public static IM.Vector3 ParseVector3(string text)
+    {
+        string[] parts = text.Split(',');
+        IM.Vector3 v = IM.Vector3.zero;
+        if (parts.Length > 0) IM.Number.TryParse(parts[0], out v.x);
+        if (parts.Length > 1) IM.Number.TryParse(parts[1], out v.y);
+        if (parts.Length > 2) IM.Number.TryParse(parts[2], out v.z);
+        return v;
+    }
+
     /// <summary>
     /// "a&b&c" as a list of uints; an empty cell gives an empty list.
     /// </summary>
