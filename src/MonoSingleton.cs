@@ -24,4 +24,11 @@ public class MonoSingleton<T> : MonoBehaviour where T : MonoSingleton<T>
     {
         if (_instance == null) _instance = (T)this;
     }
+
+    // Removes the singleton and its object; the next Instance makes a new one.
+    public virtual void Destroy()
+    {
+        if (_instance == this) _instance = null;
+        Object.Destroy(gameObject);
+    }
 }
