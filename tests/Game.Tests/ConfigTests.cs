@@ -235,5 +235,27 @@ namespace Game.Tests
             cdn.ClearCache();
             Assert.False(File.Exists(cached));
         }
+
+        [Fact]
+        public void BundleLoaderJoinsRequestsForOnePathAndThenAnswersFromTheCache()
+        {
+            Engine.Start();
+            string bundle = Path.Combine(Loader.CCommonPath.AB_ROOT_DIR, "ui/panel.ab");
+            Directory.CreateDirectory(bundle);
+            File.WriteAllText(Path.Combine(bundle, "Panel"), "panel text");
+            Directory.CreateDirectory(Loader.CCommonPath.AB_MANIFEST_PATH);
+            File.WriteAllText(Path.Combine(Loader.CCommonPath.AB_MANIFEST_PATH, "AssetBundleManifest"), "ui/panel.ab\n");
+            Loader.CAsyncLoader loader = Loader.CloaderManager.Instance.asyncLoader;
+            List<string> got = new List<string>();
+            loader.LoadAsset<TextAsset>("UI/Panel", ResourceTag.UI, (ctx, res) => got.Add(ctx + ":" + ((TextAsset)res).text), "a");
+            loader.LoadAsset<TextAsset>("UI/Panel", ResourceTag.UI, (ctx, res) => got.Add(ctx + ":" + ((TextAsset)res).text), "b");
+            Assert.True(loader.CheckLoadRequestListIsExists("UI/Panel"));
+            UnityPlayer.RunFrames(3);
+            Assert.Equal(new[] { "a:panel text", "b:panel text" }, got);
+            Assert.True(loader.IsIdle());
+            Directory.Delete(bundle, true);
+            loader.LoadAsset<TextAsset>("UI/Panel", ResourceTag.UI, (ctx, res) => got.Add(ctx + ":" + ((TextAsset)res).text), "c");
+            Assert.Equal("c:panel text", got[2]);
+        }
     }
 }
