@@ -260,6 +260,7 @@ namespace UnityEngine
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         object waitFor;
         float resumeAt;
+        int stepFrame;
         internal bool stopped, done;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; root = routine; stack.Push(routine); }
@@ -269,7 +270,7 @@ namespace UnityEngine
             if (stopped || (owner != null && (owner.destroyed || !owner.gameObject.activeInHierarchy))) { done = true; return false; }
             if (done) return false;
             if (waitFor is WaitForEndOfFrame) return endOfFrame;
-            if (endOfFrame) return false;
+            if (endOfFrame || stepFrame == Time.frameCount) return false;
             if (waitFor is WaitForSeconds) return Time.time >= resumeAt;
             if (waitFor is Coroutine) return ((Coroutine)waitFor).done;
             if (waitFor is AsyncOperation) return ((AsyncOperation)waitFor).isDone;
@@ -278,6 +279,7 @@ namespace UnityEngine
 
         internal void Step()
         {
+            stepFrame = Time.frameCount;
             while (stack.Count > 0)
             {
                 IEnumerator top = stack.Peek();

@@ -84,8 +84,8 @@ namespace Game.Tests
                 tables.QueueParseGroupAsync(g);
             Assert.Equal(8, tables.pendingFileCount);
             UnityPlayer.RunFrames(1);
-            Assert.InRange(tables.pendingFileCount, 6, 7);
-            UnityPlayer.RunFrames(10);
+            Assert.Equal(7, tables.pendingFileCount);
+            UnityPlayer.RunFrames(12);
             Assert.False(tables.IsParsing());
             PractiseConfig practise = tables.GetConfig<PractiseConfig>();
             Assert.True(practise.isReady);
