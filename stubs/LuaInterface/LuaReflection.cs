@@ -4,11 +4,11 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using LuaInterface;
-using Lua = KeraLua.Lua;
+using KLua = KeraLua.Lua;
 
 public partial class LuaScriptMgr
 {
-    static void Reflect(Lua l, Type t, string libName)
+    static void Reflect(KLua l, Type t, string libName)
     {
         const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly;
         Dictionary<string, List<MethodBase>> groups = new Dictionary<string, List<MethodBase>>();
@@ -42,7 +42,7 @@ public partial class LuaScriptMgr
     {
         return L =>
         {
-            Lua l = State(L);
+            KLua l = State(L);
             int top = l.GetTop();
             foreach (MethodBase m in overloads)
             {

@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using LuaInterface;
 using UnityEngine;
-using Lua = KeraLua.Lua;
+using KLua = KeraLua.Lua;
 using LuaRegistry = KeraLua.LuaRegistry;
 using LuaStatus = KeraLua.LuaStatus;
 using LuaType = KeraLua.LuaType;
@@ -57,7 +57,7 @@ public partial class LuaScriptMgr
     public static LuaScriptMgr Instance { get; private set; }
     public LuaState lua = new LuaState();
 
-    static Lua main;
+    static KLua main;
     // The state whose C# callback is running (a coroutine's own state inside one), else the main state.
     [ThreadStatic] static IntPtr current;
     // Delegates handed to native code, kept alive for the VM's life.
@@ -130,7 +130,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
     public LuaScriptMgr()
     {
         Instance = this;
-        main = new Lua();
+        main = new KLua();
         objects.Clear();
         ids.Clear();
         types.Clear();
@@ -171,7 +171,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
     // Runs a chunk; returns its results (null when none). A Lua error throws LuaScriptException.
     public object[] DoString(string chunk)
     {
-        Lua l = State(Current);
+        KLua l = State(Current);
         l.RawGetInteger(LuaRegistry.Index, tracebackRef);
         int top = l.GetTop();
         if (l.LoadBuffer(Encoding.UTF8.GetBytes(chunk), "chunk") != LuaStatus.OK)
@@ -210,9 +210,9 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
         return Invoke(findRef, name) as LuaTable;
     }
 
-    internal static Lua State(IntPtr L)
+    internal static KLua State(IntPtr L)
     {
-        return L == main.Handle ? main : Lua.FromIntPtr(L);
+        return L == main.Handle ? main : KLua.FromIntPtr(L);
     }
 
     internal static IntPtr Current
@@ -233,7 +233,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
             catch (Exception e)
             {
                 if (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
-                Lua l = State(L);
+                KLua l = State(L);
                 l.SetTop(0);
                 l.RawGetInteger(LuaRegistry.Index, errorRef);
                 PushString(l, e is LuaScriptException ? e.Message : e.GetType().Name + ": " + e.Message);
@@ -249,7 +249,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
     }
 
     // Pushes func as a Lua function that raises the errors func signals.
-    static void PushFunction(Lua l, LuaCSFunction func)
+    static void PushFunction(KLua l, LuaCSFunction func)
     {
         l.RawGetInteger(LuaRegistry.Index, wrapRef);
         l.PushCFunction(Trampoline(func));
@@ -258,7 +258,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
 
     static int Bind(IntPtr L)
     {
-        Lua l = State(L);
+        KLua l = State(L);
         BindName(l, ToString(l, 1));
         return 0;
     }
@@ -271,7 +271,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
 
     static int Gc(IntPtr L)
     {
-        Lua l = State(L);
+        KLua l = State(L);
         int id = Id(l, 1), known;
         object o;
         if (objects.TryGetValue(id, out o))
@@ -284,7 +284,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
 
     static int ToStringMeta(IntPtr L)
     {
-        Lua l = State(L);
+        KLua l = State(L);
         object o;
         if (objects.TryGetValue(Id(l, 1), out o)) PushString(l, o.ToString());
         else l.GetMetaField(1, "__name");
@@ -292,7 +292,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
     }
 
     // Binds a type name once: its <Name>Wrap.Register, else the game type of that name by reflection.
-    static void BindName(Lua l, string name)
+    static void BindName(KLua l, string name)
     {
         if (!names.Add(name)) return;
         Type t;
@@ -319,7 +319,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
         return gameTypes;
     }
 
-    static void EnsureType(Lua l, Type t)
+    static void EnsureType(KLua l, Type t)
     {
         if (types.Contains(t)) return;
         if (!t.IsGenericType && !t.IsArray) BindName(l, t.Name);
@@ -329,7 +329,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
     // A type's metatable holds its methods and fields; its own metatable is the base type's, found by name.
     public static void RegisterLib(IntPtr L, string libName, Type t, LuaMethod[] regs, LuaField[] fields, Type baseType)
     {
-        Lua l = State(L);
+        KLua l = State(L);
         int top = l.GetTop();
         types.Add(t);
         if (baseType != null && baseType != typeof(object)) EnsureType(l, baseType);
@@ -375,7 +375,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
     // A static class: its functions go straight into the global table libName.
     public static void RegisterLib(IntPtr L, string libName, LuaMethod[] regs)
     {
-        Lua l = State(L);
+        KLua l = State(L);
         int top = l.GetTop();
         PushLib(l, libName);
         foreach (LuaMethod m in regs)
@@ -387,14 +387,14 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
         l.SetTop(top);
     }
 
-    static void SetRef(Lua l, string key, int reference)
+    static void SetRef(KLua l, string key, int reference)
     {
         l.PushString(key);
         l.RawGetInteger(LuaRegistry.Index, reference);
         l.RawSet(-3);
     }
 
-    static void Lib(Lua l, string libName, Type t)
+    static void Lib(KLua l, string libName, Type t)
     {
         int top = l.GetTop();
         PushLib(l, libName);
@@ -404,7 +404,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
     }
 
     // Pushes the global table at a dotted path, making the missing ones.
-    static void PushLib(Lua l, string libName)
+    static void PushLib(KLua l, string libName)
     {
         l.PushGlobalTable();
         foreach (string part in libName.Split('.'))
@@ -432,7 +432,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
 
     public static bool CheckTypes(IntPtr L, int begin, params Type[] types)
     {
-        Lua l = State(L);
+        KLua l = State(L);
         for (int i = 0; i < types.Length; i++)
         {
             object value;
@@ -444,21 +444,21 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
 
     public static double GetNumber(IntPtr L, int index)
     {
-        Lua l = State(L);
+        KLua l = State(L);
         if (!l.IsNumber(index)) ArgError(l, index, "number");
         return l.ToNumber(index);
     }
 
     public static bool GetBoolean(IntPtr L, int index)
     {
-        Lua l = State(L);
+        KLua l = State(L);
         if (l.Type(index) != LuaType.Boolean) ArgError(l, index, "boolean");
         return l.ToBoolean(index);
     }
 
     public static string GetLuaString(IntPtr L, int index)
     {
-        Lua l = State(L);
+        KLua l = State(L);
         switch (l.Type(index))
         {
             case LuaType.String: return ToString(l, index);
@@ -479,7 +479,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
 
     public static LuaFunction GetLuaFunction(IntPtr L, int index)
     {
-        Lua l = State(L);
+        KLua l = State(L);
         if (l.Type(index) != LuaType.Function) ArgError(l, index, "function");
         return (LuaFunction)GetLuaObject(L, index);
     }
@@ -492,7 +492,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
     // Any Lua value as C#: numbers as double, tables and functions as LuaTable and LuaFunction, userdata as its object.
     public static object GetLuaObject(IntPtr L, int index)
     {
-        Lua l = State(L);
+        KLua l = State(L);
         switch (l.Type(index))
         {
             case LuaType.Boolean: return l.ToBoolean(index);
@@ -519,7 +519,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
 
     public static object GetNetObject(IntPtr L, int index, Type type)
     {
-        Lua l = State(L);
+        KLua l = State(L);
         object value;
         if (!TryGet(l, index, type, out value)) ArgError(l, index, type.Name);
         return value;
@@ -549,13 +549,13 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
         return (T[])GetNetObject(L, index, typeof(T[]));
     }
 
-    static void ArgError(Lua l, int index, string expected)
+    static void ArgError(KLua l, int index, string expected)
     {
         LuaDLL.luaL_error(l.Handle, string.Format("argument #{0}: {1} expected, got {2}", index, expected, l.TypeName(index)));
     }
 
     // Converts the Lua value at index to the C# type t; false when it can't.
-    static bool TryGet(Lua l, int index, Type t, out object value)
+    static bool TryGet(KLua l, int index, Type t, out object value)
     {
         value = null;
         index = l.AbsIndex(index);
@@ -620,7 +620,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
     }
 
     // The id in one of our userdata (0 for any other value).
-    static int Id(Lua l, int index)
+    static int Id(KLua l, int index)
     {
         if (l.Type(index) != LuaType.UserData || !l.GetMetaTable(index)) return 0;
         l.PushString("__cs");
@@ -649,7 +649,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
     // userdata of their type (one per object, and one per enum value, while Lua holds it).
     public static void PushVarObject(IntPtr L, object o)
     {
-        Lua l = State(L);
+        KLua l = State(L);
         if (o == null || (o is UnityEngine.Object && (UnityEngine.Object)o == null))
         {
             l.PushNil();
@@ -678,7 +678,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
         else PushUserData(l, o);
     }
 
-    static void PushUserData(Lua l, object o)
+    static void PushUserData(KLua l, object o)
     {
         int id;
         bool cached = !o.GetType().IsValueType || o is Enum;
@@ -706,17 +706,17 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
         l.Pop(1);
     }
 
-    static void PushString(Lua l, string s)
+    static void PushString(KLua l, string s)
     {
         l.PushBuffer(Encoding.UTF8.GetBytes(s));
     }
 
-    static string ToString(Lua l, int index)
+    static string ToString(KLua l, int index)
     {
         return Encoding.UTF8.GetString(l.ToBuffer(index, false));
     }
 
-    static string Message(Lua l, int index)
+    static string Message(KLua l, int index)
     {
         object o = GetLuaObject(l.Handle, index);
         return o != null ? o.ToString() : l.TypeName(index);
@@ -735,7 +735,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
     {
         int released;
         while (LuaBase.released.TryDequeue(out released)) main.Unref(LuaRegistry.Index, released);
-        Lua l = State(Current);
+        KLua l = State(Current);
         l.RawGetInteger(LuaRegistry.Index, tracebackRef);
         int top = l.GetTop();
         l.RawGetInteger(LuaRegistry.Index, reference);
@@ -744,7 +744,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
 
     internal static void PCall(int oldTop, int args)
     {
-        Lua l = State(Current);
+        KLua l = State(Current);
         if (l.PCall(args, -1, oldTop) == LuaStatus.OK) return;
         string message = Message(l, -1);
         l.SetTop(oldTop - 1);
@@ -753,7 +753,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
 
     internal static object[] PopValues(int oldTop)
     {
-        Lua l = State(Current);
+        KLua l = State(Current);
         int n = l.GetTop() - oldTop;
         if (n <= 0) return null;
         object[] values = new object[n];
@@ -778,7 +778,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
 
     internal static int Length(LuaTable table)
     {
-        Lua l = State(Current);
+        KLua l = State(Current);
         l.RawGetInteger(LuaRegistry.Index, table.reference);
         int n = (int)l.RawLen(-1);
         l.Pop(1);
@@ -788,7 +788,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
     internal static Dictionary<object, object> Pairs(LuaTable table)
     {
         Dictionary<object, object> pairs = new Dictionary<object, object>();
-        Lua l = State(Current);
+        KLua l = State(Current);
         l.RawGetInteger(LuaRegistry.Index, table.reference);
         l.PushNil();
         while (l.Next(-2))
@@ -803,7 +803,7 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
 
     internal static LuaTable NewTable()
     {
-        Lua l = State(Current);
+        KLua l = State(Current);
         l.NewTable();
         return new LuaTable(l.Ref(LuaRegistry.Index));
     }

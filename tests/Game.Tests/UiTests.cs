@@ -44,6 +44,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AwardPoolHidesOnATouchOutsideItsWidgetOnly()
+        {
+            Engine.Start();
+            GameObject camera = Add<UICamera>().gameObject;
+            UIWeekAwardPoolHide pool = Add<UIWeekAwardPoolHide>();
+            UnityPlayer.RunFrames(1);
+            LuaScriptMgr.Instance.DoString("hides = 0 local t = GameObject.Find('UIWeekAwardPoolHide'):GetComponent('LuaComponent').table " +
+                "t.OnHide = function(self) if self == t then hides = hides + 1 end end");
+            UnityPlayer.Execute("click UIWeekAwardPoolHide/Widget");
+            Assert.Equal(new object[] { 0.0 }, LuaScriptMgr.Instance.DoString("return hides"));
+            pool.transform.Find("Widget").localPosition = new Vector3(3, 0, 10);
+            UnityPlayer.Execute("click UICamera");
+            Assert.Equal(new object[] { 1.0 }, LuaScriptMgr.Instance.DoString("return hides"));
+            UnityEngine.Object.Destroy(pool.gameObject);
+            UnityEngine.Object.Destroy(camera);
+        }
+
+        [Fact]
         public void RateTipDrawsThePercentAsDigitsClampedTo10Through100()
         {
             Engine.Start();
