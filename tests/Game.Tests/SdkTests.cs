@@ -19,6 +19,28 @@ namespace Game.Tests
             UnityEngine.Object.Destroy(GameObject.Find("AndroidAgent"));
         }
 
+        static int[] PngSize(string path)
+        {
+            byte[] b = System.IO.File.ReadAllBytes(path);
+            Assert.Equal(new byte[] { 137, 80, 78, 71 }, b[0..4]);
+            return new[] { b[16] << 24 | b[17] << 16 | b[18] << 8 | b[19], b[20] << 24 | b[21] << 16 | b[22] << 8 | b[23] };
+        }
+
+        [Fact]
+        public void ScreenshotsAreSavedAsImagesOfTheScreenOrOfTheArea()
+        {
+            Engine.Start();
+            string saved = null;
+            ScreenShotUtil.Screenshot(path => saved = path);
+            Assert.Null(saved);
+            UnityPlayer.RunFrames(1);
+            Assert.Equal(new[] { Screen.width, Screen.height }, PngSize(saved));
+            GameObject go = new GameObject("ShotCamera");
+            string area = ScreenShotUtil.ScreenshotAndSave(go.AddComponent<Camera>(), 0, 0, 320, 180, 640, 360);
+            Assert.Equal(new[] { 640, 360 }, PngSize(area));
+            UnityEngine.Object.Destroy(go);
+        }
+
         [Fact]
         public void LocalPushIsBuiltForItsTimeAndBadInputIsOnlyLogged()
         {
