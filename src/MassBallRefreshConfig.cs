@@ -60,9 +60,8 @@ public class MassBallRefreshConfig : ConfigBase
 			
 			MassBallRefreshInfo item = new MassBallRefreshInfo();
 			string[] info = line[i].Split(split,StringSplitOptions.None);
-			// A row is kept only when its switch column holds "#". The loop stops there, so
-			// columns after switch are never read.
-			bool skip = true;
+			// A "#" in the switch column drops the row.
+			bool skip = false;
 			for(int j=0; j< info.Length && j< header.Length; j++)
 			{
 				string src = info[j];
@@ -71,7 +70,7 @@ public class MassBallRefreshConfig : ConfigBase
 				
 				if(type == "switch" && src == "#")
 				{
-					skip = false;
+					skip = true;
 					break;
 				}
 				else if(type =="interval")
