@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using ClientGame;
 using GameCore;
+using telnorix.proto.msg;
 using UnityEngine;
 using Xunit;
 
@@ -45,9 +46,14 @@ namespace Game.Tests
             {
                 RegisterConfig<CommonConfig>(EnumConfigGroup.Pre);
                 RegisterConfig<ConstStringConfig>(EnumConfigGroup.Pre);
+                RegisterConfig<MsgCouplingConfig>(EnumConfigGroup.Pre);
+                RegisterConfig<AnnouncementConfig>(EnumConfigGroup.Pre);
                 RegisterConfig<PractiseConfig>(EnumConfigGroup.Common);
                 RegisterConfig<MaskWordConfig>(EnumConfigGroup.Common);
                 RegisterConfig<AppStoreCmtConfig>(EnumConfigGroup.Common);
+                RegisterConfig<RoleShopConfig>(EnumConfigGroup.Common);
+                RegisterConfig<FashionConfig>(EnumConfigGroup.Common);
+                RegisterConfig<ShareConfig>(EnumConfigGroup.MSDK);
             }
             public string LoadText(string file)
             {
@@ -69,19 +75,40 @@ namespace Game.Tests
             tables.ParseGroupSync(EnumConfigGroup.Pre);
             Assert.Equal(3u, tables.GetConfig<CommonConfig>().GetUInt("StrategyLoseTrigger"));
             Assert.Null(tables.GetConfig<CommonConfig>().GetString("gOldLoadingBg"));
+            MsgCouplingConfig coupling = tables.GetConfig<MsgCouplingConfig>();
+            Assert.True(coupling.mapMsgs[MsgID.ExitGameReqID].resendOnReconn);
+            Assert.Equal(MsgID.LoginPushPopConfigRespID, coupling.mapMsgs[MsgID.LoginPushPopConfigReqID].responses[0]);
+            Assert.False(coupling.mapMsgs.ContainsKey(MsgID.HeartbeatID));
+            Assert.Equal("版本更新", tables.GetConfig<AnnouncementConfig>().GetOpenItem().title);
             for (EnumConfigGroup g = EnumConfigGroup.Common; g < EnumConfigGroup.Count; g++)
                 tables.QueueParseGroupAsync(g);
-            Assert.Equal(3, tables.pendingFileCount);
+            Assert.Equal(8, tables.pendingFileCount);
             UnityPlayer.RunFrames(1);
-            Assert.InRange(tables.pendingFileCount, 1, 2);
-            UnityPlayer.RunFrames(5);
+            Assert.Equal(7, tables.pendingFileCount);
+            UnityPlayer.RunFrames(12);
             Assert.False(tables.IsParsing());
             PractiseConfig practise = tables.GetConfig<PractiseConfig>();
             Assert.True(practise.isReady);
             Assert.Equal(1u, practise.GetConfig(2).is_activity);
             Assert.Equal(0u, practise.GetConfig(1).is_activity);
             Assert.Null(practise.GetConfig(3));
+            Assert.Equal("3001:40", tables.GetConfig<RoleShopConfig>().GetConfig(1).discount_price);
+            Assert.Null(tables.GetConfig<RoleShopConfig>().GetConfig(2));
+            Assert.Equal(5u, tables.GetConfig<FashionConfig>().GetFashionData(5001).attrs[7]);
+            ShareConfig share = tables.GetConfig<ShareConfig>();
+            Assert.Equal("invite_wx", share.GetShareInfo(1, SDKManager.eSharePlat.WechatScene_Session).ext);
+            Assert.Contains(share.GetShareResRandom(1).id, new[] { 1u, 2u });
+            Assert.Null(share.GetShareBase(9));
             Assert.Null(Loader.CResource.Instance.GetAsset("Config/Common"));
+
+            tables.QueueParseGroupAsync(EnumConfigGroup.Common);
+            Assert.Equal(0, tables.pendingFileCount);
+            tables.LoadAll();
+            tables.QueueParseGroupAsync(EnumConfigGroup.Common);
+            Assert.Equal(5, tables.pendingFileCount);
+            UnityPlayer.RunFrames(7);
+            Assert.Equal(0, tables.pendingFileCount);
+            Assert.Equal(1u, practise.GetConfig(2).is_activity);
         }
 
         [Fact]
@@ -207,6 +234,28 @@ namespace Game.Tests
             Assert.False(File.Exists(stale));
             cdn.ClearCache();
             Assert.False(File.Exists(cached));
+        }
+
+        [Fact]
+        public void BundleLoaderJoinsRequestsForOnePathAndThenAnswersFromTheCache()
+        {
+            Engine.Start();
+            string bundle = Path.Combine(Loader.CCommonPath.AB_ROOT_DIR, "ui/panel.ab");
+            Directory.CreateDirectory(bundle);
+            File.WriteAllText(Path.Combine(bundle, "Panel"), "panel text");
+            Directory.CreateDirectory(Loader.CCommonPath.AB_MANIFEST_PATH);
+            File.WriteAllText(Path.Combine(Loader.CCommonPath.AB_MANIFEST_PATH, "AssetBundleManifest"), "ui/panel.ab\n");
+            Loader.CAsyncLoader loader = Loader.CloaderManager.Instance.asyncLoader;
+            List<string> got = new List<string>();
+            loader.LoadAsset<TextAsset>("UI/Panel", ResourceTag.UI, (ctx, res) => got.Add(ctx + ":" + ((TextAsset)res).text), "a");
+            loader.LoadAsset<TextAsset>("UI/Panel", ResourceTag.UI, (ctx, res) => got.Add(ctx + ":" + ((TextAsset)res).text), "b");
+            Assert.True(loader.CheckLoadRequestListIsExists("UI/Panel"));
+            UnityPlayer.RunFrames(3);
+            Assert.Equal(new[] { "a:panel text", "b:panel text" }, got);
+            Assert.True(loader.IsIdle());
+            Directory.Delete(bundle, true);
+            loader.LoadAsset<TextAsset>("UI/Panel", ResourceTag.UI, (ctx, res) => got.Add(ctx + ":" + ((TextAsset)res).text), "c");
+            Assert.Equal("c:panel text", got[2]);
         }
     }
 }
