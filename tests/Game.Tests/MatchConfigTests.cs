@@ -257,5 +257,41 @@ namespace Game.Tests
             Assert.False(steps.MoveNext());
             Assert.True(config.ProcessOver());
         }
+
+        [Fact]
+        public void FirstCommitHallTablesAnswerFromTheirFiles()
+        {
+            Assert.Equal("主力", Load<RoleGradeConfig>().GetConfig(12).name);
+            Assert.Null(Load<RoleGradeConfig>().GetConfig(13));
+            Assert.Equal(30u, Load<RoleTaskConfig>().GetConfig(2).condition_value);
+            Assert.Equal(2u, Load<ExperienceRoleConfig>().GetConfig(1).role_id);
+            Assert.Equal("scene_gym", Load<SceneInfoConfig>().GetSceneByID(2).icon);
+            Assert.Equal(5u, Load<CorpsGradeConfig>().GetCorpsSignAwardsByGrade(2)[2]);
+            Assert.Equal("corps_icon_02", Load<CorpsIconInfoConfig>().GetCorpsIconInfoByID(2).icon);
+            Assert.Equal("Atlas/share", Load<ShareActivityConfig>().GetShareActivityConfigById(1).enterBtnAtlas);
+            Assert.Equal(new uint[] { 500, 10 }, Load<FriendInviteAwardsDataConfig>().GetFriendInviteAwardByID(1).invite_awards_count);
+            Assert.Equal("1&3", Load<BadgeRecommendConfig>().GetConfig(1).level2);
+            Assert.Equal(2u, Load<BuffOutFightConfig>().GetType(2));
+            Assert.Equal(2, Load<SceneDynamicADConfig>().GetSceneDynamicADDataByScene("Scene_Street").ADs.Count);
+            Assert.Equal(new IM.Number(0, 800), Load<DunkRateConfig>().GetRate(telnorix.proto.msg.PositionType.PT_C));
+        }
+
+        [Fact]
+        public void MassBallRefreshesKeepEveryRowButSwitchedOffOnes()
+        {
+            MassBallRefreshConfig config = Load<MassBallRefreshConfig>();
+            Assert.Equal(2, config.GetRefreshInfoCount());
+            Assert.Equal(new IM.Number(20), config.GetRefreshInfo(1).interval);
+            Assert.Equal(4u, config.GetRefreshInfo(1).normal);
+        }
+
+        [Fact]
+        public void AnimationBlendLengthsByClipPairElseTheDefault()
+        {
+            AnimationBlendConfig config = Load<AnimationBlendConfig>();
+            Assert.Equal(3, config.GetCount());
+            Assert.Equal(new IM.Number(0, 150), config.GetLength("run", "stand"));
+            Assert.Equal(GlobalConst.CROSS_FADE_LENGTH, config.GetLength("run", "dunk01"));
+        }
     }
 }
