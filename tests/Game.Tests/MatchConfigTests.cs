@@ -195,6 +195,8 @@ namespace Game.Tests
             Assert.Equal(5u, Load<BadgeAttrConfig>().GetBaseConfig(1).addAttr[4]);
             Assert.Equal("街头球鞋", Load<GoodsConfig>().GetgoodsAttrConfig(2003).name);
             Assert.Equal(2, Load<MatchMsgConfig>().matchMsgs.FindAll(m => m.action_type == 14).Count);
+            Assert.Equal(6u, Load<EquipmentConfig>().GetBaseConfig(2001, 2).GetAddnAttr(1));
+            Assert.Null(Load<EquipmentConfig>().GetBaseConfig(2001, 3));
         }
 
         [Fact]
