@@ -42,7 +42,7 @@ public class ExperienceRoleConfig : ConfigBase
         // Lines are split on CRLF only. A single line means a header with no rows.
         if (lines.Length <= 1)
         {
-            Debug.LogErrorFormat("配置文件{0}，未读出内容！", "FirstBoxWin");
+            Debug.LogErrorFormat("配置文件{0}，未读出内容！", path);
             return;
         }
         var keys = lines[0].Split(new string[] { "\t" }, System.StringSplitOptions.RemoveEmptyEntries);
