@@ -19,11 +19,12 @@ public class QualifyingNewerConfig : ConfigBase
     public uint MaxSubSection { get; private set; }
 
     /// <summary>
-    /// The highest grade whose score is not above the given score; the lowest grade below it.
+    /// The highest grade whose score is not above the given score; the lowest grade below it, null
+    /// when there is none.
     /// </summary>
     public telnorix.proto.config.QualifyingNewerConfig GetGrade(uint score)
     {
-        var grade = grades[0];
+        var grade = grades.Count > 0 ? grades[0] : null;
         foreach (var item in grades)
         {
             if (item.score <= score)
