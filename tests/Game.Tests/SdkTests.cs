@@ -19,6 +19,24 @@ namespace Game.Tests
             UnityEngine.Object.Destroy(GameObject.Find("AndroidAgent"));
         }
 
+        [Fact]
+        public void FacebookShareHandsThePictureToTheAndroidSideOnlyForAFacebookLogin()
+        {
+            Engine.Start();
+            UnityPlayer.Execute("add AndroidAgent");
+            AndroidJavaObject.calls.Clear();
+            USSDKManager sdk = MonoSingleton<USSDKManager>.Instance;
+            sdk.FbShareLocalPic(new Texture2D(4, 2));
+            Assert.Empty(AndroidJavaObject.calls);
+            sdk.loginTypeUs = LOGIN_TYPE_US.FACEBOOK;
+            sdk.FbShareLocalPic(new Texture2D(4, 2));
+            string path = System.IO.Path.Combine(Application.persistentDataPath, "fb_share.png");
+            Assert.Equal(new[] { "currentActivity.FBPhotoShare(" + path + ")" }, AndroidJavaObject.calls);
+            Assert.Equal(new[] { 4, 2 }, PngSize(path));
+            sdk.loginTypeUs = LOGIN_TYPE_US.GUEST;
+            UnityEngine.Object.Destroy(GameObject.Find("AndroidAgent"));
+        }
+
         static int[] PngSize(string path)
         {
             byte[] b = System.IO.File.ReadAllBytes(path);
