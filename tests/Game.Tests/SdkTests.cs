@@ -37,6 +37,22 @@ namespace Game.Tests
             UnityEngine.Object.Destroy(GameObject.Find("AndroidAgent"));
         }
 
+        [Fact]
+        public void SharesAndGroupRequestsAreAnsweredNotDoneWithoutQQOrWeChat()
+        {
+            Engine.Start();
+            string answer = null;
+            SDKManager.ShareManager.SendToWXWithUrl(Msdk.eWechatScene.WechatScene_Timeline, "http://127.0.0.1/s", SDKManager.ShareTag.MSG_INVITE,
+                "icon.png", "title", "desc", "invite", (suc, ext) => answer = suc + " " + ext);
+            Assert.Equal("False invite", answer);
+            int[] group = null;
+            SDKManager.SDKFriendsManager.Instance.BindQQGroup("7", "team", "1", (ret, error) => group = new[] { ret, error });
+            Assert.Equal(new[] { 1002, 1002 }, group);
+            Assert.False(SDKManager.SDKFriendsManager.Instance.ShareToFriendAvalible("friend"));
+            SDKManager.SDKFriendsManager.Instance.InitFriendShareState("friend");
+            Assert.True(SDKManager.SDKFriendsManager.Instance.ShareToFriendAvalible("friend"));
+        }
+
         static int[] PngSize(string path)
         {
             byte[] b = System.IO.File.ReadAllBytes(path);
