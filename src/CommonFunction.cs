@@ -1,6 +1,7 @@
 using System;
 using System.Xml;
 using UnityEngine;
+using telnorix.proto.msg;
 
 // Shared helpers of the game's code.
 public static class CommonFunction
@@ -41,5 +42,43 @@ public static class CommonFunction
         DateTime t;
         if (!DateTime.TryParse(time, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeLocal, out t)) return 0;
         return new DateTimeOffset(t).ToUnixTimeSeconds();
+    }
+
+    public static string GetConstString(string key)
+    {
+        return GameSystem.Instance.ConstStringConfigData.GetInfoByName(key);
+    }
+
+    // The text of an error is the const string named after it.
+    public static string GetErrorMessage(ErrorID code)
+    {
+        return GetConstString(code.ToString());
+    }
+
+    // A message box under parent (or the base panel); onOK runs when its button is clicked.
+    public static UIPopupMsg ShowPopupMsg(string msg, Transform parent = null, UIEventListener.VoidDelegate onOK = null)
+    {
+        UIPopupMsg popup = UIManager.Instance.ShowUI("UIPopupMsg", 0u, parent).GetComponent<UIPopupMsg>();
+        popup.Show(msg, onOK);
+        return popup;
+    }
+
+    public static void ShowErrorMsg(ErrorID code, Transform parent, UIEventListener.VoidDelegate onOK)
+    {
+        ShowPopupMsg(GetErrorMessage(code), parent, onOK);
+    }
+
+    // Seconds since 1970-01-01 UTC.
+    public static int ConvertDateTimeInt(DateTime time)
+    {
+        return (int)new DateTimeOffset(time).ToUnixTimeSeconds();
+    }
+
+    // A copy of prefab under parent, named as the prefab.
+    public static GameObject InstantiateObject(GameObject prefab, Transform parent)
+    {
+        GameObject go = (GameObject)UnityEngine.Object.Instantiate(prefab, parent);
+        go.name = prefab.name;
+        return go;
     }
 }

@@ -13,6 +13,11 @@ public class EngineFramework : MonoSingleton<EngineFramework>
         GameSystem.Instance.Init(this);
     }
 
+    void Update()
+    {
+        GameSystem.Instance.Update(Time.deltaTime);
+    }
+
     void OnApplicationQuit()
     {
         IsApplicationExit = true;

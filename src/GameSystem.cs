@@ -5,12 +5,24 @@ public partial class GameSystem : Singleton<GameSystem>
 {
     public EngineFramework mEngineFramework;
     public LuaScriptMgr mLuaScriptMgr = new LuaScriptMgr();
+    public NetworkManager mNetworkManager;
+    public Client mClient = new Client();
+    public bool appPaused;
+    public static long AppPauseTime;
 
     public void Init(EngineFramework framework)
     {
         mEngineFramework = framework;
         Debug.Log("Game started");
         InitConfigs();
+        mNetworkManager = new NetworkManager();
+        UIManager.Instance.ShowUI("UILogin", 0u, null);
+    }
+
+    public void Update(float fDeltaTime)
+    {
+        mNetworkManager.Update(fDeltaTime);
+        NetworkProfiler.Instance.Update();
     }
 
     // The config tables are joined in GameSystem.Configs.cs once every registered table builds.

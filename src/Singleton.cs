@@ -13,4 +13,8 @@ public class Singleton<T> where T : class
             return _instance;
         }
     }
+
+    public virtual void Destroy()
+    {
+    }
 }

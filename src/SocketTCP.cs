@@ -273,7 +273,14 @@ public class SocketTCP : IClientSocket
     {
         // Runs on a thread-pool thread, so OnConnected and OnConnectFailed are called off the main
         // thread.
-        m_socket.EndConnect(ar);
+        try
+        {
+            m_socket.EndConnect(ar);
+        }
+        catch (SocketException ex)
+        {
+            Debug.LogWarningFormat("Connect failed={0} \r\n {1}", m_Parent.name, ex.SocketErrorCode);
+        }
         if (m_socket.Connected)
         {
             m_state = State.established;
@@ -350,7 +357,6 @@ public class SocketTCP : IClientSocket
                 // Zero bytes read means the peer closed the connection.
                 m_state = State.closed;
 				m_Parent.OnDisconnected();
-				throw new Exception();
             }
         }
         catch (SocketException ex)

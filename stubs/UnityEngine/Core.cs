@@ -155,7 +155,7 @@ namespace UnityEngine
             if (file != null && type.IsAssignableFrom(typeof(TextAsset))) return new TextAsset(Path.GetFileNameWithoutExtension(file), File.ReadAllBytes(file));
             if (type == typeof(TextAsset)) return null;
             string name = Path.GetFileName(path);
-            if (type.IsAssignableFrom(typeof(GameObject))) return Placeholder(name);
+            if (type.IsAssignableFrom(typeof(GameObject))) return Prefab.Load(path) ?? Placeholder(name);
             if (type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null) return null;
             Object blank = (Object)Activator.CreateInstance(type);
             blank.name = name;

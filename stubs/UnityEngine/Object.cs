@@ -229,7 +229,7 @@ namespace UnityEngine
                 copy.Attach(cc);
             }
             if (copy.activeInHierarchy)
-                foreach (Component cc in copy.components)
+                foreach (Component cc in copy.components.ToArray())
                     if (cc is Behaviour && cc.gameObject == copy)
                     {
                         Behaviour b = (Behaviour)cc;

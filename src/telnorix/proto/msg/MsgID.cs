@@ -73,7 +73,10 @@ namespace telnorix.proto.msg
     ExitGameRespID = 23,
 
     [global::ProtoBuf.ProtoEnum(Name=@"SecurityEndGameID", Value=24)]
-    SecurityEndGameID = 24
+    SecurityEndGameID = 24,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"VerifyCDKeyReqID", Value=25)]
+    VerifyCDKeyReqID = 25
   }
 
 }

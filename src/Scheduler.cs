@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Calls actions after a delay in seconds, once or repeatedly, from the frame loop.
+/// </summary>
+public class Scheduler : MonoSingleton<Scheduler>
+{
+    class Timer
+    {
+        public float interval;
+        public float time;
+        public bool loop;
+        public Action action;
+    }
+
+    private List<Timer> m_timers = new List<Timer>();
+
+    public void AddTimer(float delay, bool loop, Action action)
+    {
+        Timer timer = new Timer();
+        timer.interval = delay;
+        timer.time = Time.time + delay;
+        timer.loop = loop;
+        timer.action = action;
+        m_timers.Add(timer);
+    }
+
+    /// <summary>
+    /// Removes every timer of the action.
+    /// </summary>
+    public void RemoveTimer(Action action)
+    {
+        m_timers.RemoveAll((Timer t) => { return t.action == action; });
+    }
+
+    void Update()
+    {
+        foreach (Timer timer in m_timers.ToArray())
+        {
+            if (timer.time > Time.time || !m_timers.Contains(timer))
+            {
+                continue;
+            }
+            if (timer.loop)
+            {
+                timer.time += timer.interval;
+            }
+            else
+            {
+                m_timers.Remove(timer);
+            }
+            timer.action();
+        }
+    }
+}

@@ -1,0 +1,27 @@
+// Stand-in for the game's servers: the program. Listens on the ports of the game's server list, refuses the accounts GameServer.txt lists, and stops at the typed line "quit" (at the end of its input it goes on
+// serving until it is stopped).
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace GameServer
+{
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            string dir = AppContext.BaseDirectory;
+            Server server = new Server(Server.ReadRefused(File.ReadAllText(Path.Combine(dir, "GameServer.txt"))));
+            List<int> ports = Server.ReadPorts(File.ReadAllText(Path.Combine(dir, "ServerList.txt")));
+            server.Start(ports);
+            while (true)
+            {
+                string line = Console.ReadLine();
+                if (line == null) System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
+                if (line.Trim() == "quit") break;
+                if (line.Trim().Length > 0) Console.WriteLine("unknown line: " + line);
+            }
+            server.Stop();
+        }
+    }
+}

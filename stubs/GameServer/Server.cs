@@ -1,0 +1,203 @@
+// Stand-in for the game's login and platform servers: answers the client's login, heartbeats and requests on
+// 127.0.0.1, in the client's own framing (NetPack) and messages.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using telnorix.proto.msg;
+
+namespace GameServer
+{
+    public class Server
+    {
+        // Accounts refused at login, with the error each gets.
+        readonly Dictionary<string, ErrorID> refused;
+        readonly List<TcpListener> listeners = new List<TcpListener>();
+        readonly List<Socket> clients = new List<Socket>();
+
+        public Server(Dictionary<string, ErrorID> refused)
+        {
+            this.refused = refused;
+        }
+
+        // Rows "account<TAB>result" after a header row; result names an ErrorID.
+        public static Dictionary<string, ErrorID> ReadRefused(string text)
+        {
+            Dictionary<string, ErrorID> map = new Dictionary<string, ErrorID>();
+            foreach (Dictionary<string, string> row in ReadRows(text))
+                map[row["account"]] = (ErrorID)Enum.Parse(typeof(ErrorID), row["result"]);
+            return map;
+        }
+
+        // The ports of the login servers the game's server list names ("host:port" in its Address column).
+        public static List<int> ReadPorts(string serverList)
+        {
+            List<int> ports = new List<int>();
+            foreach (Dictionary<string, string> row in ReadRows(serverList))
+            {
+                string address = row["Address"];
+                int port = int.Parse(address.Substring(address.LastIndexOf(':') + 1));
+                if (!ports.Contains(port)) ports.Add(port);
+            }
+            return ports;
+        }
+
+        // A tab-separated table: the first row names the columns; rows switched off with "#" are left out.
+        static List<Dictionary<string, string>> ReadRows(string text)
+        {
+            List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
+            string[] lines = text.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] keys = lines[0].Split('\t');
+            for (int i = 1; i < lines.Length; i++)
+            {
+                string[] cells = lines[i].Split('\t');
+                Dictionary<string, string> row = new Dictionary<string, string>();
+                for (int j = 0; j < keys.Length && j < cells.Length; j++) row[keys[j]] = cells[j];
+                string sw;
+                if (!row.TryGetValue("switch", out sw) || sw != "#") rows.Add(row);
+            }
+            return rows;
+        }
+
+        // Listens on 127.0.0.1 at each port (0: any free one); returns the ports listened on.
+        public List<int> Start(IEnumerable<int> ports)
+        {
+            List<int> bound = new List<int>();
+            foreach (int port in ports)
+            {
+                TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+                listener.Start();
+                listeners.Add(listener);
+                int actual = ((IPEndPoint)listener.LocalEndpoint).Port;
+                bound.Add(actual);
+                Console.WriteLine("GameServer listening on 127.0.0.1:" + actual);
+                Task.Run(() => Accept(listener, actual));
+            }
+            return bound;
+        }
+
+        // Stops listening and closes every client link, as a server that shuts down does.
+        public void Stop()
+        {
+            foreach (TcpListener listener in listeners) listener.Stop();
+            listeners.Clear();
+            lock (clients)
+            {
+                foreach (Socket s in clients)
+                {
+                    try { s.Shutdown(SocketShutdown.Both); }
+                    catch (SocketException) { }
+                    s.Close();
+                }
+                clients.Clear();
+            }
+            Console.WriteLine("GameServer stopped");
+        }
+
+        async Task Accept(TcpListener listener, int port)
+        {
+            while (true)
+            {
+                Socket s;
+                try { s = await listener.AcceptSocketAsync(); }
+                catch (Exception) { return; }
+                lock (clients) clients.Add(s);
+                Console.WriteLine("client linked from " + s.RemoteEndPoint);
+                _ = Task.Run(() => Serve(s, port));
+            }
+        }
+
+        async Task Serve(Socket s, int port)
+        {
+            byte[] buffer = new byte[4096];
+            Pack partial = null;
+            try
+            {
+                while (true)
+                {
+                    int n = await s.ReceiveAsync(new ArraySegment<byte>(buffer), SocketFlags.None);
+                    if (n == 0) break;
+                    foreach (Pack pack in NetPack.Decode(ref partial, buffer, n)) Handle(s, pack, port);
+                }
+            }
+            catch (Exception) { }
+            lock (clients) clients.Remove(s);
+            s.Close();
+            Console.WriteLine("client link closed");
+        }
+
+        void Handle(Socket s, Pack pack, int port)
+        {
+            MsgID id = (MsgID)pack.MessageID;
+            switch (id)
+            {
+                case MsgID.VerifyCDKeyReqID:
+                    VerifyCDKeyReq req = pack.Deserialize<VerifyCDKeyReq>();
+                    VerifyCDKeyResp resp = new VerifyCDKeyResp();
+                    ErrorID error;
+                    if (string.IsNullOrEmpty(req.cdkey)) resp.result = (uint)ErrorID.LOGIN_EMPTY_CDKEY;
+                    else if (refused.TryGetValue(req.cdkey, out error)) resp.result = (uint)error;
+                    else
+                    {
+                        ZoneRoleList role = new ZoneRoleList();
+                        role.zone_id = req.zone_id;
+                        role.level = 1;
+                        role.name = req.cdkey;
+                        resp.zone_role_list.Add(role);
+                        resp.plat_ip = "127.0.0.1";
+                        resp.plat_port = (uint)port;
+                        resp.plat_protocol = 1; // TCP
+                    }
+                    Console.WriteLine("login \"{0}\" to area {1}: {2}", req.cdkey, req.zone_id, resp.result == 0 ? "ok" : ((ErrorID)resp.result).ToString());
+                    Send(s, MsgID.VerifyCDKeyRespID, resp);
+                    break;
+                case MsgID.HeartbeatID:
+                    Heartbeat beat = new Heartbeat();
+                    beat.server_time = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                    Send(s, MsgID.HeartbeatID, beat);
+                    break;
+                case MsgID.LoginPushPopConfigReqID:
+                    Console.WriteLine("login pop-up config asked");
+                    Send(s, MsgID.LoginPushPopConfigRespID, new LoginPushPopConfigResp());
+                    break;
+                case MsgID.ExitGameReqID:
+                    ExitGameReq exit = pack.Deserialize<ExitGameReq>();
+                    ExitGameResp exitResp = new ExitGameResp();
+                    exitResp.match_type = exit.match_type;
+                    exitResp.league_type = exit.league_type;
+                    exitResp.exit_type = exit.exit_type;
+                    if (exit.team_data != null)
+                    {
+                        exitResp.home_score = exit.team_data.home_score;
+                        exitResp.away_score = exit.team_data.away_score;
+                    }
+                    Console.WriteLine("exit game: {0}:{1}", exitResp.home_score, exitResp.away_score);
+                    Send(s, MsgID.ExitGameRespID, exitResp);
+                    break;
+                case MsgID.NetworkFlowLogInfoID:
+                    NetworkFlowLogInfo log = pack.Deserialize<NetworkFlowLogInfo>();
+                    Console.WriteLine("latency log: {0} {1} {2} {3} {4} {5} {6}", log.section1, log.section2, log.section3, log.section4, log.section5, log.section6, log.section7);
+                    break;
+                default:
+                    Console.WriteLine("not answered: " + id);
+                    break;
+            }
+        }
+
+        static void Send<T>(Socket s, MsgID id, T msg)
+        {
+            using (MemoryStream ms = new MemoryStream())
+            {
+                ProtoBuf.Serializer.Serialize(ms, msg);
+                CBuffer frame = new NetPack((uint)id, 0, ms.GetBuffer(), (int)ms.Length).Assembly();
+                lock (s)
+                {
+                    try { s.Send(frame.Bytes, 0, frame.Length, SocketFlags.None); }
+                    catch (Exception) { }
+                }
+            }
+        }
+    }
+}

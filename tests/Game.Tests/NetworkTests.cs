@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using GameServer;
+using telnorix.proto.msg;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The client's login, platform link and requests against the server stand-in on loopback.
+    public class NetworkTests
+    {
+        static NetworkManager Boot()
+        {
+            Engine.Start();
+            NetworkProfiler.Instance.m_heartInterval = 1f;
+            UnityPlayer.RunFrames(2);
+            return GameSystem.Instance.mNetworkManager;
+        }
+
+        static void WaitFor(Func<bool> done, float seconds = 5f)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!done() && watch.Elapsed.TotalSeconds < seconds)
+            {
+                UnityPlayer.RunFrames(1);
+                Thread.Sleep(5);
+            }
+            Assert.True(done());
+        }
+
+        // Signs in as account and clicks the first server of the list, pointed at the stand-in's port.
+        static void ChooseServer(int port, string account)
+        {
+            UnityPlayer.Execute("account " + account);
+            ServerManager.Instance.CurrentBigAreaInfo.AreaInfoList[0].ip = "127.0.0.1:" + port;
+            UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/Server");
+            UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/UIServerList/Window/Right/Scroll/Grid/-0");
+        }
+
+        // Waits for a message box, returns its text and clicks its button.
+        static string AnswerPopup(float seconds = 5f)
+        {
+            WaitFor(() => UnityEngine.Object.FindObjectOfType<UIPopupMsg>() != null, seconds);
+            string text = UnityEngine.Object.FindObjectOfType<UIPopupMsg>().transform.Find("Window/Msg").GetComponent<UILabel>().text;
+            UnityPlayer.Execute("click UIRoot/BasePanel/UIPopupMsg/Window/OK");
+            return text;
+        }
+
+        static int LoginFailCount()
+        {
+            Singleton<LimitLogin>.Instance.OnApplicationQuit();
+            return PlayerPrefs.GetInt("LIMIT_LOGIN_FAIL_TIMES_KEY");
+        }
+
+        [Fact]
+        public void ChosenServerLogsInAndThePlatformLinkAnswersHeartbeats()
+        {
+            NetworkManager nm = Boot();
+            Server server = new Server(new Dictionary<string, ErrorID>());
+            int port = server.Start(new int[] { 0 })[0];
+            int beats = 0;
+            MsgHandler.Handle count = (Pack pack) => { beats++; };
+            nm.m_platMsgHandler.RegisterHandler(MsgID.HeartbeatID, count);
+            try
+            {
+                ChooseServer(port, "guest");
+                WaitFor(() => beats > 0);
+                Assert.Null(nm.m_loginConn);
+                Assert.True(nm.m_platConn.IsConnected());
+                Assert.Equal("guest", ServerManager.Instance.GetServerListRoleByAreaId(1).name);
+                Assert.InRange(GameSystem.mTime, DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 5, DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 5);
+                Assert.True(NetworkProfiler.Instance.m_platAvgLatency > 0);
+            }
+            finally
+            {
+                nm.m_platMsgHandler.UnregisterHandler(MsgID.HeartbeatID, count);
+                nm.ReturnToLogin();
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void RefusedLoginsTakeTheFailurePathAndOnlyCountedErrorsAddToTheLimit()
+        {
+            NetworkManager nm = Boot();
+            Dictionary<string, ErrorID> refused = new Dictionary<string, ErrorID>();
+            refused["frozen"] = ErrorID.ACCOUNT_FROZEN;
+            refused["closed"] = ErrorID.LOGIN_SERVER_CLOSED;
+            Server server = new Server(refused);
+            int port = server.Start(new int[] { 0 })[0];
+            try
+            {
+                int before = LoginFailCount();
+                ChooseServer(port, "frozen");
+                Assert.Equal(CommonFunction.GetErrorMessage(ErrorID.ACCOUNT_FROZEN), AnswerPopup());
+                ChooseServer(port, "");
+                Assert.Equal(CommonFunction.GetErrorMessage(ErrorID.LOGIN_EMPTY_CDKEY), AnswerPopup());
+                ChooseServer(port, "closed");
+                Assert.Equal(UILogin.Instance.ServerCloseTips, AnswerPopup());
+                Assert.Equal(before + 2, LoginFailCount());
+                Assert.Null(nm.m_platConn);
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void StoppedServerIsReportedAndTheLinkComesBackWithTheRequestsLeftWaiting()
+        {
+            NetworkManager nm = Boot();
+            Server server = new Server(new Dictionary<string, ErrorID>());
+            int port = server.Start(new int[] { 0 })[0];
+            int exits = 0;
+            MsgHandler.Handle count = (Pack pack) => { exits++; };
+            nm.m_platMsgHandler.RegisterHandler(MsgID.ExitGameRespID, count);
+            try
+            {
+                ChooseServer(port, "guest");
+                WaitFor(() => nm.m_platConn != null && nm.m_platConn.IsConnected());
+                server.Stop();
+                WaitFor(() => UnityEngine.Object.FindObjectOfType<UIPopupMsg>() != null, 10f);
+                Assert.False(nm.m_platConn.IsConnected());
+                // Sent while the link is down: kept, as the coupling table marks it to be sent again.
+                nm.m_platConn.SendPack(0, new ExitGameReq(), MsgID.ExitGameReqID);
+                server = new Server(new Dictionary<string, ErrorID>());
+                server.Start(new int[] { port });
+                Assert.Equal(CommonFunction.GetConstString("STR_NET_DISCONNECT"), AnswerPopup());
+                WaitFor(() => exits == 1);
+                Assert.True(nm.m_platConn.IsConnected());
+            }
+            finally
+            {
+                nm.m_platMsgHandler.UnregisterHandler(MsgID.ExitGameRespID, count);
+                nm.ReturnToLogin();
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void CoupledRequestShowsTheWaitUntilItsReplyArrives()
+        {
+            NetworkManager nm = Boot();
+            Server server = new Server(new Dictionary<string, ErrorID>());
+            int port = server.Start(new int[] { 0 })[0];
+            try
+            {
+                ChooseServer(port, "guest");
+                WaitFor(() => nm.m_platConn != null && nm.m_platConn.IsConnected() && !UIManager.Instance.m_uiWait.gameObject.activeSelf);
+                nm.m_platConn.SendPack(0, new LoginPushPopConfigReq(), MsgID.LoginPushPopConfigReqID, true);
+                Assert.True(UIManager.Instance.m_uiWait.gameObject.activeSelf);
+                WaitFor(() => !UIManager.Instance.m_uiWait.gameObject.activeSelf);
+                NetLog.Instance.SendNetLogReq();
+                Assert.False(UIManager.Instance.m_uiWait.gameObject.activeSelf);
+            }
+            finally
+            {
+                nm.ReturnToLogin();
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void FramesCutAcrossReadsAreJoined()
+        {
+            NetworkConn conn = new NetworkConn(new MsgHandler(), "test", NetworkConnType.ePlatformServer, false, new SocketTCP());
+            Heartbeat beat = new Heartbeat();
+            beat.server_time = 1234;
+            VerifyCDKeyReq req = new VerifyCDKeyReq();
+            req.cdkey = new string('a', 5000);
+            MemoryStream stream = new MemoryStream();
+            CBuffer first = conn.SerializeToPack(0, beat, MsgID.HeartbeatID).Assembly();
+            CBuffer second = conn.SerializeToPack(7, req, MsgID.VerifyCDKeyReqID).Assembly();
+            stream.Write(first.Bytes, 0, first.Length);
+            stream.Write(second.Bytes, 0, second.Length);
+            byte[] bytes = stream.ToArray();
+            List<Pack> packs = new List<Pack>();
+            for (int i = 0; i < bytes.Length; i += 4096)
+            {
+                int size = Math.Min(4096, bytes.Length - i);
+                byte[] read = new byte[4096];
+                Array.Copy(bytes, i, read, 0, size);
+                packs.AddRange(conn.DecodeBuffer(read, size));
+            }
+            Assert.Equal(2, packs.Count);
+            Assert.Equal(1234u, packs[0].Deserialize<Heartbeat>().server_time);
+            Assert.Equal((uint)MsgID.VerifyCDKeyReqID, packs[1].MessageID);
+            Assert.Equal(7u, packs[1].Src);
+            Assert.Equal(req.cdkey, packs[1].Deserialize<VerifyCDKeyReq>().cdkey);
+        }
+
+        [Fact]
+        public void VirtualServerCarriesRequestsAndRepliesInProcess()
+        {
+            NetworkManager nm = Boot();
+            nm.ConnectToVGS(string.Empty, 1);
+            VirtualNetworkConnSimple conn = (VirtualNetworkConnSimple)nm.m_gameConn;
+            List<uint> got = new List<uint>();
+            MsgHandler.Handle onRequest = (Pack pack) =>
+            {
+                Heartbeat reply = new Heartbeat();
+                reply.server_time = pack.Deserialize<Heartbeat>().server_time + 1;
+                conn.ServerSendPack(0, reply, MsgID.HeartbeatID);
+            };
+            MsgHandler.Handle onReply = (Pack pack) => { got.Add(pack.Deserialize<Heartbeat>().server_time); };
+            nm.m_gameMsgHandler.RegisterHandler(MsgID.HeartbeatID, onRequest);
+            Heartbeat beat = new Heartbeat();
+            beat.server_time = 41;
+            Assert.True(conn.SendPack(0, beat, MsgID.HeartbeatID, false));
+            conn.ServerUpdate();
+            nm.m_gameMsgHandler.UnregisterHandler(MsgID.HeartbeatID, onRequest);
+            nm.m_gameMsgHandler.RegisterHandler(MsgID.HeartbeatID, onReply);
+            UnityPlayer.RunFrames(1);
+            nm.m_gameMsgHandler.UnregisterHandler(MsgID.HeartbeatID, onReply);
+            Assert.Equal(new List<uint> { 42 }, got);
+            nm.ReturnToLogin();
+        }
+    }
+}
