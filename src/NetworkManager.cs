@@ -178,6 +178,11 @@ public class NetworkManager
         {
             case NetworkConn.NetworkEvent.connected:
                 Debug.Log("Platform link up");
+                // The first link after the login reply ends the login.
+                if (!m_bCanReconn)
+                {
+                    Singleton<LimitLogin>.Instance.OnLoginSuccess();
+                }
                 m_bCanReconn = true;
                 m_platTriesLeft = m_platConnectTries;
                 UIManager.Instance.m_uiWait.StopWait();

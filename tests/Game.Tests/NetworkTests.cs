@@ -74,6 +74,7 @@ namespace Game.Tests
                 Assert.Equal("guest", ServerManager.Instance.GetServerListRoleByAreaId(1).name);
                 Assert.InRange(GameSystem.mTime, DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 5, DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 5);
                 Assert.True(NetworkProfiler.Instance.m_platAvgLatency > 0);
+                Assert.Equal(0, LoginFailCount());
             }
             finally
             {
