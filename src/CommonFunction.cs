@@ -44,6 +44,12 @@ public static class CommonFunction
         return new DateTimeOffset(t).ToUnixTimeSeconds();
     }
 
+    // Takes the wait indicator off the screen.
+    public static void StopWait()
+    {
+        UIManager.Instance.m_uiWait.StopWait();
+    }
+
     public static string GetConstString(string key)
     {
         return GameSystem.Instance.ConstStringConfigData.GetInfoByName(key);

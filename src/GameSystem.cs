@@ -15,6 +15,7 @@ public partial class GameSystem : Singleton<GameSystem>
         mEngineFramework = framework;
         Debug.Log("Game started");
         InitConfigs();
+        YouMeVoiceMgr.Instance.Init();
         mNetworkManager = new NetworkManager();
         UIManager.Instance.ShowUI("UILogin", 0u, null);
     }

@@ -7,6 +7,37 @@ namespace Game.Tests
     public class SdkTests
     {
         [Fact]
+        public void VoiceJoinsItsSideChannelTogglesMicAndSpeakerOnTheToolbarAndLeaves()
+        {
+            Engine.Start();
+            YouMeVoiceMgr voice = YouMeVoiceMgr.Instance;
+            Assert.True(voice.isInit);
+            Assert.Equal(YouMe.YouMeErrorCode.YOUME_ERROR_INVALID_PARAM, voice.JoinChannelSingleMode("", "r7"));
+            string room = voice.GetVoiceRoomId("r7", true, telnorix.proto.msg.LeagueType.LT_QUALIFYING, telnorix.proto.msg.MatchType.MT_NORMAL);
+            Assert.Equal(YouMe.YouMeErrorCode.YOUME_SUCCESS, voice.JoinChannelSingleMode("u1", room));
+            Assert.True(voice.listInfo["u1"].isJoin);
+            UnityPlayer.Execute("add YouMeVoiceToolBar");
+            GameObject bar = GameObject.Find("YouMeVoiceToolBar");
+            Assert.True(voice.GetMicrophoneMute());
+            UnityPlayer.Execute("click YouMeVoiceToolBar/Mic");
+            Assert.False(voice.GetMicrophoneMute());
+            Assert.True(bar.transform.Find("Mic/Icon").gameObject.activeSelf);
+            Assert.False(bar.transform.Find("Mic/Icon2").gameObject.activeSelf);
+            UnityPlayer.Execute("click YouMeVoiceToolBar/Speaker");
+            Assert.False(voice.GetSpeakerMute());
+            UnityPlayer.Execute("click YouMeVoiceToolBar/Mic");
+            Assert.True(voice.GetMicrophoneMute());
+            int outs = 0;
+            voice.onOut = () => outs++;
+            voice.LeaveChannelAll();
+            Assert.Equal(1, outs);
+            Assert.Empty(voice.listInfo);
+            voice.onOut = null;
+            voice.SetSpeakerMute(true);
+            UnityEngine.Object.Destroy(bar);
+        }
+
+        [Fact]
         public void AndroidAgentCallsTheActivityWithThePurchaseInOrder()
         {
             Engine.Start();

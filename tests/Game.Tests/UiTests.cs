@@ -62,6 +62,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LabelTakesTheLanguageTextOfItsKey()
+        {
+            Engine.Start();
+            GameObject go = new GameObject("Npc");
+            go.SetActive(false);
+            go.AddComponent<UILabel>().text = "STR_NPC";
+            go.AddComponent<LabelReplace>();
+            go.SetActive(true);
+            Assert.Equal("(电脑)", go.GetComponent<UILabel>().text);
+            GameObject plain = new GameObject("Plain");
+            plain.SetActive(false);
+            plain.AddComponent<UILabel>().text = "Hello";
+            plain.AddComponent<LabelReplace>();
+            plain.SetActive(true);
+            Assert.Equal("Hello", plain.GetComponent<UILabel>().text);
+            UnityEngine.Object.Destroy(go);
+            UnityEngine.Object.Destroy(plain);
+        }
+
+        [Fact]
         public void RateTipDrawsThePercentAsDigitsClampedTo10Through100()
         {
             Engine.Start();
