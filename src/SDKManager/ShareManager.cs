@@ -21,7 +21,7 @@ namespace SDKManager
     // A share to one game friend.
     public struct ShareToFriendData
     {
-        public uint act;
+        public int act;
         public string ext;
         public string openid;
         public string imageUrl;
@@ -68,7 +68,7 @@ namespace SDKManager
         {
             Ask(cb);
             if (data.plat == eSharePlat.QQScene_Session || data.plat == eSharePlat.QQScene_QZone)
-                WGPlatform.Instance.WGSendToQQGameFriend((int)data.act, data.openid, data.title, data.summary, data.url, data.imageUrl, data.preview, data.tag.ToString(), data.ext);
+                WGPlatform.Instance.WGSendToQQGameFriend(data.act, data.openid, data.title, data.summary, data.url, data.imageUrl, data.preview, data.tag.ToString(), data.ext);
             else
                 WGPlatform.Instance.WGSendToWXGameFriend(data.openid, data.title, data.summary, data.mediaId, data.ext, data.tag.ToString(), data.ext);
         }

@@ -38,6 +38,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void UpdateCheckIsRelayedAsNoUpdateAndAStartedUpdateAsFailed()
+        {
+            Engine.Start();
+            SDKManager.SDKUpdateManager updates = SDKManager.SDKUpdateManager.Instance;
+            updates.Init();
+            int method = -1, state = -1;
+            updates.OnCheckUpdateEvent = (apk, feature, patch, status, url, updateMethod) => method = updateMethod;
+            updates.OnDownloadYYBStateEvent = (url, s, error, msg) => state = s;
+            updates.CheckUpdate();
+            Assert.Equal(0, method);
+            Assert.Equal(2, updates.CheckYYBInstalled());
+            updates.StartUpdate(true);
+            Assert.True(updates.UseYYB);
+            Assert.Equal(2, state);
+        }
+
+        [Fact]
         public void AndroidAgentCallsTheActivityWithThePurchaseInOrder()
         {
             Engine.Start();
