@@ -35,8 +35,9 @@ public class LoginNetwork : Singleton<LoginNetwork>
             isAutoPlatReq = true;
             GameSystem.Instance.mNetworkManager.m_loginConn.SendPack(0, req, MsgID.VerifyCDKeyReqID, false);
         }
-        else if (evt == NetworkConn.NetworkEvent.connectFailed)
+        else if (evt == NetworkConn.NetworkEvent.connectFailed || evt == NetworkConn.NetworkEvent.disconnected)
         {
+            // No reply can come: the login server is not there, or it closed the link first.
             UIManager.Instance.m_uiWait.StopWait();
             CommonFunction.ShowPopupMsg(CommonFunction.GetConstString("STR_LOGIN_CONNECT_FAIL"));
         }

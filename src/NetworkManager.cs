@@ -190,7 +190,7 @@ public class NetworkManager
                 break;
             case NetworkConn.NetworkEvent.disconnected:
                 NetworkProfiler.Instance.Stop(NetworkConnType.ePlatformServer);
-                if (CanReconn())
+                if (conn.m_bReconnect && CanReconn())
                 {
                     Debug.Log("Platform link lost, reconnecting");
                     UIManager.Instance.m_uiWait.ShowWait(true);
