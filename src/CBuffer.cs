@@ -39,6 +39,14 @@ public class CBuffer : CDisposable
         return num;
     }
 
+    // The data bytes, as handed to Lua.
+    public byte[] GetLuaBuffer()
+    {
+        byte[] data = new byte[Length];
+        Buffer.BlockCopy(Bytes, 0, data, 0, Length);
+        return data;
+    }
+
     protected override void OnDispose(bool disposing)
     {
         base.OnDispose(disposing);

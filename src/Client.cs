@@ -1,8 +1,165 @@
+using telnorix.proto.msg;
+using UnityEngine;
+
 /// <summary>
-/// The match side of the client. Only the current match that the network side reads is here, typed
-/// dynamic until GameMatch joins the build with the match side.
+/// The match side of the client: it registers the match messages, builds the match it is told to play
+/// (through GameMatchFactory), feeds it its turns (TurnController) and the player's input, sends the
+/// result when the match is over and goes back to the hall once the server has answered.
 /// </summary>
 public class Client
 {
-    public dynamic mCurMatch;
+    public enum State
+    {
+        none,
+        loginLoading,
+        gameLoading,
+        gaming,
+    }
+
+    public State curClientState = State.none;
+    public GameMatch mCurMatch { get; private set; }
+    // The match's view; none until the views join the build.
+    public dynamic mCurMatchView;
+    public InputManager mInputManager = new InputManager();
+    public bool pause;
+    bool m_handlersRegistered;
+    bool m_resultSent;
+    uint m_sentDir;
+
+    public UIManager mUIManager
+    {
+        get { return UIManager.Instance; }
+    }
+
+    // The match messages of the platform link and of the game link (real or virtual).
+    public void RegisterHandlers(NetworkManager nm)
+    {
+        if (m_handlersRegistered)
+            return;
+        m_handlersRegistered = true;
+        nm.m_platMsgHandler.RegisterHandler(MsgID.NotifyGameStartID, MatchMsgCenter.GameStartHandler);
+        nm.m_platMsgHandler.RegisterHandler(MsgID.ExitGameRespID, MatchMsgCenter.ExitGameRespHandler);
+        MsgHandler game = nm.m_gameMsgHandler;
+        game.RegisterHandler(MsgID.EnterGameSrvReqID, MatchMsgCenter.HandleEnterGameSrvReq);
+        game.RegisterHandler(MsgID.EnterGameSrvRespID, MatchMsgCenter.OnEnterGameSrv);
+        game.RegisterHandler(MsgID.GameBeginReqID, MatchMsgCenter.HandleGameBeginReq);
+        game.RegisterHandler(MsgID.GameBeginRespID, MatchMsgCenter.HandleGameBeginResp);
+        game.RegisterHandler(MsgID.InstructionReqID, MatchMsgCenter.HandleInstructionReq);
+        game.RegisterHandler(MsgID.InstructionBroadcastID, MatchMsgCenter.HandleBroadcast);
+        game.RegisterHandler(MsgID.NotifyOutSyncID, MatchMsgCenter.HandleOutSync);
+        game.RegisterHandler(MsgID.FrameInfoID, OnFrame);
+        game.RegisterHandler(MsgID.FrameReqID, pack => VirtualGameServer.Instance.OnFrameReq(pack.Deserialize<FrameReq>()));
+        game.RegisterHandler(MsgID.PlayerInputReqID, pack => VirtualGameServer.Instance.OnPlayerInput(pack.Deserialize<PlayerInputReq>()));
+    }
+
+    static void OnFrame(Pack pack)
+    {
+        Singleton<TurnController>.Instance.AddTurn(pack.Deserialize<FrameInfo>());
+    }
+
+    /// <summary>
+    /// Builds the match and begins it on the game server. There is no loading screen before the
+    /// views join, so the match begins at once.
+    /// </summary>
+    public void CreateNewMatch(MatchDetailData data)
+    {
+        GameMatch match = Singleton<GameMatchFactory>.Instance.CreateMatch(data);
+        if (match == null)
+        {
+            Debug.LogErrorFormat("No match of type {0}", data.match_type);
+            return;
+        }
+        mCurMatch = match;
+        MatchMsgCenter.match = match;
+        Singleton<TurnController>.Instance.Begin(match);
+        Singleton<InputReader>.Instance.Reset();
+        m_resultSent = false;
+        m_sentDir = 0;
+        curClientState = State.gaming;
+        Debug.LogFormat("Match created: {0} {1}, {2} against {3}", match.matchType, match.leagueType,
+            match.m_homeTeam.GetMemberCount(), match.m_awayTeam.GetMemberCount());
+        GameMsgSender.SendGameBegin();
+    }
+
+    public void Update(float deltaTime)
+    {
+        NetworkManager nm = GameSystem.Instance.mNetworkManager;
+        if (nm != null)
+            RegisterHandlers(nm);
+        mInputManager.Update();
+        GameMatch match = mCurMatch;
+        if (match != null && match.running && !match.over && nm != null && nm.m_gameConn != null)
+        {
+            InputReader reader = Singleton<InputReader>.Instance;
+            Player mainRole = match.GetMainRole(Singleton<MainPlayer>.Instance.AccountID);
+            reader.Update(mInputManager, mainRole);
+            uint dir, cmd;
+            reader.Take(out dir, out cmd);
+            if (dir != m_sentDir || cmd != 0)
+            {
+                m_sentDir = dir;
+                GameMsgSender.SendInput(dir, cmd);
+            }
+        }
+        if (!pause)
+            Singleton<TurnController>.Instance.Update();
+        Singleton<MatchReplayer>.Instance.Update();
+        if (nm != null && nm.m_gameConn is VirtualNetworkConnSimple)
+            VirtualGameServer.Instance.Update(deltaTime);
+        if (match == null)
+            return;
+        // The match is over: the result goes out once, and the answer takes the player back.
+        MatchStateOver over = match.m_stateMachine != null ? match.m_stateMachine.m_curState as MatchStateOver : null;
+        if (over != null && over.endingPlaying && !m_resultSent && !MatchMsgCenter.matchResultSent)
+        {
+            m_resultSent = true;
+            VirtualGameServer.Instance.Stop();
+            MatchMsgCenter.SendMatchResult();
+            MatchMsgCenter.WaitExitGame();
+        }
+        if (MatchMsgCenter.serverResponsed)
+            BackToHall();
+    }
+
+    // Signed in: the player is in the game proper, in the hall.
+    public void EnterHall()
+    {
+        SceneManager.Instance.ChangeScene("Hall");
+        GameSystem.Instance.mNetworkManager.CurrentGameState = GameState.InGame;
+    }
+
+    // Leaves the match: it is destroyed and the hall scene loads.
+    public void BackToHall()
+    {
+        GameMatch match = mCurMatch;
+        if (match == null)
+            return;
+        ExitGameResp resp = MatchMsgCenter.exitGameResp;
+        if (resp != null)
+        {
+            MainPlayer player = Singleton<MainPlayer>.Instance;
+            Debug.LogFormat("Result applied: {0} {1}:{2}, ladder score {3}, races {4}, wins {5}", (ErrorID)resp.result,
+                resp.home_score, resp.away_score, player.pvpLadderScore, player.pvpLadderInfo.race_times, player.pvpLadderInfo.win_times);
+        }
+        Singleton<TurnController>.Instance.SaveTraceData();
+        Debug.LogFormat("Back to hall, score {0}:{1}", match.m_homeScore, match.m_awayScore);
+        Reset();
+        SceneManager.Instance.ChangeScene("Hall");
+    }
+
+    // No match any more: the game link is closed and the client waits for the next one.
+    public void Reset()
+    {
+        GameMatch match = mCurMatch;
+        mCurMatch = null;
+        mCurMatchView = null;
+        VirtualGameServer.Instance.Stop();
+        Singleton<TurnController>.Instance.End();
+        if (match != null && !match.destroyed)
+            match.OnDestroy();
+        MatchMsgCenter.match = null;
+        curClientState = State.none;
+        if (GameSystem.Instance.mNetworkManager != null)
+            GameSystem.Instance.mNetworkManager.CloseGameServerConn();
+    }
 }

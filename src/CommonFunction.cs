@@ -63,6 +63,12 @@ public static class CommonFunction
         return popup;
     }
 
+    // The same box with a cancel button and its own button texts; the box here has one button.
+    public static UIPopupMsg ShowPopupMsg(string msg, Transform parent, UIEventListener.VoidDelegate onOK, UIEventListener.VoidDelegate onCancel, string okText, string cancelText)
+    {
+        return ShowPopupMsg(msg, parent, onOK);
+    }
+
     public static void ShowErrorMsg(ErrorID code, Transform parent, UIEventListener.VoidDelegate onOK)
     {
         ShowPopupMsg(GetErrorMessage(code), parent, onOK);

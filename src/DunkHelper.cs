@@ -157,11 +157,11 @@ public class DunkHelper {
         // Applied after the area talent, so it affects near and middle alike.
         rateBase = player.ApplyTalent(SkillSpecParam.eShoot_rate, rateBase);
 
-        // shootRate = base * battle * (1 - hedging) + side effect
-        IM.PrecNumber shootRate = ((rateBase * multiple) * (IM.Number.one - disturbTotal) + (IM.PrecNumber)m_addShootRate);
-
         // buff affect
         rateBase = player.m_buffSystem.ApplyTalentBuff(SkillBuff.BName.CrossOver, SkillSpecParam.eShoot_rate, rateBase);
+
+        // shootRate = base * battle * (1 - hedging) + side effect
+        IM.PrecNumber shootRate = ((rateBase * multiple) * (IM.Number.one - disturbTotal) + (IM.PrecNumber)m_addShootRate);
 
         if(skillInstance!=null){
             SkillSpec param;

@@ -5,6 +5,8 @@ public class EngineFramework : MonoSingleton<EngineFramework>
 {
     // Set when the application quits, so long work started earlier can stop.
     public static bool IsApplicationExit;
+    // The client's build version, which the game server checks for online matches.
+    public static string svnVersion = Application.version;
 
     protected override void Awake()
     {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using GLib;
 using IM;
+using telnorix.proto.msg;
 // 游戏比赛
 public abstract class GameMatch : GameScene.IListener
 {   

@@ -86,6 +86,7 @@ public class GameMatchFactory : Singleton<GameMatchFactory>
         return gameMatch;
     }
 
+#if MATCH_VIEW
     /// <summary>
     /// Chooses the view class that matches the match's type.
     /// </summary>
@@ -138,6 +139,7 @@ public class GameMatchFactory : Singleton<GameMatchFactory>
         // Null for unknown match types.
         return view;
     }
+#endif
 
     /// <summary>
     /// Returns role players followed by NPC entries. NPCs come from the server, or are generated

@@ -1,7 +1,4 @@
 using UnityEngine;
-using IM.Anim;
-using IM.Sensor;
-using IM.Detector;
 using telnorix.proto.msg;
 
 public class GameMatch_Guide1ON1 : GameMatch, MatchStateMachine.IListener, PlayerActionEventHandler.IListener, PlayerStateMachine.IListener

@@ -1,7 +1,5 @@
 using UnityEngine;
 using telnorix.proto.msg;
-using IM.Detector;
-using IM.Sensor;
 
 public class GameMatch_Normal : GameMatch
 {

@@ -23,6 +23,7 @@ public partial class GameSystem : Singleton<GameSystem>
     {
         mNetworkManager.Update(fDeltaTime);
         NetworkProfiler.Instance.Update();
+        mClient.Update(fDeltaTime);
     }
 
     // The config tables are joined in GameSystem.Configs.cs once every registered table builds.

@@ -11,4 +11,11 @@ public static class GlobalConst
     public static string GamePlatPath = "Game";
     // Seconds two animation clips blend over when AnimationBlend names no length for the pair.
     public static readonly IM.Number CROSS_FADE_LENGTH = new IM.Number(0, 200);
+    // The points of a basket from beyond the arc and from inside it.
+    public const int PT_3 = 3;
+    public const int PT_2 = 2;
+    // Added to a clip's name for its upper-body blend.
+    public const string MIXING_TAG = "_mix";
+    // Whether the game server checks that clients stay in sync (PvP; set at match begin).
+    public static bool IS_SYNC_CHECK = false;
 }

@@ -31,6 +31,8 @@ public class LoginNetwork : Singleton<LoginNetwork>
         {
             VerifyCDKeyReq req = new VerifyCDKeyReq();
             req.cdkey = LoginManager.Instance.GetOpenId();
+            // The account the servers know the player by.
+            Singleton<MainPlayer>.Instance.AccountID = req.cdkey;
             req.zone_id = m_zoneId;
             isAutoPlatReq = true;
             GameSystem.Instance.mNetworkManager.m_loginConn.SendPack(0, req, MsgID.VerifyCDKeyReqID, false);

@@ -92,6 +92,7 @@ public class MatchStateGoalSpecial : MatchState
         // Taken before the score is added, so the checks below use the margin from before the
         // goal.
         var offScore = m_match.GetScore(m_match.mCurScene.mBall.m_pt);
+        m_goalOwner = m_match.mCurScene.mBall.m_actor;
 
         if (m_match.m_gameTime.m_bTimeUp)
         {
@@ -147,7 +148,6 @@ public class MatchStateGoalSpecial : MatchState
         // The chosen show's length replaces the 5-second default that MatchBeginLater waits for.
         this.duration = animationData.duration;
 
-        m_goalOwner = m_match.mCurScene.mBall.m_actor;
         
         m_teamMates = m_goalOwner.m_team.GetTeamMates(m_goalOwner);
 

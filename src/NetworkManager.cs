@@ -18,6 +18,8 @@ public class NetworkManager
     /// The platform link's protocol, as the login reply gives it.
     /// </summary>
     public uint m_platConnType;
+    // The game link's protocol, as the match data gives it.
+    public uint m_gameConnType;
     public GameState CurrentGameState = GameState.Login;
     /// <summary>
     /// Called when the platform link is lost and every try to bring it back failed.
@@ -93,6 +95,26 @@ public class NetworkManager
         m_gameConn.Connect(ip, port, 0);
     }
 
+    /// <summary>
+    /// Online matches: the game link goes to the match's game (relay) server; conv names the session.
+    /// </summary>
+    public void ConnectToGS(string ip, int port, ulong conv)
+    {
+        CloseGameServerConn();
+        m_gameConn = new NetworkConn(m_gameMsgHandler, "game", NetworkConnType.eGameServer, false, new SocketTCP());
+        m_gameConn.onNetworkEvent += OnNetworkEvent;
+        m_gameConn.Connect(ip, port, conv);
+    }
+
+    public void CloseGameServerConn()
+    {
+        if (m_gameConn != null)
+        {
+            m_gameConn.Close();
+            m_gameConn = null;
+        }
+    }
+
     public void CloseLoginConn()
     {
         if (m_loginConn != null)
@@ -166,6 +188,11 @@ public class NetworkManager
         {
             OnPlatConnEvent(conn, evt);
         }
+        else if (conn == m_gameConn && evt == NetworkConn.NetworkEvent.connected && MatchMsgCenter.matchDetailData != null)
+        {
+            // A game link made for a match enters its game server.
+            MatchMsgCenter.OnGameServerConn(conn.m_type);
+        }
     }
 
     void OnPlatConnEvent(NetworkConn conn, NetworkConn.NetworkEvent evt)
@@ -182,6 +209,11 @@ public class NetworkManager
                 if (!m_bCanReconn)
                 {
                     Singleton<LimitLogin>.Instance.OnLoginSuccess();
+                    GameSystem.Instance.mClient.EnterHall();
+                }
+                else if (Singleton<PlatNetwork>.Instance.onReconnected != null)
+                {
+                    Singleton<PlatNetwork>.Instance.onReconnected();
                 }
                 m_bCanReconn = true;
                 m_platTriesLeft = m_platConnectTries;

@@ -9,6 +9,8 @@ using UnityEngine;
 public class PlatNetwork : Singleton<PlatNetwork>
 {
     public VerifyCDKeyResp m_cdkeyResp;
+    // Called once the platform link is back after a loss.
+    public System.Action onReconnected;
     private string m_platIp;
     private int m_platPort;
     private int m_connectTries = 1;

@@ -26,7 +26,7 @@ public class PlayerState_BoxoutTurnRound : PlayerState_Skill
         IM.RootMotion rm = m_player.animMgr.GetRootMotion(m_curAction);
         // Root motion is reset before the clip plays, so the old offset is not carried over.
         rm.Reset();
-        m_player.animMgr.Play(curAction, true);
+        m_player.animMgr.Play(m_curAction, true);
     }
 
     protected override string _OnIntepretAction(string lHandActionId, string rHandActionId)

@@ -28,7 +28,7 @@ public class PlayerState_ReboundingBall : PlayerState_Skill
 
         // The action must be chosen first, because the key-frame time, range check and anim
         // attributes below all depend on m_curAction.
-        m_curAction = ParseAction(null);
+        m_curAction = ParseAction(m_curExecSkill);
 
         m_reboundingTime = m_player.GetAnimKeyFrameTime(m_eState, m_curAction, "OnRebound");
 
@@ -46,7 +46,7 @@ public class PlayerState_ReboundingBall : PlayerState_Skill
         if (m_success)
         {
             ++m_player.mStatistics.RebouningBallTimes;
-            Ball b = m_ball;
+            UBasketball b = m_ball;
             b.m_picker = m_player;
 
             Vector3 ballFuturePos;
@@ -173,13 +173,13 @@ public class PlayerState_ReboundingBall : PlayerState_Skill
         m_ball.ReboundingBall(launchPoint, initSpeed);
     }
     /// <summary>
-    /// The argument is ignored. Centers take actions[0] and all others take actions[1], so the
-    /// config must list at least two actions.
+    /// Centers take actions[0] and all others take actions[1], so the config must list at least two
+    /// actions.
     /// </summary>
     public string ParseAction(SkillInstance skillInst)
     {
         List<string> actions = new List<string>();
-        string actionId = m_curExecSkill.skill.actions[0].action_id;
+        string actionId = skillInst.skill.actions[0].action_id;
         SkillSystem.ParseActionByConfig(actionId, ref actions);
         if (m_player.m_position == PositionType.PT_C)
         {

@@ -27,6 +27,11 @@ public class ResourceLoadManager : Singleton<ResourceLoadManager>
         return prefab;
     }
 
+    public GameObject LoadPrefab(string path)
+    {
+        return LoadPrefab(path, false, ResourceTag.UI);
+    }
+
     public UIAtlas GetAtlas(string path)
     {
         GameObject go = LoadPrefab(path, true, ResourceTag.UI);

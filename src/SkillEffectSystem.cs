@@ -14,6 +14,7 @@ public class SkillEffectData
     public uint endFrame = 0;
 }
 
+#if MATCH_VIEW
 public class SkillEffect
 {
     public bool spawned = false;
@@ -278,3 +279,4 @@ public class SkillEffectSystem
         m_skillEffects.Clear();
     }
 }
+#endif

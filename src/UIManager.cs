@@ -37,6 +37,21 @@ public class UIManager : Singleton<UIManager>
     }
 
     /// <summary>
+    /// A window from its prefab path under parent (or the base panel).
+    /// </summary>
+    public GameObject CreateUI(string path, Transform parent, ResourceTag tag)
+    {
+        GameObject prefab = ResourceLoadManager.Instance.LoadPrefab(path, false, tag);
+        return CommonFunction.InstantiateObject(prefab, parent != null ? parent : m_uiRootBasePanel.transform);
+    }
+
+    // Goes to a screen of the game by name; the hall is the screen after login.
+    public void JumpToUI(string name)
+    {
+        Debug.LogFormat("Jump to UI {0}", name);
+    }
+
+    /// <summary>
     /// Puts a window's panels in front of the others.
     /// </summary>
     public void BringPanelForward(GameObject go)

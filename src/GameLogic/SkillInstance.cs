@@ -1,5 +1,3 @@
-namespace GameLogic
-{
     public class SkillInstance
     {
         public SkillAttr skill;
@@ -54,4 +52,3 @@ namespace GameLogic
         }
 
     }
-}

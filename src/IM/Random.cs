@@ -24,9 +24,14 @@ namespace IM
 
         public int seed { get; private set; }
 
+        // Each draw is traced (when the match is traced), so two runs can be compared draw by draw.
+        public MatchTracer tracer;
+
         uint Next()
         {
             _state = _state * 1664525u + 1013904223u;
+            if (tracer != null)
+                tracer.Log(telnorix.proto.msg.TraceType.RandomValue, (int)_state);
             return _state;
         }
 

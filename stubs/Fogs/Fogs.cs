@@ -7,3 +7,11 @@ namespace fogs.client
 namespace fogs.client.pool
 {
 }
+
+namespace FogsGame
+{
+}
+
+namespace NetMsg
+{
+}

@@ -1,5 +1,5 @@
-// Stand-in for the game's servers: the program. Listens on the ports of the game's server list, refuses the accounts GameServer.txt lists, and stops at the typed line "quit" (at the end of its input it goes on
-// serving until it is stopped).
+// Stand-in for the game's servers: the program. Listens on the ports of the game's server list, refuses the accounts GameServer.txt lists, starts an offline match for the
+// signed-in player at the typed line "match <MatchType> [seed] [career] [trace]", and stops at the typed line "quit" (at the end of its input it goes on serving until it is stopped).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,6 +19,12 @@ namespace GameServer
                 string line = Console.ReadLine();
                 if (line == null) System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
                 if (line.Trim() == "quit") break;
+                string[] words = line.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length > 0 && words[0] == "match")
+                {
+                    server.StartMatch(words[1..]);
+                    continue;
+                }
                 if (line.Trim().Length > 0) Console.WriteLine("unknown line: " + line);
             }
             server.Stop();

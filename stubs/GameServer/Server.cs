@@ -7,6 +7,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
 using telnorix.proto.msg;
+using MatchType = telnorix.proto.msg.MatchType;
 
 namespace GameServer
 {
@@ -16,6 +17,12 @@ namespace GameServer
         readonly Dictionary<string, ErrorID> refused;
         readonly List<TcpListener> listeners = new List<TcpListener>();
         readonly List<Socket> clients = new List<Socket>();
+        string account = string.Empty;
+        int matchCount;
+        // The ladder of each account: score, races and wins, as regular matches end.
+        readonly Dictionary<string, uint[]> ladders = new Dictionary<string, uint[]>();
+        // The last exit request, for the tests.
+        public ExitGameReq lastExit;
 
         public Server(Dictionary<string, ErrorID> refused)
         {
@@ -149,6 +156,7 @@ namespace GameServer
                         resp.plat_ip = "127.0.0.1";
                         resp.plat_port = (uint)port;
                         resp.plat_protocol = 1; // TCP
+                        account = req.cdkey;
                     }
                     Console.WriteLine("login \"{0}\" to area {1}: {2}", req.cdkey, req.zone_id, resp.result == 0 ? "ok" : ((ErrorID)resp.result).ToString());
                     Send(s, MsgID.VerifyCDKeyRespID, resp);
@@ -164,6 +172,7 @@ namespace GameServer
                     break;
                 case MsgID.ExitGameReqID:
                     ExitGameReq exit = pack.Deserialize<ExitGameReq>();
+                    lastExit = exit;
                     ExitGameResp exitResp = new ExitGameResp();
                     exitResp.match_type = exit.match_type;
                     exitResp.league_type = exit.league_type;
@@ -172,7 +181,12 @@ namespace GameServer
                     {
                         exitResp.home_score = exit.team_data.home_score;
                         exitResp.away_score = exit.team_data.away_score;
+                        // The player plays at home: a lower home score is a loss.
+                        if (exitResp.home_score < exitResp.away_score)
+                            exitResp.result = (uint)ErrorID.MATCH_LOSE;
                     }
+                    if (exit.exit_type == ExitMatchType.EMT_END && exit.league_type == LeagueType.LT_REGULAR)
+                        exitResp.regular = Ladder(exit.acc_id, exitResp.result == 0);
                     Console.WriteLine("exit game: {0}:{1}", exitResp.home_score, exitResp.away_score);
                     Send(s, MsgID.ExitGameRespID, exitResp);
                     break;
@@ -184,6 +198,64 @@ namespace GameServer
                     Console.WriteLine("not answered: " + id);
                     break;
             }
+        }
+
+        /// <summary>
+        /// Starts an offline match for the signed-in player: the typed "match &lt;MatchType&gt; [seed]
+        /// [career] [trace]". The game mode of the type (the career one with "career") gives the
+        /// opponents; the player brings one role to a one-on-one and three to a normal match.
+        /// </summary>
+        public bool StartMatch(string[] args)
+        {
+            MatchType type;
+            if (args.Length < 1 || !Enum.TryParse(args[0], out type) || (type != MatchType.MT_NORMAL && type != MatchType.MT_1V1PLUS))
+            {
+                Console.WriteLine("match: MT_NORMAL or MT_1V1PLUS");
+                return false;
+            }
+            MatchDetailData data = new MatchDetailData();
+            data.match_type = type;
+            data.league_type = LeagueType.LT_REGULAR;
+            data.game_mode_id = type == MatchType.MT_1V1PLUS ? 3u : (Array.IndexOf(args, "career") > 0 ? 4u : 1u);
+            data.session_id = "session" + (++matchCount);
+            data.room_id = "room" + matchCount;
+            data.update_interval = 100;
+            data.random_seed = args.Length > 1 && uint.TryParse(args[1], out uint seed) ? seed : (uint)Environment.TickCount;
+            data.enable_trace = Array.IndexOf(args, "trace") > 0 ? 1u : 0u;
+            data.isPvP = 0;
+            PlayerData player = new PlayerData();
+            player.acc_id = account;
+            player.name = account;
+            player.is_home_field = 1;
+            uint roles = type == MatchType.MT_1V1PLUS ? 1u : 3u;
+            for (uint id = 1; id <= roles; ++id)
+                player.roles.Add(new RoleInfo() { acc_id = account, id = id, index = id });
+            data.role_players.Add(player);
+            NotifyGameStart start = new NotifyGameStart();
+            start.match_data = data;
+            List<Socket> targets;
+            lock (clients) targets = new List<Socket>(clients);
+            foreach (Socket s in targets)
+                Send(s, MsgID.NotifyGameStartID, start);
+            Console.WriteLine("match {0} for \"{1}\", mode {2}, seed {3}", type, account, data.game_mode_id, data.random_seed);
+            return targets.Count > 0;
+        }
+
+        // A won regular match gains 10 ladder points, a lost one costs 5.
+        EndRegularResp Ladder(string acc, bool win)
+        {
+            uint[] ladder;
+            if (!ladders.TryGetValue(acc, out ladder))
+                ladders[acc] = ladder = new uint[] { 1000, 0, 0 };
+            ladder[0] = win ? ladder[0] + 10 : ladder[0] - 5;
+            ladder[1] += 1;
+            if (win)
+                ladder[2] += 1;
+            EndRegularResp regular = new EndRegularResp();
+            regular.score = ladder[0];
+            regular.race_times = ladder[1];
+            regular.win_times = ladder[2];
+            return regular;
         }
 
         static void Send<T>(Socket s, MsgID id, T msg)

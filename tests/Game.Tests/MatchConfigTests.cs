@@ -105,7 +105,7 @@ namespace Game.Tests
         public void HedgingValuesAndOpposedAttributes()
         {
             HedgingConfig config = Load<HedgingConfig>();
-            Assert.Equal(IM.PrecNumber.one, config.GetRatio("multiply", "DunkNear"));
+            Assert.Equal(524, config.GetRatio("multiply", "DunkNear").raw);
             Assert.Equal(655, config.GetAttribute2("factor", "ReboundHeightFactor").raw);
             Assert.Equal(new IM.Number(1, 200), config.GetAttribute("factor", "YellowDisturbFactor"));
             Assert.Equal(IM.PrecNumber.zero, config.GetRatio("add", "Nothing"));

@@ -76,7 +76,16 @@ namespace telnorix.proto.msg
     SecurityEndGameID = 24,
 
     [global::ProtoBuf.ProtoEnum(Name=@"VerifyCDKeyReqID", Value=25)]
-    VerifyCDKeyReqID = 25
+    VerifyCDKeyReqID = 25,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"FrameReqID", Value=41)]
+    FrameReqID = 41,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"FrameInfoID", Value=42)]
+    FrameInfoID = 42,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"PlayerInputReqID", Value=43)]
+    PlayerInputReqID = 43
   }
 
 }

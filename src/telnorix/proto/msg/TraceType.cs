@@ -28,7 +28,31 @@ namespace telnorix.proto.msg
     DunkRate1 = 8,
 
     [global::ProtoBuf.ProtoEnum(Name=@"ExitGameResp", Value=9)]
-    ExitGameResp = 9
+    ExitGameResp = 9,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"BallOwner", Value=10)]
+    BallOwner = 10,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"SkillResult", Value=11)]
+    SkillResult = 11,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"ShootRate", Value=12)]
+    ShootRate = 12,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"SwitchRole", Value=13)]
+    SwitchRole = 13,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"RandomValue", Value=14)]
+    RandomValue = 14,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"MatchState", Value=15)]
+    MatchState = 15,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"PlayerState", Value=16)]
+    PlayerState = 16,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"Goal", Value=17)]
+    Goal = 17
   }
 
 }

@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using GameServer;
+using ICSharpCode.SharpZipLib.Zip;
+using telnorix.proto.msg;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Matches through the client's own path: the server stand-in starts one, the virtual game server
+    // gives its turns, the result goes back to the stand-in and the client returns to the hall.
+    public class MatchTests
+    {
+        class StateRecorder : MatchStateMachine.IListener
+        {
+            public List<MatchState.State> states = new List<MatchState.State>();
+            public void OnEnterState(MatchState lastState, MatchState state) { states.Add(state.m_eState); }
+            public void OnExitState(MatchState state) { }
+        }
+
+        static Client client
+        {
+            get { return GameSystem.Instance.mClient; }
+        }
+
+        static void WaitFor(Func<bool> done, int frames)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            for (int i = 0; i < frames && !done() && watch.Elapsed.TotalSeconds < 60; ++i)
+            {
+                UnityPlayer.RunFrames(1);
+                // The match runs in process; only the stand-in's answers need time.
+                if (i % 10 == 0 || MatchMsgCenter.matchResultSent)
+                    Thread.Sleep(1);
+            }
+            Assert.True(done());
+        }
+
+        // Signs in to the stand-in and waits until the player is in the hall.
+        static Server LogIn(string account)
+        {
+            Engine.Start();
+            UnityPlayer.RunFrames(2);
+            Server server = new Server(new Dictionary<string, ErrorID>());
+            int port = server.Start(new int[] { 0 })[0];
+            UnityPlayer.Execute("account " + account);
+            ServerManager.Instance.CurrentBigAreaInfo.AreaInfoList[0].ip = "127.0.0.1:" + port;
+            UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/Server");
+            UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/UIServerList/Window/Right/Scroll/Grid/-0");
+            WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState == GameState.InGame && MonoSingleton<ConfigManager>.Instance.pendingFileCount == 0, 2000);
+            return server;
+        }
+
+        // Starts a match on the stand-in and waits until the client has built it.
+        static GameMatch StartMatch(Server server, params string[] args)
+        {
+            Assert.True(server.StartMatch(args));
+            WaitFor(() => client.mCurMatch != null, 500);
+            return client.mCurMatch;
+        }
+
+        static void LogOut(Server server)
+        {
+            foreach (UnityEngine.Object popup in UnityEngine.Object.FindObjectsOfType(typeof(UIPopupMsg)))
+                UnityEngine.Object.Destroy(((UIPopupMsg)popup).gameObject);
+            client.Reset();
+            GameSystem.Instance.mNetworkManager.ReturnToLogin();
+            server.Stop();
+        }
+
+        [Fact]
+        public void NormalMatchPlaysFromTheServersStartToTheHall()
+        {
+            Server server = LogIn("player1");
+            try
+            {
+                GameMatch match = StartMatch(server, "MT_NORMAL", "3");
+                StateRecorder recorder = new StateRecorder();
+                match.m_stateMachine.AddListener(recorder);
+                Assert.Equal(3, match.m_homeTeam.GetMemberCount());
+                Assert.Equal(3, match.m_awayTeam.GetMemberCount());
+
+                WaitFor(() => client.mCurMatch == null, 20000);
+                List<MatchState.State> flow = recorder.states.FindAll(s => s != MatchState.State.eGoal && s != MatchState.State.eBegin
+                    && s != MatchState.State.eFoul && s != MatchState.State.ePlaying);
+                Assert.Equal(new[] { MatchState.State.eOpening, MatchState.State.ePlayerCloseUp, MatchState.State.eTipOff }, flow.GetRange(0, 3));
+                Assert.Equal(MatchState.State.eOver, recorder.states[recorder.states.Count - 1]);
+                Assert.Contains(MatchState.State.eGoal, recorder.states);
+                Assert.Equal(ExitMatchType.EMT_END, server.lastExit.exit_type);
+                Assert.Equal((uint)match.m_homeScore, server.lastExit.team_data.home_score);
+                Assert.Equal((uint)match.m_awayScore, server.lastExit.team_data.away_score);
+                Assert.Equal(6, server.lastExit.team_data.player_data.Count);
+                Assert.Equal(1u, Singleton<MainPlayer>.Instance.pvpLadderInfo.race_times);
+                Assert.Equal("Hall", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+            }
+            finally
+            {
+                LogOut(server);
+            }
+        }
+
+        [Fact]
+        public void LeavingMidwaySendsTheExitAndReturnsToTheHall()
+        {
+            Server server = LogIn("player2");
+            try
+            {
+                GameMatch match = StartMatch(server, "MT_NORMAL", "5", "career");
+                WaitFor(() => match.m_stateMachine.m_curState != null && match.m_stateMachine.m_curState.m_eState == MatchState.State.ePlaying, 1000);
+                MatchMsgCenter.OptionExitMatch();
+                WaitFor(() => client.mCurMatch == null, 500);
+                Assert.Equal(ExitMatchType.EMT_OPTION, server.lastExit.exit_type);
+                Assert.Equal(LeagueType.LT_CAREER, server.lastExit.league_type);
+                Assert.True(match.destroyed);
+            }
+            finally
+            {
+                LogOut(server);
+            }
+        }
+
+        [Fact]
+        public void MainRoleFollowsTheTypedKeys()
+        {
+            Server server = LogIn("player3");
+            try
+            {
+                GameMatch match = StartMatch(server, "MT_1V1PLUS", "7");
+                WaitFor(() => match.m_stateMachine.m_curState != null && match.m_stateMachine.m_curState.m_eState == MatchState.State.ePlaying, 1000);
+                Player me = match.GetMainRole("player3");
+                Assert.Equal(Player.OperMode.Input, me.operMode);
+
+                // D moves the player to the right of the screen, X stops him.
+                UnityPlayer.Execute("key D");
+                UnityPlayer.RunFrames(15);
+                Assert.Equal(InputDispatcher.GetMoveDirection(90), me.moveDirection);
+                UnityPlayer.Execute("key X");
+                UnityPlayer.RunFrames(6);
+                Assert.Equal(IM.Vector3.zero, me.moveDirection);
+            }
+            finally
+            {
+                LogOut(server);
+            }
+        }
+
+        static List<MatchTraceEntry> Trace(uint seed)
+        {
+            GameMatch match = MatchRuleTests.NewMatch(1, seed, true);
+            TurnController turns = Singleton<TurnController>.Instance;
+            turns.Begin(match);
+            for (uint t = 1; t <= 400; ++t)
+            {
+                FrameInfo frame = new FrameInfo();
+                frame.frameNum = t;
+                frame.inputs.Add(new PlayerInput());
+                turns.PlayTurn(frame);
+            }
+            string path = turns.SaveTraceData();
+            turns.End();
+            using (ZipFile zip = new ZipFile(path))
+            {
+                foreach (ZipEntry entry in zip)
+                {
+                    using (Stream s = zip.GetInputStream(entry))
+                        return ProtoBuf.Serializer.Deserialize<MatchTraceData>(s).trace_data;
+                }
+            }
+            return null;
+        }
+
+        static List<string> Values(List<MatchTraceEntry> entries)
+        {
+            return entries.ConvertAll(e => e.frame_and_type + ":" + string.Join(",", e.values));
+        }
+
+        [Fact]
+        public void TheSameSeedGivesTheSameTraceAndAnotherSeedAnother()
+        {
+            List<string> first = Values(Trace(11));
+            Assert.Contains(first, e => (int.Parse(e.Split(':')[0]) & 0xFFFF) == (int)TraceType.RandomValue);
+            Assert.Equal(first, Values(Trace(11)));
+            Assert.NotEqual(first, Values(Trace(12)));
+        }
+    }
+}
