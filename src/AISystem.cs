@@ -19,6 +19,30 @@ public class AIState
         eShoot,
         eSteal,
         eCrossOver,
+        ePractiseBlock_Idle,
+        ePractiseBlock_Positioning,
+        ePractiseBlock_Layup,
+        ePractiseGuide_Idle,
+        ePractiseGuide_Face2Mate,
+        ePractiseGuide_TraceBall,
+        ePractiseGuide_Positioning,
+        ePractiseGuide_Pass,
+        ePractiseGuide_Block,
+        ePractiseGuide_Layup,
+        ePractiseGuide_Shoot,
+        ePractiseGuide_Defense,
+        ePractiseGuide_RequireBall,
+        ePractiseGuide_Dunk,
+        ePractiseGuide_Run2Pos,
+        ePractiseGuide_Rebound,
+        ePractiseLayupDunk_Defense,
+        ePractiseLayupDunk_Block,
+        ePractiseLayupDunk_Positioning,
+        ePractisePass_Idle,
+        ePractisePass_Positioning,
+        ePractisePass_RequireBall,
+        ePractisePass_TraceBall,
+        ePractisePass_Pass,
         eMax,
     }
 
@@ -49,10 +73,13 @@ public class AIState
         m_player.m_moveHelper.MoveTo(m_match.mCurScene.mGround.ClampToCourt(target));
     }
 
-    protected bool ArriveAtMoveTarget()
+    protected bool MoveTargetReached()
     {
         return !m_player.m_moveHelper.moving;
     }
+
+    // Heard when the player's move reaches its target.
+    public virtual void ArriveAtMoveTarget() { }
 
     // Queues the command's skill if the player can use it now; true when queued.
     protected bool TryCommand(Command cmd)
@@ -94,6 +121,13 @@ public class AISystem
         m_aiid = aiid;
         m_initialState = initialState;
         _BuildAIState();
+        player.m_moveHelper.onMoveToTarget += _OnMoveToTarget;
+    }
+
+    void _OnMoveToTarget()
+    {
+        if (m_enable && m_player.m_aiMgr == this && m_player.operMode == Player.OperMode.AI && m_curState != null)
+            m_curState.ArriveAtMoveTarget();
     }
 
     protected virtual void _BuildAIState()
@@ -160,6 +194,8 @@ public class AISystem_Basic : AISystem
         m_arStateList[(int)AIState.Type.eDefense] = new AI_Defense(this);
         m_arStateList[(int)AIState.Type.eTraceBall] = new AI_TraceBall(this);
         m_arStateList[(int)AIState.Type.eSteal] = new AI_Steal(this);
+        m_arStateList[(int)AIState.Type.eShoot] = new AI_Command(this, AIState.Type.eShoot, Command.Shoot);
+        m_arStateList[(int)AIState.Type.eCrossOver] = new AI_Command(this, AIState.Type.eCrossOver, Command.CrossOver);
     }
 
     // The behaviour the present play calls for.
@@ -349,7 +385,7 @@ public class AI_Positioning : AIState
             m_system.SetTransaction(next);
             return;
         }
-        if (!IsPlayerIdle() || !ArriveAtMoveTarget())
+        if (!IsPlayerIdle() || !MoveTargetReached())
             return;
         m_waitTime -= fDeltaTime;
         if (m_waitTime > IM.Number.zero)
@@ -548,6 +584,40 @@ public class AI_Steal : AIState
     public override void Update(IM.Number fDeltaTime)
     {
         if (m_started && (m_player.m_toSkillInstance != null || m_player.m_StateMachine.m_curState.m_eState == PlayerState.State.eSteal))
+            return;
+        m_system.SetTransaction(AISystem_Basic.Decide(m_player));
+    }
+}
+
+/// <summary>
+/// A move a script asks of the player (a shot, a crossover): it is started as soon as the player's
+/// state allows it, then the match AI takes over again.
+/// </summary>
+public class AI_Command : AIState
+{
+    Command m_command;
+    bool m_started;
+
+    public AI_Command(AISystem owner, Type type, Command command) : base(owner)
+    {
+        m_eType = type;
+        m_command = command;
+    }
+
+    public override void OnEnter(AIState lastState)
+    {
+        m_started = false;
+        m_player.m_moveHelper.StopMove();
+    }
+
+    public override void Update(IM.Number fDeltaTime)
+    {
+        if (!m_started)
+        {
+            m_started = TryCommand(m_command);
+            return;
+        }
+        if (m_player.m_toSkillInstance != null || m_player.m_StateMachine.m_curState is PlayerState_Skill)
             return;
         m_system.SetTransaction(AISystem_Basic.Decide(m_player));
     }

@@ -14,6 +14,9 @@ public class GameMode
     // The NPC that plays beside a role of a position, and the pools one NPC each is drawn from.
     public Dictionary<PositionType, uint> mappedNPC = new Dictionary<PositionType, uint>();
     public List<List<uint>> unmappedNPC = new List<List<uint>>();
+    // The scores that give one, two and three stars (block storm), and the score that wins (bull fight).
+    public List<uint> starScores = new List<uint>();
+    public uint winScore;
 }
 
 /// <summary>
@@ -48,6 +51,8 @@ public class GameModeConfig : ConfigBase
             mode.level = (GameMatch.Level)Enum.Parse(typeof(GameMatch.Level), row.Str("level"));
             mode.time = row.UInt("time");
             mode.scene = row.Str("scene");
+            mode.starScores = row.UInts("star_scores");
+            mode.winScore = row.UInt("win_score");
             string mapped = row.Str("mapped_npc");
             if (mapped != string.Empty)
             {

@@ -20,7 +20,6 @@ public class GameScene
     public List<UBasketball> balls = new List<UBasketball>();
     public List<UBasketball> removeBalls = new List<UBasketball>();
     List<IListener> m_listeners = new List<IListener>();
-    uint m_nextBallId = 1;
 
     public GameScene(GameMatch match)
     {
@@ -46,10 +45,14 @@ public class GameScene
         m_listeners.Remove(listener);
     }
 
-    // A new ball, placed at the center of the court (held high when 'inAir').
+    // A new ball, placed at the center of the court (held high when 'inAir'). It takes the lowest id
+    // no ball in play has (the views keep one slot per id, up to the match's ball count).
     public UBasketball CreateBall(bool inAir)
     {
-        UBasketball ball = new UBasketball(this, m_nextBallId++);
+        uint id = 0;
+        while (balls.Exists(b => b.m_id == id && !removeBalls.Contains(b)))
+            ++id;
+        UBasketball ball = new UBasketball(this, id);
         ball.SetInitPos(inAir ? mGround.mCenter + IM.Vector3.up * 3 : mGround.mCenter);
         balls.Add(ball);
         for (int i = 0; i < m_listeners.Count; ++i)
@@ -272,6 +275,8 @@ public class UBasketball
     public int m_pt;
     public bool m_bGoal;
     public bool m_isDunk;
+    // A ball worth more in the modes that have them.
+    public bool m_special;
     public PassType passType;
     public IM.Number m_passSpeed;
     public IM.Number m_ballRadius = BALL_RADIUS;

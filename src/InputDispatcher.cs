@@ -29,6 +29,19 @@ public class InputDispatcher
         return IM.Quaternion.AngleAxis(degrees, IM.Vector3.up) * IM.Vector3.forward;
     }
 
+    // Where 'dir' points as seen by a player facing 'forward': ahead, behind, left or right.
+    public static EDirection GetMoveDirection(IM.Vector3 forward, IM.Vector3 dir)
+    {
+        if (dir == IM.Vector3.zero)
+            return EDirection.eNone;
+        IM.Number angle = IM.Vector3.Angle(forward, dir);
+        if (angle <= 45)
+            return EDirection.eForward;
+        if (angle >= 135)
+            return EDirection.eBack;
+        return IM.Vector3.Cross(forward, dir).y < IM.Number.zero ? EDirection.eLeft : EDirection.eRight;
+    }
+
     public void Update(IM.Number deltaTime)
     {
         Command command = (Command)cmd;

@@ -53,9 +53,10 @@ public class MatchStatePlayerCloseUp : MatchState
         }
     }
 
+    // The players are ready: the match type starts play (a tip-off by default).
     void Next()
     {
-        m_stateMachine.SetState(State.eTipOff);
+        m_match.OnReady();
     }
 }
 

@@ -199,6 +199,13 @@ public class MoveHelper
         moving = false;
     }
 
+    // Stops and takes the stance of the move type.
+    public void StopMove(telnorix.proto.msg.MoveType moveType)
+    {
+        moving = false;
+        m_player.m_moveType = moveType;
+    }
+
     public IM.Vector3 GetMoveDirection()
     {
         if (!moving)

@@ -12,6 +12,16 @@ public class PractiseConfig : ConfigBase
     public uint ID;
     public string title;
     public uint is_activity;
+    // The game mode the practise is played in, and the behaviour that runs it (PractiseBehaviour.Create).
+    public uint game_mode;
+    public string behaviour;
+    // Tries to make, and how many must succeed.
+    public uint objectives;
+    public uint need;
+    // Award id -> amount for completing it.
+    public Dictionary<uint, uint> awards;
+    public string complete_sound;
+    public string failed_sound;
 
     public PractiseConfig()
     {
@@ -24,6 +34,13 @@ public class PractiseConfig : ConfigBase
         ID = row.UInt("ID");
         title = row.Str("title");
         is_activity = row.UInt("is_activity");
+        game_mode = row.UInt("game_mode");
+        behaviour = row.Str("behaviour");
+        objectives = row.UInt("objectives");
+        need = row.UInt("need");
+        awards = row.UIntMap("awards");
+        complete_sound = row.Str("complete_sound");
+        failed_sound = row.Str("failed_sound");
     }
 
     void ReadConfig(string text)
@@ -34,6 +51,19 @@ public class PractiseConfig : ConfigBase
             PractiseConfig item = new PractiseConfig(row);
             configs[item.ID] = item;
         }
+    }
+
+    /// <summary>
+    /// The practise played in a game mode; null when none is.
+    /// </summary>
+    public PractiseConfig GetConfigByGameMode(uint gameModeId)
+    {
+        foreach (PractiseConfig item in configs.Values)
+        {
+            if (item.game_mode == gameModeId)
+                return item;
+        }
+        return null;
     }
 
     /// <summary>

@@ -27,14 +27,17 @@ public class PractiseStepBehaviour
 }
 
 /// <summary>
-/// A tutorial step: the tip shown, the step that follows (0 ends the tutorial) and one behaviour
-/// per guided player, by the player's index.
+/// A tutorial step: the tip shown, what ends it, the step that follows (0 ends the tutorial) and one
+/// behaviour per guided player, by the player's index.
 /// </summary>
 public class PractiseStep
 {
     public uint ID;
     public uint next;
     public string tip;
+    // What the player does to end the step: an action event of his (Pass, RequireBall, Block,
+    // Rebound, Steal...), Goal (a basket of his) or Hold (he has the ball).
+    public string complete;
     public List<PractiseStepBehaviour> behaviours = new List<PractiseStepBehaviour>();
 }
 
@@ -80,6 +83,7 @@ public class PractiseStepConfig : ConfigBase
             step.ID = row.UInt("ID");
             step.next = row.UInt("next");
             step.tip = row.Str("tip");
+            step.complete = row.Str("complete");
             foreach (string type in row.Strs("behaviours"))
                 step.behaviours.Add(new PractiseStepBehaviour { type = (PractiseStepBehaviourType)Enum.Parse(typeof(PractiseStepBehaviourType), type) });
             ruleSteps.Add(step);

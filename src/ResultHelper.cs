@@ -53,6 +53,10 @@ public static class ResultHelper
         {
             req.practice = AssemblySpecialTainReq(match);
         }
+        else if (match.m_config.matchType == MatchType.MT_GAMEGUIDE1ON1)
+        {
+            req.practice_pve = AssemblyGuide1On1Req(match);
+        }
 
         return req;
     }

@@ -23,6 +23,33 @@ namespace GameServer
         readonly Dictionary<string, uint[]> ladders = new Dictionary<string, uint[]>();
         // The last exit request, for the tests.
         public ExitGameReq lastExit;
+        // The 1-on-1 guide's steps as the client reports them, for the tests.
+        public List<uint> guideSteps = new List<uint>();
+        // The game mode of the match last started.
+        uint matchMode;
+
+        // The game mode (Resources/Config/GameMode.txt) each match type is played in.
+        static readonly Dictionary<MatchType, uint> modes = new Dictionary<MatchType, uint>()
+        {
+            { MatchType.MT_NORMAL, 1 }, { MatchType.MT_REBOUND_STORM, 2 }, { MatchType.MT_1V1PLUS, 3 },
+            { MatchType.MT_BLOCK_STORM, 5 }, { MatchType.MT_MASSBALL, 6 }, { MatchType.MT_GRABZONE, 7 },
+            { MatchType.MT_GRABPOINT, 8 }, { MatchType.MT_BULLFIGHT, 9 }, { MatchType.MT_FREEPRACTICE, 10 },
+            { MatchType.MT_GAMEGUIDE1ON1, 11 }, { MatchType.MT_SPECALTRIN, 21 }, { MatchType.MT_NEWPLAYER, 25 },
+            { MatchType.MT_SKILLGUIDE, 26 },
+        };
+        // The NPCs the server sends itself, home and away, in the modes where an NPC plays beside the
+        // player (the client draws only opponents from a game mode).
+        static readonly Dictionary<uint, uint[][]> npcs = new Dictionary<uint, uint[][]>()
+        {
+            { 2, new uint[][] { new uint[] { 10003 }, new uint[] { 10002 } } },
+            { 24, new uint[][] { new uint[] { 10003 }, new uint[0] } },
+            { 25, new uint[][] { new uint[] { 10003 }, new uint[] { 10001 } } },
+        };
+        // The practise (Resources/Config/Practise.txt) of each special training mode.
+        static readonly Dictionary<uint, uint> practises = new Dictionary<uint, uint>()
+        {
+            { 21, 1 }, { 22, 2 }, { 23, 4 }, { 24, 5 }, { 25, 6 }, { 26, 7 },
+        };
 
         public Server(Dictionary<string, ErrorID> refused)
         {
@@ -187,8 +214,20 @@ namespace GameServer
                     }
                     if (exit.exit_type == ExitMatchType.EMT_END && exit.league_type == LeagueType.LT_REGULAR)
                         exitResp.regular = Ladder(exit.acc_id, exitResp.result == 0);
+                    uint practise;
+                    if (exit.league_type == LeagueType.LT_PRACTISE && practises.TryGetValue(matchMode, out practise))
+                        exitResp.practice = new EndPracticeResp() { id = practise };
                     Console.WriteLine("exit game: {0}:{1}", exitResp.home_score, exitResp.away_score);
+                    if (exit.practice != null)
+                        Console.WriteLine("practise result: {0} made", exit.practice.goal_times);
+                    if (exit.practice_pve != null)
+                        Console.WriteLine("guide result: {0}:{1}", exit.practice_pve.score_home, exit.practice_pve.score_away);
                     Send(s, MsgID.ExitGameRespID, exitResp);
+                    break;
+                case MsgID.FirstFightGuideModuleReqID:
+                    FirstFightGuideModuleReq guide = pack.Deserialize<FirstFightGuideModuleReq>();
+                    lock (guideSteps) guideSteps.Add(guide.sub_id);
+                    Console.WriteLine("guide step: " + guide.sub_id);
                     break;
                 case MsgID.NetworkFlowLogInfoID:
                     NetworkFlowLogInfo log = pack.Deserialize<NetworkFlowLogInfo>();
@@ -202,21 +241,28 @@ namespace GameServer
 
         /// <summary>
         /// Starts an offline match for the signed-in player: the typed "match &lt;MatchType&gt; [seed]
-        /// [career] [trace]". The game mode of the type (the career one with "career") gives the
-        /// opponents; the player brings one role to a one-on-one and three to a normal match.
+        /// [career] [trace] [mode:&lt;id&gt;]". The game mode of the type (the career one with "career", or
+        /// the one named) gives the opponents; the player brings three roles to a normal match, one to
+        /// any other.
         /// </summary>
         public bool StartMatch(string[] args)
         {
             MatchType type;
-            if (args.Length < 1 || !Enum.TryParse(args[0], out type) || (type != MatchType.MT_NORMAL && type != MatchType.MT_1V1PLUS))
+            if (args.Length < 1 || !Enum.TryParse(args[0], out type) || !modes.ContainsKey(type))
             {
-                Console.WriteLine("match: MT_NORMAL or MT_1V1PLUS");
+                Console.WriteLine("match: one of " + string.Join(", ", modes.Keys));
                 return false;
             }
             MatchDetailData data = new MatchDetailData();
             data.match_type = type;
             data.league_type = LeagueType.LT_REGULAR;
-            data.game_mode_id = type == MatchType.MT_1V1PLUS ? 3u : (Array.IndexOf(args, "career") > 0 ? 4u : 1u);
+            data.game_mode_id = Array.IndexOf(args, "career") > 0 ? 4u : modes[type];
+            foreach (string arg in args)
+            {
+                if (arg.StartsWith("mode:"))
+                    data.game_mode_id = uint.Parse(arg.Substring(5));
+            }
+            matchMode = data.game_mode_id;
             data.session_id = "session" + (++matchCount);
             data.room_id = "room" + matchCount;
             data.update_interval = 100;
@@ -227,10 +273,23 @@ namespace GameServer
             player.acc_id = account;
             player.name = account;
             player.is_home_field = 1;
-            uint roles = type == MatchType.MT_1V1PLUS ? 1u : 3u;
+            uint roles = type == MatchType.MT_NORMAL ? 3u : 1u;
             for (uint id = 1; id <= roles; ++id)
                 player.roles.Add(new RoleInfo() { acc_id = account, id = id, index = id });
             data.role_players.Add(player);
+            uint[][] sides;
+            if (npcs.TryGetValue(data.game_mode_id, out sides))
+            {
+                for (int side = 0; side < 2; ++side)
+                {
+                    foreach (uint npc in sides[side])
+                    {
+                        NpcPlayerData npcData = new NpcPlayerData() { npc_id = npc, npc_name = "NPC" + npc, is_home_field = side == 0 ? 1u : 0u };
+                        npcData.npc_roles.Add(new NpcRoleInfo() { npc_role_id = npc });
+                        data.npc_players.Add(npcData);
+                    }
+                }
+            }
             NotifyGameStart start = new NotifyGameStart();
             start.match_data = data;
             List<Socket> targets;

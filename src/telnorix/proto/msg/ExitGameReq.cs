@@ -93,6 +93,15 @@ namespace telnorix.proto.msg
       set { _practice = value; }
     }
 
+    private EndPracticePve _practice_pve = null;
+    [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"practice_pve", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public EndPracticePve practice_pve
+    {
+      get { return _practice_pve; }
+      set { _practice_pve = value; }
+    }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
