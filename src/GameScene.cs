@@ -652,6 +652,19 @@ public class UBasketball
         IM.Vector3 pos;
         GetPositionInAir(m_fTime, out pos);
         curVel = initVel + gravity * m_fTime;
+        // The ball stays on the court: it comes back off the stands.
+        IM.Vector3 inside = scene.mGround.ClampToCourt(pos);
+        if (inside.x != pos.x || inside.z != pos.z)
+        {
+            IM.Vector3 back = curVel;
+            if (inside.x != pos.x)
+                back.x = -back.x * BOUNCE;
+            if (inside.z != pos.z)
+                back.z = -back.z * BOUNCE;
+            inside.y = pos.y;
+            _StartFreeFlight(inside, back, m_ballState);
+            return;
+        }
         if (pos.y > m_ballRadius)
         {
             _position = pos;

@@ -190,6 +190,12 @@ namespace GameServer
                     Console.WriteLine("exit game: {0}:{1}", exitResp.home_score, exitResp.away_score);
                     Send(s, MsgID.ExitGameRespID, exitResp);
                     break;
+                case MsgID.SecMatchStartID:
+                    Console.WriteLine("match begun at {0}", pack.Deserialize<SecMatchStart>().client_time);
+                    break;
+                case MsgID.SecurityEndGameID:
+                    Console.WriteLine("security report of the match");
+                    break;
                 case MsgID.NetworkFlowLogInfoID:
                     NetworkFlowLogInfo log = pack.Deserialize<NetworkFlowLogInfo>();
                     Console.WriteLine("latency log: {0} {1} {2} {3} {4} {5} {6}", log.section1, log.section2, log.section3, log.section4, log.section5, log.section6, log.section7);

@@ -129,18 +129,22 @@ namespace Game.Tests
             Server server = LogIn("player3");
             try
             {
-                GameMatch match = StartMatch(server, "MT_1V1PLUS", "7");
+                GameMatch match = StartMatch(server, "MT_1V1PLUS", "3");
                 WaitFor(() => match.m_stateMachine.m_curState != null && match.m_stateMachine.m_curState.m_eState == MatchState.State.ePlaying, 1000);
                 Player me = match.GetMainRole("player3");
                 Assert.Equal(Player.OperMode.Input, me.operMode);
+                Assert.True(me.m_bWithBall);
 
-                // D moves the player to the right of the screen, X stops him.
+                // D moves the player to the right of the screen, X stops him, J shoots.
                 UnityPlayer.Execute("key D");
                 UnityPlayer.RunFrames(15);
                 Assert.Equal(InputDispatcher.GetMoveDirection(90), me.moveDirection);
                 UnityPlayer.Execute("key X");
                 UnityPlayer.RunFrames(6);
                 Assert.Equal(IM.Vector3.zero, me.moveDirection);
+                UnityPlayer.Execute("key J");
+                WaitFor(() => match.mCurScene.mBall.m_actor == me, 60);
+                Assert.False(me.m_bWithBall);
             }
             finally
             {
