@@ -187,7 +187,7 @@ namespace GameServer
                     }
                     if (exit.exit_type == ExitMatchType.EMT_END && exit.league_type == LeagueType.LT_REGULAR)
                         exitResp.regular = Ladder(exit.acc_id, exitResp.result == 0);
-                    Console.WriteLine("exit game: {0}:{1}", exitResp.home_score, exitResp.away_score);
+                    Console.WriteLine("exit game ({0}, {1}): {2}:{3}", exit.exit_type, exit.league_type, exitResp.home_score, exitResp.away_score);
                     Send(s, MsgID.ExitGameRespID, exitResp);
                     break;
                 case MsgID.SecMatchStartID:
