@@ -951,7 +951,7 @@ public class AwardConfigListWrap
 					func.PCall(top, 2);
 					object[] objs = func.PopValues(top);
 					func.EndPCall(top);
-					return (int)objs[0];
+					return (int)(double)objs[0];
 				};
 			}
 			// List.Sort is not stable, so elements that compare equal can swap places.

@@ -972,7 +972,7 @@ public class ChatBroadcastListWrap
 					func.PCall(top, 2);
 					object[] objs2 = func.PopValues(top);
 					func.EndPCall(top);
-					return (int)objs2[0];
+					return (int)(double)objs2[0];
 				};
 			}
 

@@ -935,9 +935,9 @@ public class ConditionInfoListWrap
 			else
 			{
 				LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
-				// The script comparer gets both elements, and its first return value is cast to
+				// The script comparer gets both elements, and its first return value (a Lua number, a double) is cast to
 				// int: negative puts param0 first, zero means equal, positive puts it after. A nil
-				// or a value not boxed as an int makes the cast throw in the middle of the sort.
+				// or a value that is not a number makes the cast throw in the middle of the sort.
 				arg0 = (param0, param1) =>
 				{
 					int __cb_top = func.BeginPCall();
@@ -946,7 +946,7 @@ public class ConditionInfoListWrap
 					func.PCall(__cb_top, 2);
 					object[] __cb_objs = func.PopValues(__cb_top);
 					func.EndPCall(__cb_top);
-					return (int)__cb_objs[0];
+					return (int)(double)__cb_objs[0];
 				};
 			}
 

@@ -788,7 +788,7 @@ public class CorpsIconInfoListWrap {
                                             func.PCall(top, 2);
                                             object[] objs3 = func.PopValues(top);
                                             func.EndPCall(top);
-                                            return ((int)(objs3[0]));
+                                            return ((int)(double)(objs3[0]));
                                         };
             }
 

@@ -1030,7 +1030,7 @@ public class EquipInfoListWrap
 					func.PCall(top, 2);
 					System.Object[] objs23 = func.PopValues(top);
 					func.EndPCall(top);
-					return (System.Int32)objs23[0];
+					return (System.Int32)(System.Double)objs23[0];
 				};
 
 			}

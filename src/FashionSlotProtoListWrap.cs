@@ -1118,7 +1118,7 @@ public class FashionSlotProtoListWrap
                     func.PCall(top, 2);
                     var ret = func.PopValues(top);
                     func.EndPCall(top);
-                    return (int)ret[0];
+                    return (int)(double)ret[0];
 				};
 			}
 

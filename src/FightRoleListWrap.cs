@@ -961,7 +961,7 @@ public class FightRoleListWrap
                     func.PCall(__luaReturn, 2);
                     System.Object[] __o = func.PopValues(__luaReturn);
                     func.EndPCall(__luaReturn);
-                    return (System.Int32)__o[0];
+                    return (System.Int32)(System.Double)__o[0];
                 };
             }
 

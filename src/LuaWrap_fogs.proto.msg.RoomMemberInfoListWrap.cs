@@ -974,7 +974,7 @@ public class RoomMemberInfoListWrap
 					func.PCall(top, 2);
 					object[] objs = func.PopValues(top);
 					func.EndPCall(top);
-					return (System.Int32)objs[0];
+					return (System.Int32)(System.Double)objs[0];
 				};
 			}
 			

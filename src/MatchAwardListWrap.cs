@@ -754,7 +754,7 @@ public class MatchAwardListWrap {
                     func.PCall(top, 2);
                     object[] results = func.PopValues(top);
                     func.EndPCall(top);
-                    return (int)results[0];
+                    return (int)(double)results[0];
                 } );
             }
             comparisonList.Sort(comparison);

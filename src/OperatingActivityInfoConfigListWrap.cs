@@ -838,7 +838,7 @@ public class OperatingActivityInfoConfigListWrap {
 			else {
 				LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
 				// Wraps a Lua comparison function. It receives two elements, and its first result
-				// is unboxed as Int32: negative, zero or positive. List.Sort is not stable, so
+				// is a double truncated to Int32: negative, zero or positive. List.Sort is not stable, so
 				// elements the function calls equal may swap places.
 				arg0 = (param0, param1) =>	{
 					int top = func.BeginPCall();
@@ -847,7 +847,7 @@ public class OperatingActivityInfoConfigListWrap {
 					func.PCall(top, 2);
 					object[] objs = func.PopValues(top);
 					func.EndPCall(top);
-					return (System.Int32)objs[0];
+					return (System.Int32)(System.Double)objs[0];
 				};
 			}
 

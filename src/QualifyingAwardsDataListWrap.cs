@@ -933,7 +933,7 @@ public class QualifyingAwardsDataListWrap
 				{
 					LuaInterface.LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
 					// The Lua function receives (x, y) and must return a negative, zero or
-					// positive number, like a .NET Comparison, and its result is unboxed as int.
+					// positive number, like a .NET Comparison, and its result, a double, is truncated to int.
 					// It must be consistent, for example returning 0 when an item is compared with
 					// itself.
 					comparison = new System.Comparison<QualifyingAwardsData>((QualifyingAwardsData x, QualifyingAwardsData y) => {
@@ -943,7 +943,7 @@ public class QualifyingAwardsDataListWrap
 						func.PCall(top, 2);
 						object[] values = func.PopValues(top);
 						func.EndPCall(top);
-						return (int)values[0];
+						return (int)(double)values[0];
 					}					);
 				}
 				list.Sort(comparison);

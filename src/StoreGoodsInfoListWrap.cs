@@ -864,10 +864,10 @@ public class StoreGoodsInfoListWrap
 					func.PCall(cookie, 2);
 					object[] objs2 = func.PopValues(cookie);
 					func.EndPCall(cookie);
-					// The Lua function gets two elements, and its first result is unboxed as int.
+					// The Lua function gets two elements, and its first result, a double, is truncated to int.
 					// It should be negative when the first element sorts earlier, zero when they
 					// are equal, and positive when it sorts later.
-					return (int)objs2[0];
+					return (int)(double)objs2[0];
 				}
 				;
 			}

@@ -925,7 +925,7 @@ public class TaskConfigListWrap
 				LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
 				// The Lua comparer receives two elements and its result is used as a Comparison
 				// value. Negative means the first element sorts earlier, zero means equal, and
-				// positive means later. The result must unbox to int.
+				// positive means later. The result must be a number (a double, truncated to int).
 				arg0 = (telnorix.proto.config.TaskConfig param0, telnorix.proto.config.TaskConfig param1) =>
 				{
 					int oldTop = func.BeginPCall();
@@ -934,7 +934,7 @@ public class TaskConfigListWrap
 					func.PCall(oldTop, 2);
 					object[] objs = func.PopValues(oldTop);
 					func.EndPCall(oldTop);
-					return (int)objs[0];
+					return (int)(double)objs[0];
 				};
 			}
 

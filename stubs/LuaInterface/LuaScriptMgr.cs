@@ -323,6 +323,9 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
     {
         if (types.Contains(t)) return;
         if (!t.IsGenericType && !t.IsArray) BindName(l, t.Name);
+        // A collection's wrap goes by a name of its own (EquipInfoList): the wraps not bound yet are bound first.
+        else foreach (KeyValuePair<string, Type> w in new List<KeyValuePair<string, Type>>(GameTypes()))
+            if (w.Key.EndsWith("Wrap") && w.Value.GetMethod("Register", new Type[] { typeof(IntPtr) }) != null) BindName(l, w.Key.Substring(0, w.Key.Length - 4));
         if (!types.Contains(t)) Reflect(l, t, null);
     }
 

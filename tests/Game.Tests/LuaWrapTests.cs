@@ -1,0 +1,90 @@
+using System;
+using LuaInterface;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The game's generated wraps, used from Lua as the game's scripts use them.
+    public class LuaWrapTests
+    {
+        static LuaScriptMgr Lua()
+        {
+            Engine.Start();
+            return LuaScriptMgr.Instance;
+        }
+
+        [Fact]
+        public void ProtoListWrapAddsIndexesCountsSortsWithALuaComparerAndRemoves()
+        {
+            object[] r = Lua().DoString(
+                "local l = EquipInfoList.New() " +
+                "for _, p in ipairs({ 3, 1, 2 }) do local e = EquipInfo.New() e.pos = p l:Add(e) end " +
+                "l:Sort(function(a, b) return a.pos - b.pos end) " +
+                "local first = l:get_Item(0) " +
+                "return l.Count, first.pos, l:get_Item(2).pos, l:Remove(first), l.Count, l:get_Item(0).pos");
+            Assert.Equal(new object[] { 3.0, 1.0, 3.0, true, 2.0, 2.0 }, r);
+        }
+
+        [Fact]
+        public void DictionaryWrapLooksUpTheSignInConfigsDays()
+        {
+            LuaScriptMgr lua = Lua();
+            ConfigTests.TextLoader loader = new ConfigTests.TextLoader();
+            loader.files["NewComerSign"] = ResourceLoadManager.Instance.GetConfigResource("NewComerSign", null).text;
+            NewComerSignConfig config = new NewComerSignConfig { loader = loader };
+            config.Parse();
+            lua.GetLuaTable("_G")["signs"] = config.signDatas;
+            object[] r = lua.DoString(
+                "local found, day2 = signs:TryGetValue(2, nil) " +
+                "local extra = NewComerSignData.New() extra.award_id = 9 signs:set_Item(40, extra) " +
+                "return signs.Count, signs:get_Item(1).award_id, found, day2.award_id, signs:ContainsKey(99), signs:Remove(40)");
+            Assert.Equal(new object[] { 4.0, 101.0, true, 102.0, false, true }, r);
+            Assert.Equal(3, config.signDatas.Count);
+        }
+
+        [Fact]
+        public void VoiceWrapJoinsListsPlayersAsATableAndCallsALuaCallbackOnLeaving()
+        {
+            object[] r = Lua().DoString(
+                "local v = YouMeVoiceMgr.Instance local left = 0 " +
+                "v.onOut = function() left = left + 1 end " +
+                "local joined = v:JoinChannelSingleMode('u1', v:GetVoiceRoomId('r9', false, LeagueType.LT_QUALIFYING, MatchType.MT_NORMAL)) " +
+                "local p = v:GetVoicePlayers().u1 " +
+                "v:LeaveChannelAll() v.onOut = nil " +
+                "return v.isInit, tostring(joined), p.isJoin, p.openSpeaker, left, next(v:GetVoicePlayers())");
+            Assert.Equal(new object[] { true, "YOUME_SUCCESS", true, false, 1.0, null }, r);
+        }
+
+        [Fact]
+        public void ResourceWrapLoadsPrefabsConfigsAndSoundsAndDropsATagsCache()
+        {
+            object[] r = Lua().DoString(
+                "local res, sound, named = ResourceLoadManager.Instance " +
+                "local text = res:GetConfigResource('NewComerSign', function(name, asset) named = name end) " +
+                "res:GetResources('Config/NewComerTotal', true, ResourceTag.UIMisc) " +
+                "res:LoadSound('Sound/Whistle', function(clip) sound = clip.name end, nil, true, ResourceTag.RT_AUDIO) " +
+                "res:UnLoadResource(ResourceTag.UIMisc, true) " +
+                "return res:LoadPrefab('Prefab/GUI/UILogin').name, text.name, named, sound");
+            Assert.Equal(new object[] { "UILogin", "NewComerSign", "NewComerSign", "Whistle" }, r);
+            Assert.Null(Loader.CResource.Instance.GetAsset("Config/NewComerTotal"));
+            Assert.NotNull(Loader.CResource.Instance.GetAsset("Sound/Whistle"));
+        }
+
+        [Fact]
+        public void WrongArgumentCountsGiveTheWrapsLuaErrors()
+        {
+            object[] r = Lua().DoString(
+                "local a, e1 = pcall(EquipInfoList.New, 1, 2) " +
+                "local b, e2 = pcall(YouMeVoiceMgr.Instance.GetVolume) " +
+                "local c, e3 = pcall(ResourceLoadManager.Instance.GetResources, ResourceLoadManager.Instance, 'a', true) " +
+                "return a, e1, b, e2, c, e3");
+            Assert.Equal(false, r[0]);
+            Assert.EndsWith("invalid arguments to method: List<fogs.proto.msg.EquipInfo>.New", (string)r[1]);
+            Assert.Equal(false, r[2]);
+            Assert.EndsWith("no overload for method takes '0' arguments", (string)r[3]);
+            Assert.Equal(false, r[4]);
+            Assert.EndsWith("invalid arguments to method: ResourceLoadManager.GetResources", (string)r[5]);
+        }
+    }
+}
