@@ -72,6 +72,13 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LuaToolGivesAFashionsAttributesAsATableByAttributeId()
+        {
+            object[] r = Lua().DoString("local f = FashionData.New() f.add_attrs = '3:40&5:7' local t = f:GetTableAttrs() return t[3], t[5]");
+            Assert.Equal(new object[] { 40.0, 7.0 }, r);
+        }
+
+        [Fact]
         public void WrongArgumentCountsGiveTheWrapsLuaErrors()
         {
             object[] r = Lua().DoString(
