@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 // The game's boot component: it lives for the whole game, runs the game's coroutines and starts GameSystem.
@@ -5,6 +6,20 @@ public class EngineFramework : MonoSingleton<EngineFramework>
 {
     // Set when the application quits, so long work started earlier can stop.
     public static bool IsApplicationExit;
+    // Purchases go to the app store's test environment (sandbox) when set.
+    public static bool IsSanBoxPay;
+
+    // An exception thrown by a callback (Lua's, a UI event's) is logged and the game goes on.
+    public static void HandleException(Exception e)
+    {
+        Debug.LogException(e);
+    }
+
+    // Lua lets go of the C# objects it no longer holds: a full collection drops them from the bridge.
+    public void TriggerObjectTranslatorClear()
+    {
+        GameSystem.Instance.mLuaScriptMgr.DoString("collectgarbage()");
+    }
 
     protected override void Awake()
     {
