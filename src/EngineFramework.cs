@@ -6,6 +6,8 @@ public class EngineFramework : MonoSingleton<EngineFramework>
 {
     // Set when the application quits, so long work started earlier can stop.
     public static bool IsApplicationExit;
+    // The client's build version, which the game server checks for online matches.
+    public static string svnVersion = Application.version;
     // Purchases go to the app store's test environment (sandbox) when set.
     public static bool IsSanBoxPay;
 

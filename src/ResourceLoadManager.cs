@@ -62,7 +62,7 @@ public class ResourceLoadManager : Singleton<ResourceLoadManager>
 
     public GameObject LoadPrefab(string path)
     {
-        return LoadPrefab(path, false, ResourceTag.RESIDENT);
+        return LoadPrefab(path, false, ResourceTag.UI);
     }
 
     public UIAtlas GetAtlas(string path)
