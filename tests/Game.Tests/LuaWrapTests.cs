@@ -1,5 +1,6 @@
 using System;
 using LuaInterface;
+using telnorix.proto.msg;
 using UnityEngine;
 using Xunit;
 
@@ -12,6 +13,15 @@ namespace Game.Tests
         {
             Engine.Start();
             return LuaScriptMgr.Instance;
+        }
+
+        // The game with its config tables parsed.
+        static LuaScriptMgr LuaWithConfigs()
+        {
+            LuaScriptMgr lua = Lua();
+            while (MonoSingleton<ConfigManager>.Instance.pendingFileCount > 0)
+                UnityPlayer.RunFrames(1);
+            return lua;
         }
 
         [Fact]
@@ -29,11 +39,8 @@ namespace Game.Tests
         [Fact]
         public void DictionaryWrapLooksUpTheSignInConfigsDays()
         {
-            LuaScriptMgr lua = Lua();
-            ConfigTests.TextLoader loader = new ConfigTests.TextLoader();
-            loader.files["NewComerSign"] = ResourceLoadManager.Instance.GetConfigResource("NewComerSign", null).text;
-            NewComerSignConfig config = new NewComerSignConfig { loader = loader };
-            config.Parse();
+            LuaScriptMgr lua = LuaWithConfigs();
+            NewComerSignConfig config = MonoSingleton<ConfigManager>.Instance.GetConfig<NewComerSignConfig>();
             lua.GetLuaTable("_G")["signs"] = config.signDatas;
             object[] r = lua.DoString(
                 "local found, day2 = signs:TryGetValue(2, nil) " +
@@ -41,6 +48,31 @@ namespace Game.Tests
                 "return signs.Count, signs:get_Item(1).award_id, found, day2.award_id, signs:ContainsKey(99), signs:Remove(40)");
             Assert.Equal(new object[] { 4.0, 101.0, true, 102.0, false, true }, r);
             Assert.Equal(3, config.signDatas.Count);
+        }
+
+        [Fact]
+        public void BaseDataWrapLooksUpRolesInTheRoleTable()
+        {
+            object[] r = LuaWithConfigs().DoString(
+                "local c = GameSystem.Instance.RoleBaseConfigData2 " +
+                "return c:GetConfigData(1).name, c:GetIcon(2), c:GetIDByIcon('head_sf'), tostring(c:GetPosition(1)), c:GetAttrValue(1, 3), c:GetRecruitIdByID(1)");
+            Assert.Equal(new object[] { "疾风", "head_c", 3.0, "PT_PG", 58.0, 3001.0 }, r);
+        }
+
+        [Fact]
+        public void AttrHelperWrapGivesARolesAttributesAndFighting()
+        {
+            LuaScriptMgr lua = LuaWithConfigs();
+            RoleInfo role = new RoleInfo { id = 1 };
+            lua.GetLuaTable("_G")["role"] = role;
+            object[] r = lua.DoString(
+                "local value, multi = AttrHelper.GetAttrValue(role, 1, nil) " +
+                "return value, tostring(multi), AttrHelper.GetRoleAttrs(role, nil), tostring(AttrHelper.CalcBaseFighting(1))");
+            IM.Number multi;
+            Assert.Equal((double)AttrHelper.GetAttrValue(role, 1, out multi), r[0]);
+            Assert.Equal(multi.ToString(), r[1]);
+            Assert.IsType<AttrData>(r[2]);
+            Assert.Equal(AttrHelper.CalcBaseFighting(1).ToString(), r[3]);
         }
 
         [Fact]
@@ -62,12 +94,12 @@ namespace Game.Tests
             object[] r = Lua().DoString(
                 "local res, sound, named = ResourceLoadManager.Instance " +
                 "local text = res:GetConfigResource('NewComerSign', function(name, asset) named = name end) " +
-                "res:GetResources('Config/NewComerTotal', true, ResourceTag.UIMisc) " +
+                "res:GetResources('Prefab/Banner/Spring', true, ResourceTag.UIMisc) " +
                 "res:LoadSound('Sound/Whistle', function(clip) sound = clip.name end, nil, true, ResourceTag.RT_AUDIO) " +
                 "res:UnLoadResource(ResourceTag.UIMisc, true) " +
                 "return res:LoadPrefab('Prefab/GUI/UILogin').name, text.name, named, sound");
             Assert.Equal(new object[] { "UILogin", "NewComerSign", "NewComerSign", "Whistle" }, r);
-            Assert.Null(Loader.CResource.Instance.GetAsset("Config/NewComerTotal"));
+            Assert.Null(Loader.CResource.Instance.GetAsset("Prefab/Banner/Spring"));
             Assert.NotNull(Loader.CResource.Instance.GetAsset("Sound/Whistle"));
         }
 
