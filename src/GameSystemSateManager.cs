@@ -1,3 +1,5 @@
+using System;
+
 /// <summary>
 /// The state of the whole game: in a match (GAME_STATE_GAME) or not.
 /// </summary>
@@ -9,5 +11,22 @@ public static class GameSystemSateManager
         GAME_STATE_GAME,
     }
 
-    public static GameSystemSate GameState { get; set; }
+    // Told the old and the new state when the state changes.
+    public static Action<GameSystemSate, GameSystemSate> OnGameSystemSateChange;
+
+    private static GameSystemSate _gameState;
+
+    public static GameSystemSate GameState
+    {
+        get { return _gameState; }
+        set
+        {
+            GameSystemSate old = _gameState;
+            _gameState = value;
+            if (old != value && OnGameSystemSateChange != null)
+            {
+                OnGameSystemSateChange(old, value);
+            }
+        }
+    }
 }

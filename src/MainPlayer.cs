@@ -33,6 +33,14 @@ public class MainPlayer : Singleton<MainPlayer>
     public WeekMatchInfo tempMatchInfo;
     // When the next practice may start (server time).
     public uint practice_cd;
+    // Chat silence: its length and when it started (server time).
+    public uint SilentTime;
+    public uint SilentStart;
+    public QualifyingNewerSeasonStatsInfo NewSeasonStatsInfo;
+    // The rewarded video ads' state, as the server sent it.
+    public StimulateVideo adsInfo;
+    // The limited-time boxes: when each opens next and how often it was opened.
+    public List<LimitTimeBoxInfo> boxInfo = new List<LimitTimeBoxInfo>();
 
     HashSet<uint> _completedPractises = new HashSet<uint>();
     HashSet<uint> _firstCompletedPractises = new HashSet<uint>();

@@ -163,6 +163,14 @@ public class NetworkConn : IClientSocketParent
         return m_socket.IsConnected();
     }
 
+    /// <summary>
+    /// Sends a message whose body Lua encoded; false when the link is not up.
+    /// </summary>
+    public bool SendMsgFromLua(uint msgID, LuaStringBuffer data)
+    {
+        return SendPack(new NetPack(msgID, 0, data.Buffer, data.Buffer.Length));
+    }
+
     public Pack SerializeToPack<T>(uint type, T msg, MsgID id)
     {
         using (MemoryStream ms = new MemoryStream())

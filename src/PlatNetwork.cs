@@ -9,6 +9,8 @@ using UnityEngine;
 public class PlatNetwork : Singleton<PlatNetwork>
 {
     public VerifyCDKeyResp m_cdkeyResp;
+    // The enter-game request Lua last sent, until it leaves the game.
+    public LuaStringBuffer cachedEnterGameReq;
     // Called once the platform link is back after a loss.
     public System.Action onReconnected;
     private string m_platIp;
