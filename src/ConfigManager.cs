@@ -94,6 +94,7 @@ public class ConfigManager : ConfigManagerBase<ConfigManager>, ConfigBase.IConfi
         RegisterConfig<BadgeSlotConfig>(EnumConfigGroup.Hall);
         RegisterConfig<BadgeRecommendConfig>(EnumConfigGroup.Hall);
         RegisterConfig<GoodsConfig>(EnumConfigGroup.Hall);
+        RegisterConfig<EquipmentConfig>(EnumConfigGroup.Hall);
         RegisterConfig<GoodsComposeNewConfig>(EnumConfigGroup.Hall);
         RegisterConfig<FashionShopConfig>(EnumConfigGroup.Hall);
         RegisterConfig<GoalShowConfig>(EnumConfigGroup.Hall);

@@ -234,7 +234,7 @@ public abstract class ConfigManagerBase<T> : MonoSingleton<T>
         Interlocked.Add(ref _parsedGroupCount, 1);
 
         watch.Stop();
-        Debug.LogFormat("End parse config group:{0}, time:{1}", group, watch.ElapsedMilliseconds);
+        Debug.LogFormat("End parse config group:{0}, files:{2}, time:{1}", group, watch.ElapsedMilliseconds, g.totalFileCount);
         _curParsingGroup = EnumConfigGroup.Count;
     }
 
@@ -264,7 +264,7 @@ public abstract class ConfigManagerBase<T> : MonoSingleton<T>
         Interlocked.Add(ref _parsedGroupCount, 1);
 
         watch.Stop();
-        Debug.LogFormat("End parse config group:{0}, time:{1} (Coroutine)", group, watch.ElapsedMilliseconds);
+        Debug.LogFormat("End parse config group:{0}, files:{2}, time:{1} (Coroutine)", group, watch.ElapsedMilliseconds, groupInfo.totalFileCount);
         _curParsingGroup = EnumConfigGroup.Count;
     }
 

@@ -28,11 +28,9 @@ public class RoleShopConfig : ConfigBase
         RegisterFile(name, this.ReadConfig);
     }
 
-    /// <summary>
-    /// The dictionary is not cleared first, so reading the same rows a second time throws on Add.
-    /// </summary>
     void ReadConfig(string text)
     {
+        configs.Clear();
 
         string[] list = text.Split(new string[] { "\r\n" }, StringSplitOptions.None);
         if (list.Length <= 1)

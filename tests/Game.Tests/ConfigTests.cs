@@ -20,6 +20,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ConfigTestKeysReloadAndReparseTheGamesTables()
+        {
+            Engine.Start();
+            UnityPlayer.RunFor(8f);
+            ConfigManager tables = ConfigManager.Instance;
+            Assert.Equal(0, tables.pendingFileCount);
+            UnityPlayer.Execute("add ConfigTest");
+            UnityPlayer.Execute("key L");
+            UnityPlayer.Execute("key C");
+            Assert.True(tables.pendingFileCount > 0);
+            UnityPlayer.RunFrames(20);
+            Assert.Equal(0, tables.pendingFileCount);
+            Assert.Equal("3001:40", GameSystem.Instance.RoleShopConfig.GetConfig(1).discount_price);
+            UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("ConfigTest"));
+            UnityPlayer.RunFrames(1);
+        }
+
+        [Fact]
         public void AppStoreCommentTableAnswersByTriggerTypeAndSkipsSwitchedOffRows()
         {
             TextLoader loader = new TextLoader();
