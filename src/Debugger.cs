@@ -35,6 +35,11 @@ public class Debugger
     {
     }
 
+    public static void Log(string message)
+    {
+        UnityEngine.Debug.Log(message);
+    }
+
     public static void LogWarning(string format, params object[] args)
     {
         UnityEngine.Debug.LogWarningFormat(format, args);

@@ -20,6 +20,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ServerFedActivitiesKeepTheFirstEntryAndCopyScripts()
+        {
+            ActiveConfig config = new ActiveConfig();
+            OperatingActivityConfig first = new OperatingActivityConfig { id = 7 };
+            config.InitActivesConfig(new List<OperatingActivityConfig> { first, new OperatingActivityConfig { id = 7 } });
+            Assert.Same(first, config.GetInfoById(7));
+            Assert.Null(config.GetInfoById(8));
+            OperatingActivityScriptConfig script = new OperatingActivityScriptConfig { script = 3, instruction = "go" };
+            script.info.Add(new OperatingActivityScriptInfo());
+            config.InitActivesScriptConfig(new List<OperatingActivityScriptConfig> { script });
+            script.info.Clear();
+            Assert.Equal("go", config.GetConfigById(3).instruction);
+            Assert.Single(config.GetConfigById(3).info);
+        }
+
+        [Fact]
         public void ConfigTestKeysReloadAndReparseTheGamesTables()
         {
             Engine.Start();
