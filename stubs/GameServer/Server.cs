@@ -217,7 +217,7 @@ namespace GameServer
                     uint practise;
                     if (exit.league_type == LeagueType.LT_PRACTISE && practises.TryGetValue(matchMode, out practise))
                         exitResp.practice = new EndPracticeResp() { id = practise };
-                    Console.WriteLine("exit game: {0}:{1}", exitResp.home_score, exitResp.away_score);
+                    Console.WriteLine("exit game ({0}, {1}): {2}:{3}", exit.exit_type, exit.league_type, exitResp.home_score, exitResp.away_score);
                     if (exit.practice != null)
                         Console.WriteLine("practise result: {0} made", exit.practice.goal_times);
                     if (exit.practice_pve != null)
@@ -228,6 +228,12 @@ namespace GameServer
                     FirstFightGuideModuleReq guide = pack.Deserialize<FirstFightGuideModuleReq>();
                     lock (guideSteps) guideSteps.Add(guide.sub_id);
                     Console.WriteLine("guide step: " + guide.sub_id);
+                    break;
+                case MsgID.SecMatchStartID:
+                    Console.WriteLine("match begun at {0}", pack.Deserialize<SecMatchStart>().client_time);
+                    break;
+                case MsgID.SecurityEndGameID:
+                    Console.WriteLine("security report of the match");
                     break;
                 case MsgID.NetworkFlowLogInfoID:
                     NetworkFlowLogInfo log = pack.Deserialize<NetworkFlowLogInfo>();

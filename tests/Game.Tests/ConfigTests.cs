@@ -20,6 +20,40 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ServerFedActivitiesKeepTheFirstEntryAndCopyScripts()
+        {
+            ActiveConfig config = new ActiveConfig();
+            OperatingActivityConfig first = new OperatingActivityConfig { id = 7 };
+            config.InitActivesConfig(new List<OperatingActivityConfig> { first, new OperatingActivityConfig { id = 7 } });
+            Assert.Same(first, config.GetInfoById(7));
+            Assert.Null(config.GetInfoById(8));
+            OperatingActivityScriptConfig script = new OperatingActivityScriptConfig { script = 3, instruction = "go" };
+            script.info.Add(new OperatingActivityScriptInfo());
+            config.InitActivesScriptConfig(new List<OperatingActivityScriptConfig> { script });
+            script.info.Clear();
+            Assert.Equal("go", config.GetConfigById(3).instruction);
+            Assert.Single(config.GetConfigById(3).info);
+        }
+
+        [Fact]
+        public void ConfigTestKeysReloadAndReparseTheGamesTables()
+        {
+            Engine.Start();
+            UnityPlayer.RunFor(8f);
+            ConfigManager tables = ConfigManager.Instance;
+            Assert.Equal(0, tables.pendingFileCount);
+            UnityPlayer.Execute("add ConfigTest");
+            UnityPlayer.Execute("key L");
+            UnityPlayer.Execute("key C");
+            Assert.True(tables.pendingFileCount > 0);
+            UnityPlayer.RunFrames(20);
+            Assert.Equal(0, tables.pendingFileCount);
+            Assert.Equal("3001:40", GameSystem.Instance.RoleShopConfig.GetConfig(1).discount_price);
+            UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("ConfigTest"));
+            UnityPlayer.RunFrames(1);
+        }
+
+        [Fact]
         public void AppStoreCommentTableAnswersByTriggerTypeAndSkipsSwitchedOffRows()
         {
             TextLoader loader = new TextLoader();
