@@ -86,6 +86,8 @@ namespace Game.Tests
             }
             finally
             {
+                foreach (UnityEngine.Object popup in UnityEngine.Object.FindObjectsOfType(typeof(UIPopupMsg)))
+                    UnityEngine.Object.Destroy(((UIPopupMsg)popup).gameObject);
                 client.Reset();
                 GameSystem.Instance.mNetworkManager.ReturnToLogin();
                 server.Stop();
