@@ -402,8 +402,10 @@ public class UBasketball
         _position = m_owner.position + IM.Vector3.up * HAND_HEIGHT + m_owner.forward * HAND_FORWARD;
     }
 
-    public void OnTipoff()
+    // Tossed up from where it is, free for the jumpers.
+    public void OnTipoff(IM.Vector3 vel)
     {
+        _StartFreeFlight(_position, vel, BallState.eRebound);
         _Notify(l => l.OnTipoff());
     }
 

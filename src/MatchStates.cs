@@ -61,16 +61,18 @@ public class MatchStatePlayerCloseUp : MatchState
 }
 
 /// <summary>
-/// Jump ball: after a count down the first member of each team jumps; the one who wins it starts the
-/// play with his team on offense.
+/// Jump ball: after a count down the ball is tossed up between the first member of each team; the one
+/// who wins the jump takes it as it comes down and starts the play with his team on offense.
 /// </summary>
 public class MatchStateTipOff : MatchState
 {
     public static readonly IM.Number COUNT_DOWN = 3;
     static readonly IM.Number TOSS_HEIGHT = new IM.Number(3, 500);
+    static readonly IM.Number TOSS_SPEED = new IM.Number(2);
 
     public IM.Number countDownTime;
     public System.Action onCounterDone;
+    Player m_winner;
 
     public MatchStateTipOff(MatchStateMachine owner) : base(owner)
     {
@@ -100,10 +102,14 @@ public class MatchStateTipOff : MatchState
         m_match.m_gameTime.m_gameMatchCountStop = true;
         m_match.m_gameTime.m_count24TimeStop = true;
         countDownTime = COUNT_DOWN;
+        m_winner = null;
     }
 
     public override void GameUpdate(IM.Number fDeltaTime)
     {
+        UBasketball ball = m_match.mCurScene.mBall;
+        if (m_winner != null && ball.curVel.y < IM.Number.zero && ball.position.y <= TOSS_HEIGHT)
+            TakeBall();
         if (countDownTime <= IM.Number.zero)
             return;
         countDownTime -= fDeltaTime;
@@ -119,7 +125,8 @@ public class MatchStateTipOff : MatchState
         return false;
     }
 
-    // The jumpers' rebound against each other decides who tips the ball to his team.
+    // The jumpers' rebound against each other decides who tips the ball to his team; the ball goes
+    // up and the winner takes it as it comes down.
     void Jump()
     {
         Player home = m_match.m_homeTeam.GetMember(0);
@@ -127,12 +134,17 @@ public class MatchStateTipOff : MatchState
         IM.Number homeJump = (int)home.m_finalAttrs["rebound"] + 1;
         IM.Number awayJump = (int)away.m_finalAttrs["rebound"] + 1;
         IM.Number rate = homeJump / (homeJump + awayJump);
-        Player winner = m_match.m_random.value < rate ? home : away;
+        m_winner = m_match.m_random.value < rate ? home : away;
+        m_match.mCurScene.mBall.OnTipoff(IM.Vector3.up * TOSS_SPEED);
+    }
 
+    void TakeBall()
+    {
+        Player winner = m_winner;
+        m_winner = null;
         winner.m_team.m_role = GameMatch.MatchRole.eOffense;
         winner.rivalTeam.m_role = GameMatch.MatchRole.eDefense;
         UBasketball ball = m_match.mCurScene.mBall;
-        ball.OnTipoff();
         winner.GrabBall(ball);
         winner.m_StateMachine.SetState(PlayerState.State.eHold);
         m_match.m_ruler.m_toCheckBallTeam = null;

@@ -1,5 +1,5 @@
 // Stand-in for the game's servers: the program. Listens on the ports of the game's server list, refuses the accounts GameServer.txt lists, starts an offline match for the
-// signed-in player at the typed line "match <MatchType> [seed] [career] [trace]", and stops at the typed line "quit" (at the end of its input it goes on serving until it is stopped).
+// signed-in player at the typed line "match <MatchType> [seed] [career] [trace] [mode:<id>]", and stops at the typed line "quit" (at the end of its input it goes on serving until it is stopped).
 using System;
 using System.Collections.Generic;
 using System.IO;
