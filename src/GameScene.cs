@@ -34,10 +34,21 @@ public class GameScene
         get { return balls.Count > 0 ? balls[0] : null; }
     }
 
+    // The events a listener may ask for (the scene has only its balls' so far).
+    public enum EventID
+    {
+        BALL = 1,
+    }
+
     public void AddListener(IListener listener)
     {
         if (!m_listeners.Contains(listener))
             m_listeners.Add(listener);
+    }
+
+    public void AddListener(IListener listener, uint eventId)
+    {
+        AddListener(listener);
     }
 
     public void RemoveListener(IListener listener)

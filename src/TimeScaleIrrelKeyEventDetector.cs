@@ -11,5 +11,10 @@ public class TimeScaleIrrelKeyEventDetector : MonoBehaviour
     
     void Update ()
     {
+        foreach (KeyCode key in System.Enum.GetValues(typeof(KeyCode)))
+        {
+            if (keyDown != null && Input.GetKeyDown(key))
+                keyDown(key);
+        }
     }
 }

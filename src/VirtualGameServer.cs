@@ -11,6 +11,15 @@ public class VirtualGameServer : Singleton<VirtualGameServer>
 {
     public static float TURN_LENGTH = 0.1f;
 
+    // Scales the server's clock (0 holds its turns back).
+    public float timeScale = 1f;
+
+    // While the client is paused (a tutorial's dialog) no turn goes out.
+    public static bool paused
+    {
+        get { return GameSystem.Instance.mClient.pause; }
+    }
+
     List<FrameInfo> m_frames = new List<FrameInfo>();
     bool m_running;
     float m_time;
@@ -64,6 +73,12 @@ public class VirtualGameServer : Singleton<VirtualGameServer>
             Conn.ServerSendPack(0, m_frames[i], MsgID.FrameInfoID);
     }
 
+    // A command given in the player's name (a tutorial's button): it goes out with the next turn.
+    public void ForceExecCmd(Command cmd)
+    {
+        m_cmd = (uint)cmd;
+    }
+
     public void Stop()
     {
         m_running = false;
@@ -78,9 +93,9 @@ public class VirtualGameServer : Singleton<VirtualGameServer>
             return;
         }
         conn.ServerUpdate();
-        if (!m_running)
+        if (!m_running || paused)
             return;
-        m_time += deltaTime;
+        m_time += deltaTime * timeScale;
         while (m_time >= TURN_LENGTH)
         {
             m_time -= TURN_LENGTH;
