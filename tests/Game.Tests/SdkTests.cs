@@ -1,0 +1,122 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class SdkTests
+    {
+        [Fact]
+        public void VoiceJoinsItsSideChannelTogglesMicAndSpeakerOnTheToolbarAndLeaves()
+        {
+            Engine.Start();
+            YouMeVoiceMgr voice = YouMeVoiceMgr.Instance;
+            Assert.True(voice.isInit);
+            Assert.Equal(YouMe.YouMeErrorCode.YOUME_ERROR_INVALID_PARAM, voice.JoinChannelSingleMode("", "r7"));
+            string room = voice.GetVoiceRoomId("r7", true, telnorix.proto.msg.LeagueType.LT_QUALIFYING, telnorix.proto.msg.MatchType.MT_NORMAL);
+            Assert.Equal(YouMe.YouMeErrorCode.YOUME_SUCCESS, voice.JoinChannelSingleMode("u1", room));
+            Assert.True(voice.listInfo["u1"].isJoin);
+            UnityPlayer.Execute("add YouMeVoiceToolBar");
+            GameObject bar = GameObject.Find("YouMeVoiceToolBar");
+            Assert.True(voice.GetMicrophoneMute());
+            UnityPlayer.Execute("click YouMeVoiceToolBar/Mic");
+            Assert.False(voice.GetMicrophoneMute());
+            Assert.True(bar.transform.Find("Mic/Icon").gameObject.activeSelf);
+            Assert.False(bar.transform.Find("Mic/Icon2").gameObject.activeSelf);
+            UnityPlayer.Execute("click YouMeVoiceToolBar/Speaker");
+            Assert.False(voice.GetSpeakerMute());
+            UnityPlayer.Execute("click YouMeVoiceToolBar/Mic");
+            Assert.True(voice.GetMicrophoneMute());
+            int outs = 0;
+            voice.onOut = () => outs++;
+            voice.LeaveChannelAll();
+            Assert.Equal(1, outs);
+            Assert.Empty(voice.listInfo);
+            voice.onOut = null;
+            voice.SetSpeakerMute(true);
+            UnityEngine.Object.Destroy(bar);
+        }
+
+        [Fact]
+        public void AndroidAgentCallsTheActivityWithThePurchaseInOrder()
+        {
+            Engine.Start();
+            UnityPlayer.Execute("add AndroidAgent");
+            AndroidJavaObject.calls.Clear();
+            AndroidAgent.setPurchaseInfo("6", "CNY", "Diamonds", "7", "60", "60 diamonds", "", "", "12", "3");
+            AndroidAgent.EndVoice(true);
+            Assert.Equal(new[] { "currentActivity.setPurchaseInfo(6, CNY, Diamonds, 7, 60, 60 diamonds, , , 12, 3)", "currentActivity.EndVoice(1)" },
+                AndroidJavaObject.calls);
+            UnityEngine.Object.Destroy(GameObject.Find("AndroidAgent"));
+        }
+
+        [Fact]
+        public void FacebookShareHandsThePictureToTheAndroidSideOnlyForAFacebookLogin()
+        {
+            Engine.Start();
+            UnityPlayer.Execute("add AndroidAgent");
+            AndroidJavaObject.calls.Clear();
+            USSDKManager sdk = MonoSingleton<USSDKManager>.Instance;
+            sdk.FbShareLocalPic(new Texture2D(4, 2));
+            Assert.Empty(AndroidJavaObject.calls);
+            sdk.loginTypeUs = LOGIN_TYPE_US.FACEBOOK;
+            sdk.FbShareLocalPic(new Texture2D(4, 2));
+            string path = System.IO.Path.Combine(Application.persistentDataPath, "fb_share.png");
+            Assert.Equal(new[] { "currentActivity.FBPhotoShare(" + path + ")" }, AndroidJavaObject.calls);
+            Assert.Equal(new[] { 4, 2 }, PngSize(path));
+            sdk.loginTypeUs = LOGIN_TYPE_US.GUEST;
+            UnityEngine.Object.Destroy(GameObject.Find("AndroidAgent"));
+        }
+
+        [Fact]
+        public void SharesAndGroupRequestsAreAnsweredNotDoneWithoutQQOrWeChat()
+        {
+            Engine.Start();
+            string answer = null;
+            SDKManager.ShareManager.SendToWXWithUrl(Msdk.eWechatScene.WechatScene_Timeline, "http://127.0.0.1/s", SDKManager.ShareTag.MSG_INVITE,
+                "icon.png", "title", "desc", "invite", (suc, ext) => answer = suc + " " + ext);
+            Assert.Equal("False invite", answer);
+            int[] group = null;
+            SDKManager.SDKFriendsManager.Instance.BindQQGroup("7", "team", "1", (ret, error) => group = new[] { ret, error });
+            Assert.Equal(new[] { 1002, 1002 }, group);
+            Assert.False(SDKManager.SDKFriendsManager.Instance.ShareToFriendAvalible("friend"));
+            SDKManager.SDKFriendsManager.Instance.InitFriendShareState("friend");
+            Assert.True(SDKManager.SDKFriendsManager.Instance.ShareToFriendAvalible("friend"));
+        }
+
+        static int[] PngSize(string path)
+        {
+            byte[] b = System.IO.File.ReadAllBytes(path);
+            Assert.Equal(new byte[] { 137, 80, 78, 71 }, b[0..4]);
+            return new[] { b[16] << 24 | b[17] << 16 | b[18] << 8 | b[19], b[20] << 24 | b[21] << 16 | b[22] << 8 | b[23] };
+        }
+
+        [Fact]
+        public void ScreenshotsAreSavedAsImagesOfTheScreenOrOfTheArea()
+        {
+            Engine.Start();
+            string saved = null;
+            ScreenShotUtil.Screenshot(path => saved = path);
+            Assert.Null(saved);
+            UnityPlayer.RunFrames(1);
+            Assert.Equal(new[] { Screen.width, Screen.height }, PngSize(saved));
+            GameObject go = new GameObject("ShotCamera");
+            string area = ScreenShotUtil.ScreenshotAndSave(go.AddComponent<Camera>(), 0, 0, 320, 180, 640, 360);
+            Assert.Equal(new[] { 640, 360 }, PngSize(area));
+            UnityEngine.Object.Destroy(go);
+        }
+
+        [Fact]
+        public void LocalPushIsBuiltForItsTimeAndBadInputIsOnlyLogged()
+        {
+            Engine.Start();
+            string online = Printed.By(() => ThirdPartManager.Instance.SetPush(7, (int)PushType.PT_miuiwin2, "", "3600", 1, "Come back"));
+            string at = DateTime.Now.AddSeconds(3600).ToString("yyyy-MM-dd HH:");
+            Assert.Contains("info:fireDate@" + at, online);
+            Assert.Contains("@alertBody@Come back@userInfoKey@7", online);
+            Assert.Contains("type error!9", Printed.By(() => ThirdPartManager.Instance.SetPush(7, 9, "", "", 1, "x")));
+            Assert.Contains("Parse firedate error for soon later,id:7",
+                Printed.By(() => ThirdPartManager.Instance.SetPush(7, (int)PushType.PT_ExchangerActivity, "soon", "later", 1, "x")));
+        }
+    }
+}
