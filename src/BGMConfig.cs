@@ -57,6 +57,16 @@ public class BGMConfig : ConfigBase
     }
 
     /// <summary>
+    /// The track of that name; null when there is none.
+    /// </summary>
+    public BGMData GetBGM(string bgmName)
+    {
+        BGMData data;
+        m_bgmDict.TryGetValue(bgmName, out data);
+        return data;
+    }
+
+    /// <summary>
     /// Rebuilds the table from scratch. A row without an id, name or path node is skipped, and an
     /// id that is not an unsigned integer throws.
     /// </summary>

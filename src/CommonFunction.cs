@@ -87,4 +87,23 @@ public static class CommonFunction
         go.name = prefab.name;
         return go;
     }
+
+    /// <summary>
+    /// A setting the player stored (0 when never set).
+    /// </summary>
+    public static int PreferGetInt(string key)
+    {
+        return PlayerPrefs.GetInt(key, 0);
+    }
+
+    /// <summary>
+    /// Destroys every child of the transform.
+    /// </summary>
+    public static void ClearChild(Transform parent)
+    {
+        foreach (Transform child in parent)
+        {
+            NGUITools.Destroy(child.gameObject);
+        }
+    }
 }

@@ -15,7 +15,7 @@ public class MatchSoundView : ViewBase, GameMatch.IListener, MatchStateMachine.I
 
     private float lastWhistleTime=0f;//上一次吹哨时间
 
-	public MatchSoundView(MatchView matchView): base(default(ResourceTag))
+	public MatchSoundView(MatchView matchView): base(0)
 	{
 		_matchView = matchView;
 		_match = matchView.match;

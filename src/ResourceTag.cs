@@ -23,4 +23,9 @@ public enum ResourceTag : short
     MATCH_RESULT,
     ScenePrefab,
     RT_AUDIO,
+    ResidentLevel1,
+    AtlasBg1,
+    AtlasBg2,
+    AtlasBg3,
+    AtlasBg4,
 }

@@ -334,7 +334,7 @@ public class SceneView : ViewBase, MatchStateMachine.IListener, GameScene.IListe
     {
         // Runs only once the match scene itself is active; an earlier call does nothing and waits
         // for loading to complete.
-        if (SceneManager.GetActiveScene().name != mSceneInfo.resourceId)
+        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != mSceneInfo.resourceId)
         {
             return ;
         }

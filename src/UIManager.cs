@@ -8,6 +8,8 @@ public class UIManager : Singleton<UIManager>
     public GameObject m_uiRoot;
     public GameObject m_uiRootBasePanel;
     public UIWait m_uiWait;
+    public GameObject m_uiCamera;
+    private GameObject m_uiMask;
 
     public UIManager()
     {
@@ -16,6 +18,10 @@ public class UIManager : Singleton<UIManager>
         m_uiRootBasePanel = new GameObject("BasePanel");
         m_uiRootBasePanel.transform.SetParent(m_uiRoot.transform, false);
         m_uiRootBasePanel.AddComponent<UIPanel>();
+        m_uiCamera = new GameObject("Camera");
+        m_uiCamera.transform.SetParent(m_uiRoot.transform, false);
+        m_uiCamera.AddComponent<Camera>().orthographic = true;
+        m_uiCamera.AddComponent<UICamera>();
         m_uiWait = ShowUI("UIWait", 0u, null).GetComponent<UIWait>();
     }
 
@@ -42,5 +48,40 @@ public class UIManager : Singleton<UIManager>
     public void BringPanelForward(GameObject go)
     {
         NGUITools.BringForward(go);
+    }
+
+    /// <summary>
+    /// The waiting sign of the network, up while the client waits for a server.
+    /// </summary>
+    public UIWait m_uiNetLoading
+    {
+        get { return m_uiWait; }
+    }
+
+    /// <summary>
+    /// A copy of the UI prefab (a name under Prefab/GUI/, or a path from Prefab/) under parent or
+    /// the base panel, named as Unity names copies ("&lt;name&gt;(Clone)").
+    /// </summary>
+    public GameObject CreateUI(string uiName, Transform parent = null, ResourceTag tag = ResourceTag.UI)
+    {
+        string path = uiName.StartsWith("Prefab/") ? uiName : "Prefab/GUI/" + uiName;
+        GameObject prefab = ResourceLoadManager.Instance.LoadPrefab(path, true, tag);
+        return (GameObject)Object.Instantiate(prefab, parent != null ? parent : m_uiRootBasePanel.transform);
+    }
+
+    /// <summary>
+    /// Covers the screen so that it takes no touches, or takes the cover away.
+    /// </summary>
+    public void ShowMask(bool show)
+    {
+        if (m_uiMask == null)
+        {
+            if (!show)
+                return;
+            m_uiMask = NGUITools.AddChild(m_uiRootBasePanel);
+            m_uiMask.name = "Mask";
+            m_uiMask.AddComponent<BoxCollider>();
+        }
+        m_uiMask.SetActive(show);
     }
 }

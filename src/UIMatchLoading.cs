@@ -6,7 +6,6 @@ using telnorix.proto.config;
 using telnorix.proto.msg;
 using Loader;
 using DashFire;
-using LoadSceneState = SceneManager.LoadSceneState;
 
 public class UIMatchLoading : MonoBehaviour
 {

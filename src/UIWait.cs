@@ -27,6 +27,14 @@ public class UIWait : MonoBehaviour
         m_content.SetActive(delay <= 0f);
     }
 
+    /// <summary>
+    /// The sign is up.
+    /// </summary>
+    public bool play
+    {
+        get { return gameObject.activeSelf; }
+    }
+
     public void StopWait()
     {
         m_content.SetActive(false);

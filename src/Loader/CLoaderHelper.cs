@@ -30,6 +30,23 @@ namespace Loader
         }
 
         /// <summary>
+        /// An asset by resource path, from the cache or loaded and kept under tag.
+        /// </summary>
+        public T LoadAsset<T>(string path, ResourceTag tag) where T : Object
+        {
+            T asset = CResource.Instance.GetAsset(path) as T;
+            if (asset == null)
+            {
+                asset = Resources.Load<T>(path);
+                if (asset != null)
+                {
+                    CResource.Instance.Add(path, asset, tag);
+                }
+            }
+            return asset;
+        }
+
+        /// <summary>
         /// Drops the cached tables once they are parsed; unloadAll also unloads the text assets,
         /// unloadUnused then frees what nothing references.
         /// </summary>

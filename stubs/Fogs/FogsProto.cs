@@ -1,0 +1,4 @@
+// Stand-in for the studio's match protocol namespace, which MatchView.cs imports and uses nothing from.
+namespace FogsProto.Match
+{
+}
