@@ -38,6 +38,14 @@ public class SceneManager : MonoSingleton<SceneManager>
     public string _NowSceneName = string.Empty;
 
     /// <summary>
+    /// Changes to the scene behind the SceneLoading screen.
+    /// </summary>
+    public void ChangeScene(string sceneName)
+    {
+        ChangeScene(sceneName, true, false, null);
+    }
+
+    /// <summary>
     /// Changes to the scene and calls onChanged once it is up. showLoading shows the SceneLoading
     /// screen over the change; without force the scene already active is kept.
     /// </summary>
