@@ -8,18 +8,33 @@ using UnityEngine;
 /// </summary>
 public class AnimationManager
 {
+    // What shows the clips (the player's animation view).
+    public interface IView
+    {
+        void CrossFade(string lastClip, string newClip, IM.Number length);
+        void Play(string clip);
+        void Stop();
+        void SetSpeed(string clip, IM.Number speed);
+        void SetTime(string clip, IM.Number time);
+    }
+
     public class PlayInfo
     {
         public string name;
         public IM.Number time;
+        public IM.Number speed = IM.Number.one;
         public AnimationSampleManager.AnimData animData;
         public IM.RootMotion rootMotion = new IM.RootMotion();
+
+        public string clipName { get { return name; } }
+        public IM.Number realTime { get { return time; } }
     }
 
     static AnimationSampleManager.AnimData s_empty = new AnimationSampleManager.AnimData() { frameRate = 30 };
 
     Player m_player;
     Dictionary<string, PlayInfo> m_playInfos = new Dictionary<string, PlayInfo>();
+    List<IView> m_views = new List<IView>();
     public PlayInfo curPlayInfo { get; private set; }
 
     public AnimationManager(Player player)
@@ -57,6 +72,24 @@ public class AnimationManager
     // Starts the clip from its first frame (or, unless 'restart', goes on with it if it is playing).
     public PlayInfo Play(string name, bool restart)
     {
+        PlayInfo info = _Start(name, restart);
+        foreach (IView view in m_views)
+            view.Play(name);
+        return info;
+    }
+
+    // The logic side does not blend; the new clip starts at once (its view fades into it).
+    public PlayInfo CrossFade(string name, bool restart)
+    {
+        string last = curPlayInfo.name;
+        PlayInfo info = _Start(name, restart);
+        foreach (IView view in m_views)
+            view.CrossFade(last, name, IM.Number.zero);
+        return info;
+    }
+
+    PlayInfo _Start(string name, bool restart)
+    {
         PlayInfo info = GetPlayInfo(name);
         if (restart || info != curPlayInfo)
             info.time = IM.Number.zero;
@@ -64,10 +97,16 @@ public class AnimationManager
         return info;
     }
 
-    // The logic side does not blend; the new clip starts at once.
-    public PlayInfo CrossFade(string name, bool restart)
+    // Views are told of each clip started, in the order they listened (all views share a priority).
+    public void AddListener(IView view, int priority)
     {
-        return Play(name, restart);
+        if (!m_views.Contains(view))
+            m_views.Add(view);
+    }
+
+    public void RemoveListener(IView view)
+    {
+        m_views.Remove(view);
     }
 
     public IM.RootMotion GetRootMotion(string name)

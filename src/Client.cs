@@ -18,8 +18,8 @@ public class Client
 
     public State curClientState = State.none;
     public GameMatch mCurMatch { get; private set; }
-    // The match's view; none until the views join the build.
-    public dynamic mCurMatchView;
+    // The match's view (none for the match modes whose views are not in the build).
+    public MatchView mCurMatchView;
     public InputManager mInputManager = new InputManager();
     public bool pause;
     bool m_handlersRegistered;
@@ -58,8 +58,8 @@ public class Client
     }
 
     /// <summary>
-    /// Builds the match and begins it on the game server. There is no loading screen before the
-    /// views join, so the match begins at once.
+    /// Builds the match and its view; the view's loading screen begins the match on the game server
+    /// once it has loaded (a match with no view begins at once).
     /// </summary>
     public void CreateNewMatch(MatchDetailData data)
     {
@@ -75,9 +75,15 @@ public class Client
         Singleton<InputReader>.Instance.Reset();
         m_resultSent = false;
         m_sentDir = 0;
-        curClientState = State.gaming;
         Debug.LogFormat("Match created: {0} {1}, {2} against {3}", match.matchType, match.leagueType,
             match.m_homeTeam.GetMemberCount(), match.m_awayTeam.GetMemberCount());
+        mCurMatchView = Singleton<GameMatchFactory>.Instance.CreateMatchView(match);
+        if (mCurMatchView != null)
+        {
+            mCurMatchView.StartLoading();
+            return;
+        }
+        curClientState = State.gaming;
         GameMsgSender.SendGameBegin();
     }
 
@@ -106,19 +112,30 @@ public class Client
         Singleton<MatchReplayer>.Instance.Update();
         if (nm != null && nm.m_gameConn is VirtualNetworkConnSimple)
             VirtualGameServer.Instance.Update(deltaTime);
+        // The view follows the match once it has loaded.
+        if (mCurMatchView != null && curClientState == State.gaming)
+            mCurMatchView.Update(deltaTime);
         if (match == null)
             return;
         // The match is over: the result goes out once, and the answer takes the player back.
         MatchStateOver over = match.m_stateMachine != null ? match.m_stateMachine.m_curState as MatchStateOver : null;
-        if (over != null && over.endingPlaying && !m_resultSent && !MatchMsgCenter.matchResultSent)
+        if (over != null && over.endingPlaying && !m_resultSent)
         {
             m_resultSent = true;
             VirtualGameServer.Instance.Stop();
-            MatchMsgCenter.SendMatchResult();
+            // The match view's over state sends the result; a match with no view sends it here.
+            if (mCurMatchView == null && !MatchMsgCenter.matchResultSent)
+                MatchMsgCenter.SendMatchResult();
             MatchMsgCenter.WaitExitGame();
         }
         if (MatchMsgCenter.serverResponsed)
             BackToHall();
+    }
+
+    public void LateUpdate(float deltaTime)
+    {
+        if (mCurMatchView != null && curClientState == State.gaming)
+            mCurMatchView.LateUpdate(deltaTime);
     }
 
     // Signed in: the player is in the game proper, in the hall.
@@ -152,6 +169,8 @@ public class Client
     {
         GameMatch match = mCurMatch;
         mCurMatch = null;
+        if (mCurMatchView != null)
+            mCurMatchView.Destroy();
         mCurMatchView = null;
         VirtualGameServer.Instance.Stop();
         Singleton<TurnController>.Instance.End();

@@ -20,6 +20,11 @@ public class EngineFramework : MonoSingleton<EngineFramework>
         GameSystem.Instance.Update(Time.deltaTime);
     }
 
+    void LateUpdate()
+    {
+        GameSystem.Instance.LateUpdate(Time.deltaTime);
+    }
+
     void OnApplicationQuit()
     {
         IsApplicationExit = true;

@@ -86,7 +86,6 @@ public class GameMatchFactory : Singleton<GameMatchFactory>
         return gameMatch;
     }
 
-#if MATCH_VIEW
     /// <summary>
     /// Chooses the view class that matches the match's type.
     /// </summary>
@@ -102,6 +101,8 @@ public class GameMatchFactory : Singleton<GameMatchFactory>
             case MatchType.MT_1V1PLUS:
                 view = new MatchView(match);
                 break;
+#if MATCH_MODE_VIEWS
+            // The views of the other match modes are not in the build yet; those matches get none.
             case MatchType.MT_BLOCK_STORM:
                 view = new MatchView_BlockStorm(match);
                 break;
@@ -131,6 +132,7 @@ public class GameMatchFactory : Singleton<GameMatchFactory>
             case MatchType.MT_GAMEGUIDE1ON1:
                 view = new MatchView_Guide1On1(match);
                 break;
+#endif
             default:
                 Debug.LogErrorFormat("没有对应MatchType:{0}的MatchView类", matchType.ToString());
                 break;
@@ -139,7 +141,6 @@ public class GameMatchFactory : Singleton<GameMatchFactory>
         // Null for unknown match types.
         return view;
     }
-#endif
 
     /// <summary>
     /// Returns role players followed by NPC entries. NPCs come from the server, or are generated

@@ -8,6 +8,9 @@ public class GameMatch_BlockStorm : GameMatch
 
 public class GameMatch_ReboundStorm : GameMatch
 {
+    // The player who shoots for the others to rebound.
+    public Player m_shooter;
+
     public GameMatch_ReboundStorm(Config config) : base(config) { }
 }
 

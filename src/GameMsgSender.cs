@@ -31,6 +31,25 @@ public static class GameMsgSender
         GameConn.SendPack(0, req, MsgID.FrameReqID, false);
     }
 
+    // A match message (MatchMsg id) said by the player, for those recvType names.
+    public static void SendGameShortMsg(Player player, uint msgId, uint recvType)
+    {
+        InstructionReq req = new InstructionReq();
+        req.id = msgId;
+        req.char_id = (uint)player.index;
+        req.recv_type = recvType;
+        GameConn.SendPack(0, req, MsgID.InstructionReqID, false);
+    }
+
+    // The player's loading progress (percent) in a PvP match, which the platform passes on to the others.
+    public static void SendPVPLoadProgress(uint progress)
+    {
+        PVPLoadProgressBroadcast msg = new PVPLoadProgressBroadcast();
+        msg.acc_id = Singleton<MainPlayer>.Instance.AccountID;
+        msg.progress = progress;
+        GameSystem.Instance.mNetworkManager.m_platConn.SendPack(0, msg, MsgID.PVPLoadProgressBroadcastID, false);
+    }
+
     public static void SendInput(uint dir, uint cmd)
     {
         PlayerInputReq req = new PlayerInputReq();

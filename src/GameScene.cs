@@ -20,7 +20,7 @@ public class GameScene
     public List<UBasketball> balls = new List<UBasketball>();
     public List<UBasketball> removeBalls = new List<UBasketball>();
     List<IListener> m_listeners = new List<IListener>();
-    uint m_nextBallId = 1;
+    uint m_nextBallId = 0;
 
     public GameScene(GameMatch match)
     {
@@ -100,6 +100,33 @@ public class Ground
         IM.Number dx = pos.x;
         IM.Number dz = pos.y - BASKET_Z;
         return dx * dx + dz * dz < ARC_RADIUS * ARC_RADIUS;
+    }
+
+    // Inside the three-point line by more than margin.
+    public bool In3PointRange(IM.Vector2 pos, IM.Number margin)
+    {
+        if (pos.y >= m_cornerZ)
+            return IM.Math.Abs(pos.x) < CORNER_X - margin;
+        IM.Number dx = pos.x;
+        IM.Number dz = pos.y - BASKET_Z;
+        IM.Number radius = ARC_RADIUS - margin;
+        return dx * dx + dz * dz < radius * radius;
+    }
+
+    public void BoundInZone(ref IM.Vector3 pos)
+    {
+        pos = ClampToCourt(pos);
+    }
+
+    // The court's outline as debug lines.
+    public void OnDebugDraw()
+    {
+        Vector3 a = new Vector3(-(float)HALF_WIDTH, 0, 0), b = new Vector3((float)HALF_WIDTH, 0, 0);
+        Vector3 c = new Vector3((float)HALF_WIDTH, 0, (float)LENGTH), d = new Vector3(-(float)HALF_WIDTH, 0, (float)LENGTH);
+        Debug.DrawLine(a, b, Color.white);
+        Debug.DrawLine(b, c, Color.white);
+        Debug.DrawLine(c, d, Color.white);
+        Debug.DrawLine(d, a, Color.white);
     }
 
     public IM.Vector3 ClampToCourt(IM.Vector3 pos)
@@ -248,6 +275,32 @@ public class UBasketball
     {
         eNormal,
         eAlleyoop,
+        High,
+        Ground,
+    }
+
+    // Listeners of the ball's look hear it after those of the match logic.
+    public enum ListenerPriority
+    {
+        eLogic,
+        eVisual,
+    }
+
+    // Replays a free flight (floor ignored) for the ball's view.
+    public class LoseBallSimulator
+    {
+        public struct Result
+        {
+            public IM.Vector3 vecPos;
+        }
+
+        // Where a ball thrown from pos at vel is at time t1 (t0, the time of the last call, is not needed).
+        public Result DoSimulate(IM.Vector3 pos, IM.Vector3 vel, IM.Number t0, IM.Number t1)
+        {
+            Result r;
+            r.vecPos = pos + vel * t1 + GRAVITY * (IM.Number.half * t1 * t1);
+            return r;
+        }
     }
 
     public static readonly IM.Number BALL_RADIUS = new IM.Number(0, 120);
@@ -265,6 +318,13 @@ public class UBasketball
     public Player m_actor;
     public Player m_catcher;
     public Player m_interceptor;
+    public IM.Vector3 m_interceptedPos;
+    public Player m_passer;
+    // A ball of special worth (some match modes have them).
+    public bool m_special;
+    public LoseBallSimulator m_loseBallSimulator = new LoseBallSimulator();
+    // The free flight after the shot's solution, once CompleteLastCurve made it.
+    public ShootSolution.SShootCurve m_shootParaCurve;
     public BallState m_ballState = BallState.eNone;
     public ShootSolution m_shootSolution;
     public SkillInstance m_castedSkill;
@@ -326,6 +386,58 @@ public class UBasketball
     public void RemoveListener(IListener listener)
     {
         m_listeners.Remove(listener);
+    }
+
+    // Listeners are told in the order they listened; views listen after the match's logic.
+    public void AddListener(IListener listener, ListenerPriority priority)
+    {
+        AddListener(listener);
+    }
+
+    // The pass's rise at its start and the pull down on it.
+    public IM.Number verticalVel
+    {
+        get { return _passTime > IM.Number.zero ? (m_passTargetPos.y - initPos.y + PASS_ARC * 4) / _passTime : IM.Number.zero; }
+    }
+
+    public IM.Number gravity
+    {
+        get { return GRAVITY.y; }
+    }
+
+    // Where the free-flying ball will come down to the floor (where a rebound lands).
+    public IM.Vector3 m_reboundPlacement
+    {
+        get
+        {
+            IM.Number g = GRAVITY.y;
+            IM.Number h = initPos.y - m_ballRadius;
+            IM.Number disc = initVel.y * initVel.y - 2 * g * h;
+            IM.Number t = g < IM.Number.zero && disc > IM.Number.zero ? (-initVel.y - IM.Math.Sqrt(disc)) / g : IM.Number.zero;
+            IM.Vector3 pos = initPos + initVel * t;
+            pos.y = IM.Number.zero;
+            return pos;
+        }
+    }
+
+    // The shot's flight after its solution: from its end, at its end speed, under gravity, until it
+    // comes down to the rim's height.
+    public ShootSolution.SShootCurve CompleteLastCurve()
+    {
+        ShootSolution.SShootCurve curve = ShootSolution.SShootCurve.m_default;
+        ShootSolution s = m_shootSolution;
+        if (s == null)
+            return curve;
+        IM.Number g = GRAVITY.y * IM.Number.half;
+        curve.fX_b = s.m_vFinVel.x; curve.fX_c = s.m_vFinPos.x;
+        curve.fY_a = g; curve.fY_b = s.m_vFinVel.y; curve.fY_c = s.m_vFinPos.y;
+        curve.fZ_b = s.m_vFinVel.z; curve.fZ_c = s.m_vFinPos.z;
+        curve.fTime = g < IM.Number.zero ? -s.m_vFinVel.y / g : IM.Number.zero;
+        if (curve.fTime < IM.Number.zero)
+            curve.fTime = IM.Number.zero;
+        curve.fEndPos = curve.GetPosition(curve.fTime);
+        m_shootParaCurve = curve;
+        return curve;
     }
 
     void _Notify(Action<IListener> call)
@@ -408,6 +520,7 @@ public class UBasketball
     public void OnPass(Player passer, Player catcher, SkillInstance skill)
     {
         m_actor = passer;
+        m_passer = passer;
         m_catcher = catcher;
         m_castedSkill = skill;
         passType = PassType.eNormal;
@@ -526,7 +639,7 @@ public class UBasketball
         _bounceCount = 0;
     }
 
-    public static IM.Vector3 gravity
+    public static IM.Vector3 GRAVITY
     {
         get { return Singleton<ShootSimulation>.Instance.gFixed * IM.Vector3.gravity; }
     }
@@ -539,10 +652,10 @@ public class UBasketball
             if (m_shootSolution.GetPosition(time, out pos))
                 return;
             time -= m_shootSolution.m_fTime;
-            pos = m_shootSolution.m_vFinPos + m_shootSolution.m_vFinVel * time + gravity * (IM.Number.half * time * time);
+            pos = m_shootSolution.m_vFinPos + m_shootSolution.m_vFinVel * time + GRAVITY * (IM.Number.half * time * time);
             return;
         }
-        pos = initPos + initVel * time + gravity * (IM.Number.half * time * time);
+        pos = initPos + initVel * time + GRAVITY * (IM.Number.half * time * time);
     }
 
     public void GameUpdate(IM.Number deltaTime)
@@ -651,7 +764,7 @@ public class UBasketball
         m_fTime += deltaTime;
         IM.Vector3 pos;
         GetPositionInAir(m_fTime, out pos);
-        curVel = initVel + gravity * m_fTime;
+        curVel = initVel + GRAVITY * m_fTime;
         if (pos.y > m_ballRadius)
         {
             _position = pos;

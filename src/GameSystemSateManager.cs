@@ -6,6 +6,7 @@ public static class GameSystemSateManager
     public enum GameSystemSate
     {
         GAME_STATE_NONE,
+        GAME_STATE_LOAD_MATCH,
         GAME_STATE_GAME,
     }
 

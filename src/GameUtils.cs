@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 // Small helpers shared by the match code.
@@ -67,6 +68,93 @@ public static class GameUtils
             _elapsed -= _interval;
             if (_count > 0 && --_count == 0)
                 stop = true;
+            _action();
+        }
+    }
+
+    // The views' helpers.
+    public static readonly Color red = new Color(1f, 0.2f, 0.2f);
+    public static readonly Color yellow = new Color(1f, 0.9f, 0.1f);
+    public static readonly Color green = new Color(0.2f, 1f, 0.3f);
+
+    public static float HorizonalDistance(Vector3 a, Vector3 b)
+    {
+        a.y = b.y;
+        return Vector3.Distance(a, b);
+    }
+
+    public static Vector3 HorizonalNormalized(Vector3 to, Vector3 from)
+    {
+        Vector3 d = to - from;
+        d.y = 0f;
+        return d.normalized;
+    }
+
+    // Draws the object's renderers, its children's too, in that render queue.
+    public static void SetRenderQueue(GameObject go, int queue)
+    {
+        foreach (Renderer r in go.GetComponentsInChildren<Renderer>(true))
+            r.material.renderQueue = queue;
+    }
+
+    public static void SetLayerRecursive(Transform t, int layer)
+    {
+        t.gameObject.layer = layer;
+        foreach (Transform child in t)
+            SetLayerRecursive(child, layer);
+    }
+
+    // Draws the object with the characters' toon shader.
+    public static void RepalceToonShader(GameObject go)
+    {
+        Shader toon = Shader.Find("Toon/Advanced Outline");
+        foreach (Renderer r in go.GetComponentsInChildren<Renderer>(true))
+            r.material.shader = toon;
+    }
+
+    // The object's animations are not played while it is off screen.
+    public static void AdjustAnimationCullingType(GameObject go)
+    {
+        foreach (Animation a in go.GetComponentsInChildren<Animation>(true))
+            a.cullingType = AnimationCullingType.BasedOnRenderers;
+    }
+
+    // Debug lines of the sectors around center: the directions (degrees) out to each radius.
+    public static void DrawSectors(Vector3 center, List<float> directions, List<float> radius, float height, Color color)
+    {
+        center.y = height;
+        foreach (float dir in directions)
+        {
+            Vector3 ray = Quaternion.AngleAxis(dir, Vector3.up) * Vector3.forward;
+            foreach (float r in radius)
+                Debug.DrawLine(center, center + ray * r, color);
+        }
+    }
+
+    // Calls its action after 'time' seconds of frame time, 'count' times.
+    public class Timer4View
+    {
+        float _time;
+        float _elapsed;
+        Action _action;
+        int _count;
+
+        public Timer4View(float time, Action action, int count)
+        {
+            _time = time;
+            _action = action;
+            _count = count;
+        }
+
+        public void Update(float deltaTime)
+        {
+            if (_count <= 0)
+                return;
+            _elapsed += deltaTime;
+            if (_elapsed < _time)
+                return;
+            _elapsed -= _time;
+            --_count;
             _action();
         }
     }

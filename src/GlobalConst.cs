@@ -18,4 +18,7 @@ public static class GlobalConst
     public const string MIXING_TAG = "_mix";
     // Whether the game server checks that clients stay in sync (PvP; set at match begin).
     public static bool IS_SYNC_CHECK = false;
+    // The controlled player's ring, and the text colour of a warning over a player.
+    public static readonly Color YELLOW = new Color(1f, 252f / 255, 10f / 255, 1f);
+    public static readonly Color MATCH_TIP_COLOR_RED = new Color(1f, 60f / 255, 60f / 255, 1f);
 }

@@ -106,6 +106,9 @@ public class InputManager
 
     static readonly KeyCode[] BUTTONS = { KeyCode.J, KeyCode.K, KeyCode.L, KeyCode.U, KeyCode.I };
 
+    // The on-screen joystick of the match's controls.
+    public UIJoystick UiJoystick;
+
     // 0 for none, otherwise 1 plus the angle (see InputDispatcher).
     public uint direction { get; private set; }
     // The action button pressed this frame, -1 for none.
@@ -161,6 +164,8 @@ public class InputManager
 public class InputReader
 {
     public bool enabled = true;
+    // The controlled player, as the match view last set him.
+    public Player player;
     public bool screenTouched;
     public bool endShowRule;
     public uint dir { get; private set; }

@@ -36,6 +36,7 @@ public class MainPlayer : Singleton<MainPlayer>
 
     HashSet<uint> _completedPractises = new HashSet<uint>();
     HashSet<uint> _firstCompletedPractises = new HashSet<uint>();
+    HashSet<uint> _completedPractisePves = new HashSet<uint>();
 
     public RoleInfo GetRole2(uint roleId)
     {
@@ -64,6 +65,12 @@ public class MainPlayer : Singleton<MainPlayer>
     public bool IsPractiseCompleted(uint id)
     {
         return _completedPractises.Contains(id);
+    }
+
+    // A stage of the practice against the computer the player has won.
+    public bool IsPractisePveCompleted(uint stage)
+    {
+        return _completedPractisePves.Contains(stage);
     }
 
     public bool IsFirstPractiseCompleted(uint id)

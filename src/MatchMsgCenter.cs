@@ -781,12 +781,7 @@ public static class MatchMsgCenter
             }
             else
             {
-#if MATCH_VIEW
                 UIMatchLoading matchLoading = UIManager.Instance.m_uiRootBasePanel.GetComponentInChildren<UIMatchLoading>();
-#else
-                // The loading screen comes with the match views; without them there is none.
-                UnityEngine.Object matchLoading = null;
-#endif
                 // While the loading screen is up, the player is only sent back to Hall; no result
                 // is applied.
                 if (matchLoading != null)

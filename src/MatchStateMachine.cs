@@ -102,6 +102,8 @@ public class MatchStateMachine : IEnumerable<MatchState>
         RegisterState(new MatchStateFoul(this));
         RegisterState(new MatchStateOverTime(this));
         RegisterState(new MatchStateOver(this));
+        // Until the match begins the flow is in no stage.
+        m_curState = new MatchState(this);
     }
 
     // A match type may put its own state in place of the standard one.

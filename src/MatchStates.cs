@@ -152,6 +152,12 @@ public class MatchStateBegin : MatchState
     public bool needShowScreenShotAmin;
     IM.Number _time;
 
+    // Time since the state began (the views count down to the start by it).
+    public IM.Number countTime
+    {
+        get { return _time; }
+    }
+
     public MatchStateBegin(MatchStateMachine owner) : base(owner)
     {
         m_eState = State.eBegin;
@@ -336,5 +342,21 @@ public class MatchStateFoul : MatchState
     public override bool IsCommandValid(Command command)
     {
         return false;
+    }
+}
+
+/// <summary>
+/// A skill guide shown before play (guide matches): the match waits until it is over.
+/// </summary>
+public class MatchStateShowSkillGuide : MatchState
+{
+    public MatchStateShowSkillGuide(MatchStateMachine owner) : base(owner)
+    {
+        m_eState = State.eShowSkillGuide;
+    }
+
+    public void Over()
+    {
+        m_stateMachine.SetState(State.ePlaying);
     }
 }

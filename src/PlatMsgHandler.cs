@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using telnorix.proto.msg;
 using UnityEngine;
 
@@ -10,6 +11,20 @@ public class PlatMsgHandler : MsgHandler
     {
         m_strId = "ps";
         RegisterHandler(MsgID.HeartbeatID, HeartbeatHandle);
+    }
+
+    // Invitations to a room that came while the player could not be asked; shown one at a time, once
+    // he can.
+    private readonly Queue<string> m_invitePool = new Queue<string>();
+
+    public bool InvitePoolNotEmpty()
+    {
+        return m_invitePool.Count > 0;
+    }
+
+    public void PopupNextInviteMsg()
+    {
+        CommonFunction.ShowPopupMsg(m_invitePool.Dequeue());
     }
 
     private void HeartbeatHandle(Pack pack)

@@ -56,6 +56,8 @@ public class Player
     static readonly IM.Number NEAR_RANGE = new IM.Number(3);
     static readonly IM.Number PICKUP_RANGE = new IM.Number(0, 800);
     static readonly IM.Number PICKUP_HEIGHT = new IM.Number(1, 800);
+    // NPCs have no shape in their table: they are built with the first one.
+    const int DEFAULT_SHAPE = 1;
 
     public uint m_id;
     public int index;
@@ -109,7 +111,18 @@ public class Player
     public HandWithBall m_eHandWithBall = HandWithBall.eRight;
     public List<uint> gShowList = new List<uint>();
     public List<uint> gSingleShowList = new List<uint>();
-    public List<string> m_goalPos = new List<string>();
+    // The two poses of a goal celebration: the role's, the usual ones for NPCs.
+    public string[] m_goalPos = new RoleBaseData().goal_pose;
+    // The role shape the player's model is built from.
+    public int m_shapeID = DEFAULT_SHAPE;
+    // The model's size and the offset of its root from the player's place (the views show them).
+    public IM.Vector3 scale = IM.Vector3.one;
+    public IM.Vector3 rootLocalPos = IM.Vector3.zero;
+    public IM.Quaternion rootLocalRotation = IM.Quaternion.AngleAxis(IM.Number.zero, IM.Vector3.up);
+    // How fast the player moved in his last update (the views ease toward him at that speed).
+    public IM.Number velocity;
+    public ShootStrength shootStrength = new ShootStrength();
+    public bool isBuilt { get; private set; }
 
     IM.Vector3 _position;
     IM.Vector3 _forward = IM.Vector3.forward;
@@ -157,7 +170,18 @@ public class Player
 
     public IM.Quaternion rotation
     {
+        get { return IM.Quaternion.AngleAxis(IM.Vector3.FromToAngle(IM.Vector3.forward, _forward), IM.Vector3.up); }
         set { forward = value * IM.Vector3.forward; }
+    }
+
+    public IM.Number turningSpeed
+    {
+        get { return m_attributes.turningSpeed; }
+    }
+
+    public IM.Number m_fightingCapacity
+    {
+        get { return m_attrData != null ? m_attrData.fightingCapacity : IM.Number.zero; }
     }
 
     public IM.Vector3 moveDirection
@@ -234,6 +258,8 @@ public class Player
             {
                 m_position = (PositionType)role.position;
                 m_gender = (GenderType)role.gender;
+                m_shapeID = role.shape;
+                m_goalPos = role.goal_pose;
             }
         }
         if (m_attrData != null && m_attrData.talent != 0)
@@ -261,6 +287,7 @@ public class Player
         if (!isNPC)
             m_inputDispatcher = new InputDispatcher(match, this);
         m_aiMgr = match.CreateAISystem(this);
+        isBuilt = true;
     }
 
     // Moving speeds grow with the speed attribute: 4 m/s at 0 up to 6 m/s at 100 without the ball;
@@ -292,6 +319,7 @@ public class Player
     public void GameUpdate(IM.Number deltaTime)
     {
         _moveDirection = IM.Vector3.zero;
+        IM.Vector3 from = _position;
         if (m_enableMovement)
         {
             if (m_dir >= 0)
@@ -305,6 +333,7 @@ public class Player
         m_buffSystem.Update(deltaTime);
         _UpdatePickup();
         _position = match.mCurScene.mGround.ClampToCourt(_position);
+        velocity = deltaTime > IM.Number.zero ? (_position - from).magnitude / deltaTime : IM.Number.zero;
     }
 
     void _UpdatePickup()
@@ -397,10 +426,11 @@ public class Player
             return;
         m_bWithBall = false;
         UBasketball ball = match.mCurScene.mBall;
-        if (ball != null && ball.m_owner == this)
-            ball.SetOwner(null);
+        // Listeners hear of the drop while the ball is still his.
         for (int i = 0; i < _listeners.Count; ++i)
             _listeners[i].OnDropBall(ball);
+        if (ball != null && ball.m_owner == this)
+            ball.SetOwner(null);
     }
 
     public SkillSpec GetSkillSpecialAttribute(SkillSpecParam param)
@@ -473,7 +503,8 @@ public class Player
             m_finalAttrs[pair.Key] = (uint)((IM.Number)pair.Value * (IM.Number.one + factor)).floor;
     }
 
-    public void AddListener(IListener listener)
+    // Listeners are told in the order they listened; priority is the views' (they listen last).
+    public void AddListener(IListener listener, int priority = 0)
     {
         if (!_listeners.Contains(listener))
             _listeners.Add(listener);

@@ -120,6 +120,12 @@ public class PlayerStatistics
 /// </summary>
 public class CatchHelper
 {
+    // No catch clip chosen.
+    public static class CatchAnimType
+    {
+        public const AnimType eNone = (AnimType)(-1);
+    }
+
     static readonly IM.Number JUMP_HEIGHT = new IM.Number(2, 300);
     public bool enabled;
     public AnimType catchAnimType;
@@ -129,6 +135,15 @@ public class CatchHelper
     public CatchHelper(Player player)
     {
         m_player = player;
+    }
+
+    // Where the ball meets the hands in the catch clip (at its catch frame); the pass keeps its time.
+    public bool GetCatchAnimBeginPos(string anim, out IM.Vector3 pos, out IM.Number passTimeChange)
+    {
+        AnimationManager.PlayInfo info = m_player.animMgr.GetPlayInfo(anim);
+        m_player.animMgr.GetWorldNodePos(SampleNode.Ball, info, m_player.animMgr.GetKeyFrameTime(anim, "OnCatch"), out pos);
+        passTimeChange = IM.Number.zero;
+        return true;
     }
 
     public void Update(IM.Number deltaTime)
@@ -232,8 +247,22 @@ public class SkillBuff
         BoxoutFallDown,
     }
 
+    // Whether the buff can be used now (the views show it).
+    public enum BState
+    {
+        Active,
+        InActive,
+    }
+
     public BName name;
     public IM.Number remaining;
+    public Player m_player;
+    public BState m_state = BState.Active;
+
+    public BName m_name
+    {
+        get { return name; }
+    }
 }
 
 /// <summary>
@@ -253,7 +282,7 @@ public class BuffSystem
     public void AddBuff(SkillBuff.BName name)
     {
         ResetBuff(name);
-        m_buffs.Add(new SkillBuff() { name = name, remaining = DURATION });
+        m_buffs.Add(new SkillBuff() { name = name, remaining = DURATION, m_player = m_player });
     }
 
     public void ResetBuff(SkillBuff.BName name)
@@ -314,6 +343,30 @@ public class AOD
         m_player = player;
     }
 
+    public Player owner
+    {
+        get { return m_player; }
+    }
+
+    // Where the players marking the owner stand in his area: the best zone of them, empty when none.
+    public Zone m_zone
+    {
+        get
+        {
+            Zone zone = Zone.eEmpty;
+            foreach (Player p in m_player.rivalTeam)
+            {
+                if (p.m_defenseTarget == m_player)
+                {
+                    Zone z = GetStateByPlayer(p);
+                    if (z > zone)
+                        zone = z;
+                }
+            }
+            return zone;
+        }
+    }
+
     public Zone GetStateByPlayer(Player other)
     {
         if (other == m_player || other.m_team == m_player.m_team)
@@ -353,7 +406,19 @@ public class Blockable
 public class Stamina
 {
     public static readonly IM.Number MAX = new IM.Number(100);
+    // Below this share of the full stamina a player is tired (the views show it).
+    public static readonly IM.Number fInsufficientValue = new IM.Number(0, 200);
     public IM.Number curStamina = MAX;
+
+    public IM.Number m_curStamina
+    {
+        get { return curStamina; }
+    }
+
+    public IM.Number m_maxStamina
+    {
+        get { return MAX; }
+    }
 
     public void ResetStamina()
     {

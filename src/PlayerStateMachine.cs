@@ -46,6 +46,7 @@ public class PlayerState
         eBodyThrowCatch,
         ePickAndRoll,
         eGoalPose,
+        aAlleyoopDunk,
         eMax,
     }
 
@@ -53,6 +54,11 @@ public class PlayerState
     public Dictionary<AnimType, string> m_mapAnimType = new Dictionary<AnimType, string>();
     public AnimType m_animType = AnimType.N_TYPE_0;
     public string m_curAction = string.Empty;
+
+    public string curAction
+    {
+        get { return m_curAction; }
+    }
     // Time since the state was entered.
     public IM.Number m_time;
 
@@ -247,6 +253,12 @@ public class PlayerStateMachine
     public Player m_owner { get; private set; }
     public PlayerState m_curState { get; private set; }
     PlayerState[] m_states = new PlayerState[(int)PlayerState.State.eMax];
+
+    // Every state by its number (none where the machine has no such state).
+    public PlayerState[] m_arStateList
+    {
+        get { return m_states; }
+    }
     PlayerState_PrepareToShoot_ForceShoot m_forceShoot;
     List<IListener> m_listeners = new List<IListener>();
     GameMatch m_match;
@@ -281,6 +293,9 @@ public class PlayerStateMachine
         Add(new PlayerState_BoxoutCompete(this, match));
         Add(new PlayerState_BoxoutKnocked(this, match));
         Add(new PlayerState_BoxoutTurnRound(this, match));
+        // States the match never enters; the views still set up the clips they would play.
+        Add(new PlayerState(this, match) { m_eState = PlayerState.State.ePickup });
+        Add(new PlayerState(this, match) { m_eState = PlayerState.State.eAlleyoopPass });
         m_forceShoot = new PlayerState_PrepareToShoot_ForceShoot(this, match);
         m_curState = m_states[(int)PlayerState.State.eNone];
     }

@@ -356,6 +356,12 @@ public class PlayerState_Layup : PlayerState_Skill
     IM.Number m_eventTime;
     bool m_released;
 
+    // The ball has left the hands.
+    public bool m_bShootOut
+    {
+        get { return m_released; }
+    }
+
     public PlayerState_Layup(PlayerStateMachine owner, GameMatch match) : base(owner, match)
     {
         m_eState = State.eLayup;
@@ -500,7 +506,9 @@ public class PlayerState_Rebound : PlayerState_Skill
 {
     // Set from outside to make this attempt fail whatever the range says.
     public bool m_forceToLose;
-    bool m_success;
+    public bool m_success;
+    // How much higher than the clip the player jumps (the views lift his pelvis by it).
+    public IM.Number heiScale = IM.Number.one;
     bool m_eventHandled;
     IM.Number m_eventTime;
 
@@ -561,6 +569,11 @@ public class PlayerState_Rebound : PlayerState_Skill
 public class PlayerState_Block : PlayerState_Skill
 {
     static readonly IM.Number BLOCK_RANGE = new IM.Number(1, 800);
+    // The last block: whether it took the ball away, where the ball was, and whether the blocker
+    // kept it (never: a block knocks the ball away).
+    public bool m_success;
+    public IM.Vector3 ballPosOnBlock;
+    public bool BlockAndGrabBall;
     Player m_target;
     IM.Number m_eventTime;
     bool m_eventHandled;
@@ -575,6 +588,7 @@ public class PlayerState_Block : PlayerState_Skill
     {
         base.OnEnter(lastState);
         m_target = null;
+        m_success = false;
         IM.Number best = IM.Number.max;
         foreach (Player p in m_player.rivalTeam)
         {
@@ -608,6 +622,8 @@ public class PlayerState_Block : PlayerState_Skill
         if (!success)
             return;
         UBasketball ball = m_ball;
+        m_success = true;
+        ballPosOnBlock = ball.position;
         if (m_target.m_bWithBall)
             m_target.DropBall();
         ball.OnBlock(m_player);
@@ -779,5 +795,19 @@ public class PlayerState_DefenseCross : PlayerState
     {
         base._OnActionDone();
         m_stateMachine.SetState(State.eStand);
+    }
+}
+
+/// <summary>
+/// The dunk of an alley-oop catcher; the match plays no alley-oops, so the machine has none, but the
+/// ball's view asks for its clip and whether the catch held.
+/// </summary>
+public class PlayerState_AlleyoopDunk : PlayerState_Skill
+{
+    public bool CatchBallSucess;
+
+    public PlayerState_AlleyoopDunk(PlayerStateMachine owner, GameMatch match) : base(owner, match)
+    {
+        m_eState = State.aAlleyoopDunk;
     }
 }

@@ -179,7 +179,7 @@ public class PlayerView : ViewBase, MatchStateMachine.IListener, Player.IListene
 			case PlayerActionEventHandler.AnimEvent.eCatch:
 				{
 					// Shown above the defender's head when the catcher stands in a defended zone.
-					if(sender.m_defenseTarget != null && sender.m_AOD.m_zone != AreaOfDefenseZone.Open)
+					if(sender.m_defenseTarget != null && sender.m_AOD.m_zone != AOD.Zone.eEmpty)
 					{
 						_matchView.tipView.ShowTips(_matchView.GetPlayerView(sender.m_defenseTarget.index).model.head.position + Vector3.up, 
 							CommonFunction.GetConstString("MATCH_TIPS_PERFECT_DEFFENSE"), new Color32(0, 108, 0, 255));

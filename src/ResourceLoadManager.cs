@@ -36,11 +36,6 @@ public class ResourceLoadManager : Singleton<ResourceLoadManager>
         return Load(path, typeof(Object), bCache, ResourceTag.RESIDENT);
     }
 
-    public GameObject LoadPrefab(string path)
-    {
-        return LoadPrefab(path, false, ResourceTag.UI);
-    }
-
     public UIAtlas GetAtlas(string path)
     {
         GameObject go = LoadPrefab(path, true, ResourceTag.UI);

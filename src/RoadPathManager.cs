@@ -47,6 +47,35 @@ public class RoadPathManager
         }
     }
 
+    // The sectors' edges: the slices' angles (degrees) and the rings' radii, for the debug lines.
+    public List<IM.Number> m_AngleList
+    {
+        get
+        {
+            List<IM.Number> angles = new List<IM.Number>();
+            for (int s = 0; s <= m_slices; ++s)
+                angles.Add(180 - m_angle * IM.Number.half + m_angle * s / m_slices);
+            return angles;
+        }
+    }
+
+    public List<IM.Number> m_DistanceList
+    {
+        get
+        {
+            List<IM.Number> radii = new List<IM.Number>();
+            for (int r = 0; r <= m_rings; ++r)
+                radii.Add(m_innerRadius + m_ringWidth * r);
+            return radii;
+        }
+    }
+
+    public void OnDebugDraw()
+    {
+        foreach (Sector sector in m_sectors)
+            UnityEngine.Debug.DrawLine(sector.center, sector.center + IM.Vector3.up, UnityEngine.Color.yellow);
+    }
+
     // The sector a spot lies in, or null outside them all.
     public Sector GetSector(IM.Vector3 pos)
     {

@@ -13,6 +13,8 @@ public class Scheduler : MonoSingleton<Scheduler>
         public float time;
         public bool loop;
         public Action action;
+        // Counted in frames instead of seconds.
+        public bool frames;
     }
 
     private List<Timer> m_timers = new List<Timer>();
@@ -28,6 +30,20 @@ public class Scheduler : MonoSingleton<Scheduler>
     }
 
     /// <summary>
+    /// Calls the action after that many frames (and every that many frames with loop).
+    /// </summary>
+    public void AddFrame(int frames, bool loop, Action action)
+    {
+        Timer timer = new Timer();
+        timer.interval = frames;
+        timer.time = Time.frameCount + frames;
+        timer.loop = loop;
+        timer.action = action;
+        timer.frames = true;
+        m_timers.Add(timer);
+    }
+
+    /// <summary>
     /// Removes every timer of the action.
     /// </summary>
     public void RemoveTimer(Action action)
@@ -39,7 +55,7 @@ public class Scheduler : MonoSingleton<Scheduler>
     {
         foreach (Timer timer in m_timers.ToArray())
         {
-            if (timer.time > Time.time || !m_timers.Contains(timer))
+            if (timer.time > (timer.frames ? Time.frameCount : Time.time) || !m_timers.Contains(timer))
             {
                 continue;
             }

@@ -92,11 +92,13 @@ public static class ShootHelper
         IM.PrecNumber rate = CalcShootRate(shooter, area, type, skill);
         UBasketball ball = match.mCurScene.mBall;
         ShootSolution solution = match.GetShootSolution(match.mCurScene.mBasket, area, shooter, rate, type);
+        // Whether a defender stands in the shooter's area (the views show a contested shot).
+        bool contested = shooter.m_AOD.m_zone != AOD.Zone.eEmpty;
         shooter.DropBall();
         ball.OnShoot(shooter, solution, area, skill);
         if (skill != null)
             shooter.mStatistics.SkillUsageSuccess(skill.skill.id, solution.m_bSuccess);
-        shooter.eventHandler.NotifyOnEvent(type == ShootSolution.Type.Layup ? PlayerActionEventHandler.AnimEvent.eLayup : PlayerActionEventHandler.AnimEvent.eShoot, shooter, ball);
+        shooter.eventHandler.NotifyOnEvent(type == ShootSolution.Type.Layup ? PlayerActionEventHandler.AnimEvent.eLayup : PlayerActionEventHandler.AnimEvent.eShoot, shooter, contested);
         Debug.LogFormat("{0}: {1} from {2}, rate {3}", type, shooter.m_name, area, rate);
     }
 

@@ -63,6 +63,7 @@ public class ShootSimulation : Singleton<ShootSimulation>
         None,
         InitCurve,
         ModifyCurve,
+        Done,
     }
 
     public void EnterRecordState()

@@ -14,7 +14,6 @@ public class SkillEffectData
     public uint endFrame = 0;
 }
 
-#if MATCH_VIEW
 public class SkillEffect
 {
     public bool spawned = false;
@@ -279,4 +278,3 @@ public class SkillEffectSystem
         m_skillEffects.Clear();
     }
 }
-#endif

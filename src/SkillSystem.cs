@@ -80,6 +80,17 @@ public class SkillAction
     // The clip, or "left|right" forms of it.
     public string action_id;
     public List<uint> skillEffects = new List<uint>();
+    // The views' part: the camera clip played with the action and the rim's clips for a goal and a miss
+    // (none: the usual ones).
+    public string camera_animation;
+    public string basketAnimGoal;
+    public string basketAnimNoGoal;
+}
+
+// Kinds of skill as the views tell them apart (a normal dunk moves the camera).
+public enum SkillSubType
+{
+    NORMAL,
 }
 
 public class SkillInput
@@ -104,6 +115,9 @@ public class SkillAttr
     public Dictionary<int, SkillSideEffect> side_effects = new Dictionary<int, SkillSideEffect>();
     public Dictionary<uint, SkillSpec> specs = new Dictionary<uint, SkillSpec>();
     public Dictionary<string, uint> hedging = new Dictionary<string, uint>();
+    public SkillSubType subtype = SkillSubType.NORMAL;
+    // The match sound events the skill plays instead of the usual ones, by animation event.
+    public Dictionary<PlayerActionEventHandler.AnimEvent, int> sound_evts = new Dictionary<PlayerActionEventHandler.AnimEvent, int>();
 }
 
 /// <summary>
@@ -133,6 +147,32 @@ public class SkillSystem
     public List<SkillInstance> skills
     {
         get { return m_skills; }
+    }
+
+    // The role's own skills and the basic ones, by the command they answer (the views load their clips
+    // and effects).
+    public Dictionary<uint, List<SkillInstance>> m_cachedSkillList
+    {
+        get { return _ByCommand(false); }
+    }
+
+    public Dictionary<uint, List<SkillInstance>> m_basicMatchedSkills
+    {
+        get { return _ByCommand(true); }
+    }
+
+    Dictionary<uint, List<SkillInstance>> _ByCommand(bool basic)
+    {
+        Dictionary<uint, List<SkillInstance>> byCommand = new Dictionary<uint, List<SkillInstance>>();
+        foreach (SkillInstance skill in m_skills)
+        {
+            if (skill.skill.basic != basic)
+                continue;
+            if (!byCommand.ContainsKey(skill.skill.type))
+                byCommand[skill.skill.type] = new List<SkillInstance>();
+            byCommand[skill.skill.type].Add(skill);
+        }
+        return byCommand;
     }
 
     public static Dictionary<uint, SkillAttr> GetSkillTable()

@@ -42,15 +42,6 @@ public class UIManager : Singleton<UIManager>
         return go;
     }
 
-    /// <summary>
-    /// A window from its prefab path under parent (or the base panel).
-    /// </summary>
-    public GameObject CreateUI(string path, Transform parent, ResourceTag tag)
-    {
-        GameObject prefab = ResourceLoadManager.Instance.LoadPrefab(path, false, tag);
-        return CommonFunction.InstantiateObject(prefab, parent != null ? parent : m_uiRootBasePanel.transform);
-    }
-
     // Goes to a screen of the game by name; the hall is the screen after login.
     public void JumpToUI(string name)
     {

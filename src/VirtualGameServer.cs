@@ -47,7 +47,10 @@ public class VirtualGameServer : Singleton<VirtualGameServer>
 
     public void OnInstructionReq(InstructionReq req)
     {
-        Conn.ServerSendPack(0, new InstructionBroadcast(), MsgID.InstructionBroadcastID);
+        InstructionBroadcast broadcast = new InstructionBroadcast();
+        broadcast.id = req.id;
+        broadcast.char_id = req.char_id;
+        Conn.ServerSendPack(0, broadcast, MsgID.InstructionBroadcastID);
     }
 
     public void OnPlayerInput(PlayerInputReq req)

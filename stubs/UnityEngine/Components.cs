@@ -8,6 +8,7 @@ using System.IO;
 namespace UnityEngine
 {
     public enum AnimationBlendMode { Blend, Additive }
+    public enum AnimationCullingType { AlwaysAnimate, BasedOnRenderers }
     public enum Space { World, Self }
     public enum LightShadows { None, Hard, Soft }
 
@@ -35,6 +36,7 @@ namespace UnityEngine
     {
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         public AnimationClip clip { get; set; }
+        public AnimationCullingType cullingType { get; set; }
 
         public AnimationState this[string name]
         {

@@ -224,7 +224,8 @@ namespace UnityEngine.SceneManagement
         public string name { get; internal set; }
     }
 
-    // Scenes load blank: loading one keeps only the objects marked DontDestroyOnLoad.
+    // Scenes load blank: loading one keeps only the objects marked DontDestroyOnLoad. A scene that has a file,
+    // Resources/Scenes/<name>.prefab, brings the objects it lists, under one object named as the scene.
     public static class SceneManager
     {
         static Scene active = new Scene { name = "Startup" };
@@ -234,6 +235,8 @@ namespace UnityEngine.SceneManagement
             foreach (GameObject go in UnityPlayer.AllObjects())
                 if (go.transform.parent == null && !go.keepOnLoad) go.DestroyNow();
             active = new Scene { name = name };
+            GameObject scene = Prefab.Load("Scenes/" + name);
+            if (scene != null) Object.Instantiate(scene).name = name;
         }
         public static AsyncOperation LoadSceneAsync(string name) { LoadScene(name); return new AsyncOperation(); }
     }

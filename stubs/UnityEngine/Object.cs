@@ -270,7 +270,23 @@ namespace UnityEngine
         {
             Component copy = (Component)MemberwiseClone();
             copy.destroyed = false;
+            if (this is MonoBehaviour) CopyCollections(copy);
             return copy;
+        }
+
+        // A script's copy has lists of its own, as Unity's does: the serialized ones (public or [SerializeField])
+        // hold the same items, the others start empty.
+        void CopyCollections(Component copy)
+        {
+            for (Type t = GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    object v = f.GetValue(this);
+                    if (v == null || v.GetType().Namespace != "System.Collections.Generic" || !(v is ICollection)) continue;
+                    bool serialized = f.IsPublic || f.IsDefined(typeof(SerializeField), false);
+                    object fresh = serialized ? Activator.CreateInstance(v.GetType(), v) : Activator.CreateInstance(v.GetType());
+                    f.SetValue(copy, fresh);
+                }
         }
         internal override void DestroyNow()
         {

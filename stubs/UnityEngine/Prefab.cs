@@ -1,6 +1,7 @@
 // Stand-in for the Unity editor's prefab data: Resources/<path>.prefab lists, one object a line, the components a
 // prefab's objects carry and their set values ("child/path<TAB>Component<TAB>Component:field=value,field=value";
-// "." is the root). The rest of the prefab is blank, made when first asked for, as for art with no file.
+// "." is the root; a "tag=Name" cell tags the object). The rest of the prefab is blank, made when first asked for,
+// as for art with no file.
 using System;
 using System.Globalization;
 using System.IO;
@@ -25,11 +26,24 @@ namespace UnityEngine
                 if (line.Trim().Length == 0 || line.StartsWith("#")) continue;
                 string[] cells = line.Split('\t');
                 Transform t = cells[0] == "." ? root.transform : root.transform.Find(cells[0]);
-                for (int i = 1; i < cells.Length; i++) AddComponent(t.gameObject, cells[i].Trim());
+                for (int i = 1; i < cells.Length; i++)
+                {
+                    string cell = cells[i].Trim();
+                    if (cell.StartsWith("tag=")) t.gameObject.tag = cell.Substring(4);
+                    else AddComponent(t.gameObject, cell);
+                }
             }
             root.transform.SetParent(null, false);
             Object.DestroyImmediate(holder);
+            Unregister(root.transform);
             return root;
+        }
+
+        // An asset is not in the scene: its objects are found only on its copies.
+        static void Unregister(Transform t)
+        {
+            UnityPlayer.Unregister(t.gameObject);
+            foreach (Transform child in t) Unregister(child);
         }
 
         static void AddComponent(GameObject go, string spec)

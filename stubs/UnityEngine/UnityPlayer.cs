@@ -187,7 +187,13 @@ namespace UnityEngine
                 if (go.activeInHierarchy) foreach (Component c in go.components.ToArray())
                     if (c is Behaviour && ((Behaviour)c).enabled && ((Behaviour)c).awoken) live.Add((Behaviour)c);
             foreach (Behaviour b in live)
-                if (!b.started && !b.destroyed) { b.started = true; Call(b, "Start"); }
+                if (!b.started && !b.destroyed)
+                {
+                    b.started = true;
+                    // A Start that yields runs as a coroutine, as Unity has it.
+                    IEnumerator routine = Call(b, "Start") as IEnumerator;
+                    if (routine != null) StartCoroutine((MonoBehaviour)b, routine);
+                }
             foreach (Behaviour b in live) if (Runs(b)) Call(b, "Update");
             ResumeCoroutines(false);
             foreach (Behaviour b in live) if (Runs(b)) Call(b, "LateUpdate");

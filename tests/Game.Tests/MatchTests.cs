@@ -84,7 +84,8 @@ namespace Game.Tests
                 Assert.Equal(3, match.m_homeTeam.GetMemberCount());
                 Assert.Equal(3, match.m_awayTeam.GetMemberCount());
 
-                WaitFor(() => client.mCurMatch == null, 20000);
+                // The hall loads behind the scene loading screen.
+                WaitFor(() => client.mCurMatch == null && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Hall", 20000);
                 List<MatchState.State> flow = recorder.states.FindAll(s => s != MatchState.State.eGoal && s != MatchState.State.eBegin
                     && s != MatchState.State.eFoul && s != MatchState.State.ePlaying);
                 Assert.Equal(new[] { MatchState.State.eOpening, MatchState.State.ePlayerCloseUp, MatchState.State.eTipOff }, flow.GetRange(0, 3));
@@ -112,7 +113,7 @@ namespace Game.Tests
                 GameMatch match = StartMatch(server, "MT_NORMAL", "5", "career");
                 WaitFor(() => match.m_stateMachine.m_curState != null && match.m_stateMachine.m_curState.m_eState == MatchState.State.ePlaying, 1000);
                 MatchMsgCenter.OptionExitMatch();
-                WaitFor(() => client.mCurMatch == null, 500);
+                WaitFor(() => client.mCurMatch == null && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Hall", 500);
                 Assert.Equal(ExitMatchType.EMT_OPTION, server.lastExit.exit_type);
                 Assert.Equal(LeagueType.LT_CAREER, server.lastExit.league_type);
                 Assert.True(match.destroyed);
