@@ -165,6 +165,12 @@ public class MatchStateBegin : MatchState
     public bool needShowScreenShotAmin;
     IM.Number _time;
 
+    // Time since the state began (the views count down to the start by it).
+    public IM.Number countTime
+    {
+        get { return _time; }
+    }
+
     public MatchStateBegin(MatchStateMachine owner) : base(owner)
     {
         m_eState = State.eBegin;

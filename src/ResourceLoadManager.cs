@@ -65,6 +65,16 @@ public class ResourceLoadManager : Singleton<ResourceLoadManager>
         return LoadPrefab(path, false, ResourceTag.UI);
     }
 
+    public GameObject LoadPrefab(string path, bool bCache)
+    {
+        return LoadPrefab(path, bCache, ResourceTag.RESIDENT);
+    }
+
+    public Object GetResources(string path, bool bCache)
+    {
+        return GetResources(path, bCache, ResourceTag.RESIDENT);
+    }
+
     public UIAtlas GetAtlas(string path)
     {
         GameObject go = LoadPrefab(path, true, ResourceTag.UI);
