@@ -75,6 +75,12 @@ public static class CommonFunction
         return ShowPopupMsg(msg, parent, onOK);
     }
 
+    // A match's pause dialog: leave the match (onOK) or play on (onCancel).
+    public static UIPopupMsg PopPauseDlg(Transform parent, UIEventListener.VoidDelegate onOK, UIEventListener.VoidDelegate onCancel)
+    {
+        return ShowPopupMsg(GetConstString("STR_PAUSE_EXIT"), parent, onOK, onCancel, null, null);
+    }
+
     public static void ShowErrorMsg(ErrorID code, Transform parent, UIEventListener.VoidDelegate onOK)
     {
         ShowPopupMsg(GetErrorMessage(code), parent, onOK);
@@ -84,6 +90,12 @@ public static class CommonFunction
     public static int ConvertDateTimeInt(DateTime time)
     {
         return (int)new DateTimeOffset(time).ToUnixTimeSeconds();
+    }
+
+    // A copy of the prefab at path under parent.
+    public static GameObject InstantiateObject(string path, Transform parent)
+    {
+        return InstantiateObject(Singleton<ResourceLoadManager>.Instance.LoadPrefab(path), parent);
     }
 
     // A copy of prefab under parent, named as the prefab.

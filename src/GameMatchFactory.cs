@@ -101,8 +101,6 @@ public class GameMatchFactory : Singleton<GameMatchFactory>
             case MatchType.MT_1V1PLUS:
                 view = new MatchView(match);
                 break;
-#if MATCH_MODE_VIEWS
-            // The views of the other match modes are not in the build yet; those matches get none.
             case MatchType.MT_BLOCK_STORM:
                 view = new MatchView_BlockStorm(match);
                 break;
@@ -132,7 +130,6 @@ public class GameMatchFactory : Singleton<GameMatchFactory>
             case MatchType.MT_GAMEGUIDE1ON1:
                 view = new MatchView_Guide1On1(match);
                 break;
-#endif
             default:
                 Debug.LogErrorFormat("没有对应MatchType:{0}的MatchView类", matchType.ToString());
                 break;

@@ -20,6 +20,7 @@ public class GameScene
     public List<UBasketball> balls = new List<UBasketball>();
     public List<UBasketball> removeBalls = new List<UBasketball>();
     List<IListener> m_listeners = new List<IListener>();
+    List<uint> m_listenerOrders = new List<uint>();
 
     public GameScene(GameMatch match)
     {
@@ -34,7 +35,7 @@ public class GameScene
         get { return balls.Count > 0 ? balls[0] : null; }
     }
 
-    // The events a listener may ask for (the scene has only its balls' so far).
+    // The ball events a match type's view hears, after the scene's own views made the ball's.
     public enum EventID
     {
         BALL = 1,
@@ -42,18 +43,28 @@ public class GameScene
 
     public void AddListener(IListener listener)
     {
-        if (!m_listeners.Contains(listener))
-            m_listeners.Add(listener);
+        AddListener(listener, 0);
     }
 
-    public void AddListener(IListener listener, uint eventId)
+    // Listeners of a lower order hear first, those of one order as they were added.
+    public void AddListener(IListener listener, uint order)
     {
-        AddListener(listener);
+        if (m_listeners.Contains(listener))
+            return;
+        int i = 0;
+        while (i < m_listeners.Count && m_listenerOrders[i] <= order)
+            ++i;
+        m_listeners.Insert(i, listener);
+        m_listenerOrders.Insert(i, order);
     }
 
     public void RemoveListener(IListener listener)
     {
-        m_listeners.Remove(listener);
+        int i = m_listeners.IndexOf(listener);
+        if (i < 0)
+            return;
+        m_listeners.RemoveAt(i);
+        m_listenerOrders.RemoveAt(i);
     }
 
     // A new ball, placed at the center of the court (held high when 'inAir'). It takes the lowest id

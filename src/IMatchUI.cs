@@ -11,6 +11,8 @@ public interface IMatchUI
     Transform transform { get; }
     MatchView matchView { get; set; }
     bool enableBack { get; set; }
+    GameObject goExit { get; }
+    int winScore { get; set; }
     int leftScore { get; set; }
     int rightScore { get; set; }
     GameObject leftBall { get; }
@@ -26,6 +28,8 @@ public interface IMatchUI
     void UpdateGameTime(float time);
     void Update24CountTime(float time, bool stop, bool reset);
     void Show24CounterUI(bool show);
+    void VisibleScoreBoardUI(bool visible);
+    void HightlightTime(bool highlight, GameObject effectPrefab);
     void ShowGameCounterUI(bool show);
     void ShowMsg(UIMatch.MSGType type, bool show);
     void ShowScoreGoal(UBasketball ball);

@@ -358,6 +358,18 @@ public class Player
         m_StateMachine.SetState(PlayerState.State.eHold);
     }
 
+    // Marked: a rival stands in his defense area (AOD), its range grown by 'dist' and its angle round
+    // his way to the basket by 'angle' degrees.
+    public bool IsDefended(IM.Number angle, IM.Number dist)
+    {
+        foreach (Player p in rivalTeam)
+        {
+            if (GetDistToOther(p) <= AOD.VALID_RANGE + dist && IM.Vector3.Angle(GetDirToOther(p), dirToBasket) <= 60 + angle)
+                return true;
+        }
+        return false;
+    }
+
     public IM.Vector3 GetDirToOther(Player other)
     {
         return GameUtils.HorizonalNormalized(other.position, _position);

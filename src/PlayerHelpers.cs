@@ -341,7 +341,7 @@ public class AOD
     }
 
     static readonly IM.Number BEST_RANGE = new IM.Number(1, 500);
-    static readonly IM.Number VALID_RANGE = new IM.Number(3);
+    public static readonly IM.Number VALID_RANGE = new IM.Number(3);
     static readonly IM.Number COS60 = IM.Number.half;
     Player m_player;
 

@@ -352,14 +352,16 @@ public class PlayerStateMachine
         m_curState.Update(fDeltaTime);
     }
 
-    // Enters the state for the skill's command when the current state and the match allow it. The
-    // pending skill is used up whether or not it started.
+    // Enters the state for the skill's command when the current state and the match's state allow it
+    // (what the match type forbids the player, his input never asks for). The pending skill is used
+    // up whether or not it started.
     public bool TryExecSkill(SkillInstance skill)
     {
         if (skill == null || !m_owner.m_enableAction)
             return false;
         Command cmd = (Command)skill.skill.type;
-        if (!m_curState.IsCommandValid(cmd) || !m_match.IsCommandValid(cmd))
+        MatchState matchState = m_match.m_stateMachine.m_curState;
+        if (!m_curState.IsCommandValid(cmd) || (matchState != null && !matchState.IsCommandValid(cmd)))
             return false;
         PlayerState target = _GetSkillState(skill);
         if (target == null)

@@ -4,8 +4,9 @@ using UnityEngine;
 /// <summary>
 /// Runs a practise (GameMatch_Practise): the player gets the practise's objectives (tries) to make,
 /// each completed or failed as it plays out; the practise is over when no try is left or the clock
-/// runs out, and succeeds when at least 'need' tries were made. By default a try is a basket of the
-/// player's side: made or missed. Subclasses make other tries, other players and other AI.
+/// runs out, and succeeds when at least 'need' tries were made; then the match is over and the result
+/// goes to the server. By default a try is a basket of the player's side: made or missed. Subclasses
+/// make other tries, other players and other AI.
 /// </summary>
 public class PractiseBehaviour
 {
@@ -19,9 +20,7 @@ public class PractiseBehaviour
     static readonly IM.Number COMPLETE_DELAY = new IM.Number(2);
 
     public GameMatch_Practise match { get; private set; }
-#if MATCH_VIEW
     public MatchView_Practise matchView { get; private set; }
-#endif
     public uint num_complete;
     public ObjectiveState[] objectives = new ObjectiveState[0];
     public System.Action onOver;
@@ -34,9 +33,7 @@ public class PractiseBehaviour
             case "Block": return new PractiseBehaviourBlock();
             case "LayupDunk": return new PractiseBehaviourLayupDunk();
             case "Pass": return new PractiseBehaviourPass();
-#if MATCH_VIEW
             case "RuleGuide": return new PractiseBehaviourRuleGuide();
-#endif
         }
         return new PractiseBehaviour();
     }
@@ -55,9 +52,7 @@ public class PractiseBehaviour
     public void SetMatch(GameMatch_Practise match)
     {
         this.match = match;
-#if MATCH_VIEW
         matchView = GameSystem.Instance.mClient.mCurMatchView as MatchView_Practise;
-#endif
         OnMatchSetted();
     }
 
@@ -79,11 +74,9 @@ public class PractiseBehaviour
         return new AISystem_Basic(match, player, AIState.Type.eInit, player.m_config.AIID);
     }
 
-#if MATCH_VIEW
-    public virtual void OnCreateUIController(UIController uiController)
+    public virtual void OnCreateUIController(UController uiController)
     {
     }
-#endif
 
     public virtual bool EnableMatchUI()
     {
@@ -145,10 +138,8 @@ public class PractiseBehaviour
 
     void ShowSignal()
     {
-#if MATCH_VIEW
         if (matchView != null && EnablePractiseUI())
             matchView.SetSignal(objectives);
-#endif
     }
 
     protected void Complete()
@@ -162,11 +153,13 @@ public class PractiseBehaviour
     protected IEnumerator Step_Complete(bool success)
     {
         Debug.LogFormat("Practise {0}: {1}, made {2} of {3}", practise.ID, success ? "completed" : "failed", num_complete, objectives.Length);
-#if MATCH_VIEW
         if (matchView != null && EnablePractiseUI())
             matchView.ShowIconTip(success);
-#endif
         yield return new WaitMatchTime(match, COMPLETE_DELAY);
         match.GameOver();
+        // The practise reports itself (the match's end sends nothing for a practise); the server's
+        // answer takes the player back.
+        if (MatchMsgCenter.match == match && !MatchMsgCenter.matchResultSent)
+            MatchMsgCenter.SendMatchResult();
     }
 }

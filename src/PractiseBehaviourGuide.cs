@@ -48,13 +48,11 @@ public abstract class PractiseBehaviourGuide : PractiseBehaviour, PlayerActionEv
         curStep = step;
         m_stepDone = false;
         Debug.LogFormat("Practise step {0}: {1}", step.ID, step.tip);
-#if MATCH_VIEW
-        if (matchView != null)
+        if (matchView != null && EnablePractiseUI())
         {
             matchView.tip = step.tip;
             matchView.ShowGuideTip();
         }
-#endif
     }
 
     public void OnEvent(PlayerActionEventHandler.AnimEvent animEvent, Player sender, object context)

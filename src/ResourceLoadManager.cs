@@ -75,6 +75,11 @@ public class ResourceLoadManager : Singleton<ResourceLoadManager>
         return GetResources(path, bCache, ResourceTag.RESIDENT);
     }
 
+    public UIAtlas GetAtlas(string path, bool bCache)
+    {
+        return GetAtlas(path);
+    }
+
     public UIAtlas GetAtlas(string path)
     {
         GameObject go = LoadPrefab(path, true, ResourceTag.UI);

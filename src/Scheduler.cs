@@ -15,6 +15,8 @@ public class Scheduler : MonoSingleton<Scheduler>
         public Action action;
         // Counted in frames instead of seconds.
         public bool frames;
+        // Counted in real seconds, whatever the time scale.
+        public bool unscaled;
     }
 
     private List<Timer> m_timers = new List<Timer>();
@@ -26,6 +28,20 @@ public class Scheduler : MonoSingleton<Scheduler>
         timer.time = Time.time + delay;
         timer.loop = loop;
         timer.action = action;
+        m_timers.Add(timer);
+    }
+
+    /// <summary>
+    /// Calls the action after that many real seconds, even while the game's time is slowed or stopped.
+    /// </summary>
+    public void AddUnscaleTimer(float delay, bool loop, Action action)
+    {
+        Timer timer = new Timer();
+        timer.interval = delay;
+        timer.time = Time.unscaledTime + delay;
+        timer.loop = loop;
+        timer.action = action;
+        timer.unscaled = true;
         m_timers.Add(timer);
     }
 
@@ -55,7 +71,7 @@ public class Scheduler : MonoSingleton<Scheduler>
     {
         foreach (Timer timer in m_timers.ToArray())
         {
-            if (timer.time > (timer.frames ? Time.frameCount : Time.time) || !m_timers.Contains(timer))
+            if (timer.time > (timer.frames ? Time.frameCount : (timer.unscaled ? Time.unscaledTime : Time.time)) || !m_timers.Contains(timer))
             {
                 continue;
             }

@@ -27,9 +27,18 @@ public class UIMatch : MonoBehaviour, IMatchUI
     private GameObject m_counter24;
     private UILabel m_counter24Time;
     private int m_digitCount = 2;
+    private int m_winScore;
+    private GameObject m_timeHighlight;
     private string m_spritePrefix = string.Empty;
 
-    public MatchView matchView { get; set; }
+    private MatchView m_matchView;
+
+    // The view the HUD belongs to: the client's match view unless one is set (the mode HUDs are not).
+    public MatchView matchView
+    {
+        get { return m_matchView != null ? m_matchView : GameSystem.Instance.mClient.mCurMatchView; }
+        set { m_matchView = value; }
+    }
     public GameObject leftBall { get; private set; }
     public GameObject rightBall { get; private set; }
     public MatchMsgBlobs m_msgHomeBlobs { get; private set; }
@@ -57,6 +66,25 @@ public class UIMatch : MonoBehaviour, IMatchUI
     {
         get { return m_back.activeSelf; }
         set { m_back.SetActive(value); }
+    }
+
+    // The back button.
+    public GameObject goExit
+    {
+        get { return m_back; }
+    }
+
+    // The score that wins the match, shown by the clock (0 hides it).
+    public int winScore
+    {
+        get { return m_winScore; }
+        set
+        {
+            m_winScore = value;
+            UILabel label = transform.FindChild("Top/WinScore").GetComponent<UILabel>();
+            label.text = value.ToString();
+            label.gameObject.SetActive(value > 0);
+        }
     }
 
     public ScoreBoard leftScoreBoard
@@ -125,6 +153,24 @@ public class UIMatch : MonoBehaviour, IMatchUI
     public void Show24CounterUI(bool show)
     {
         m_counter24.SetActive(show);
+    }
+
+    public void VisibleScoreBoardUI(bool visible)
+    {
+        leftScoreBoard.gameObject.SetActive(visible);
+        rightScoreBoard.gameObject.SetActive(visible);
+    }
+
+    // Points at the game clock with a copy of the effect (a tutorial's tap mark), or takes it away.
+    public void HightlightTime(bool highlight, GameObject effectPrefab)
+    {
+        if (highlight && m_timeHighlight == null)
+            m_timeHighlight = CommonFunction.InstantiateObject(effectPrefab, timerBoard.transform);
+        else if (!highlight && m_timeHighlight != null)
+        {
+            NGUITools.Destroy(m_timeHighlight);
+            m_timeHighlight = null;
+        }
     }
 
     public void ShowGameCounterUI(bool show)

@@ -155,6 +155,8 @@ namespace UnityEngine
             if (file != null && type.IsAssignableFrom(typeof(TextAsset))) return new TextAsset(Path.GetFileNameWithoutExtension(file), File.ReadAllBytes(file));
             if (type == typeof(TextAsset)) return null;
             string name = Path.GetFileName(path);
+            // A material the art has is named by a .mat file (its look is not kept).
+            if (type.IsAssignableFrom(typeof(Material)) && File.Exists(Path.Combine(Root, path + ".mat"))) return new Material() { name = name };
             if (type.IsAssignableFrom(typeof(GameObject))) return Prefab.Load(path) ?? Placeholder(name);
             if (type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null) return null;
             Object blank = (Object)Activator.CreateInstance(type);

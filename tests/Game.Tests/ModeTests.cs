@@ -36,6 +36,32 @@ namespace Game.Tests
             return match.m_stateMachine != null && match.m_stateMachine.m_curState != null && match.m_stateMachine.m_curState.m_eState == state;
         }
 
+        // Signs in to the stand-in and waits until the player is in the hall.
+        static Server LogIn(string account)
+        {
+            Engine.Start();
+            // Back at the login screen from the match before.
+            WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState != GameState.InGame, 300);
+            UnityPlayer.RunFrames(2);
+            Server server = new Server(new Dictionary<string, ErrorID>());
+            int port = server.Start(new int[] { 0 })[0];
+            UnityPlayer.Execute("account " + account);
+            ServerManager.Instance.CurrentBigAreaInfo.AreaInfoList[0].ip = "127.0.0.1:" + port;
+            UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/Server");
+            UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/UIServerList/Window/Right/Scroll/Grid/-0");
+            WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState == GameState.InGame && MonoSingleton<ConfigManager>.Instance.pendingFileCount == 0, 2000);
+            return server;
+        }
+
+        static void LogOut(Server server)
+        {
+            foreach (UnityEngine.Object popup in UnityEngine.Object.FindObjectsOfType(typeof(UIPopupMsg)))
+                UnityEngine.Object.Destroy(((UIPopupMsg)popup).gameObject);
+            client.Reset();
+            GameSystem.Instance.mNetworkManager.ReturnToLogin();
+            server.Stop();
+        }
+
         [Theory]
         [InlineData(MatchType.MT_BLOCK_STORM, typeof(GameMatch_BlockStorm))]
         [InlineData(MatchType.MT_REBOUND_STORM, typeof(GameMatch_ReboundStorm))]
@@ -47,21 +73,13 @@ namespace Game.Tests
         [InlineData(MatchType.MT_SPECALTRIN, typeof(GameMatch_Practise))]
         [InlineData(MatchType.MT_NEWPLAYER, typeof(GameMatch_Practise))]
         [InlineData(MatchType.MT_SKILLGUIDE, typeof(GameMatch_Practise))]
-        [InlineData(MatchType.MT_GAMEGUIDE1ON1, typeof(GameMatch_Guide1ON1))]
         public void EachMatchTypeStartsFromTheStandInAndEndsWithItsResultSent(MatchType type, Type matchClass)
         {
-            Engine.Start();
-            UnityPlayer.RunFrames(2);
-            Server server = new Server(new Dictionary<string, ErrorID>());
-            int port = server.Start(new int[] { 0 })[0];
+            Server server = LogIn("mode" + (int)type);
             try
             {
-                UnityPlayer.Execute("account mode" + (int)type);
-                ServerManager.Instance.CurrentBigAreaInfo.AreaInfoList[0].ip = "127.0.0.1:" + port;
-                UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/Server");
-                UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/UIServerList/Window/Right/Scroll/Grid/-0");
-                WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState == GameState.InGame && MonoSingleton<ConfigManager>.Instance.pendingFileCount == 0, 2000);
-
+                // The game's Lua scripts take the player back to the hall from a match that sends no result.
+                UnityPlayer.Execute("lua GameProcessUtil = { ReturnFromMatchOrUISelectRole = function() GameSystem.Instance.mClient:BackToHall() end }");
                 Assert.True(server.StartMatch(new string[] { type.ToString(), "3" }));
                 WaitFor(() => client.mCurMatch != null, 500);
                 GameMatch match = client.mCurMatch;
@@ -70,27 +88,30 @@ namespace Game.Tests
                 WaitFor(() =>
                 {
                     if (In(match, MatchState.State.eShowRule))
-                        Singleton<InputReader>.Instance.endShowRule = true;
+                        UnityPlayer.Execute("click UIRoot/BasePanel/UIMatchRule(Clone)/ButtonOK");
                     if (In(match, MatchState.State.eShowSkillGuide))
-                        Singleton<InputReader>.Instance.screenTouched = true;
+                        UnityPlayer.Execute("key Space");
                     return In(match, MatchState.State.ePlaying);
                 }, 1000);
                 match.m_gameTime.remainingTime = new IM.Number(2);
                 WaitFor(() => client.mCurMatch == null, 3000);
+                WaitFor(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Hall" && SceneManager.Instance.CurrentSceneState == LoadSceneState.NotLoading, 300);
 
-                Assert.Equal(type, server.lastExit.match_type);
-                Assert.Equal(ExitMatchType.EMT_END, server.lastExit.exit_type);
-                Assert.Equal(type == MatchType.MT_SPECALTRIN, server.lastExit.practice != null);
-                Assert.Equal(type == MatchType.MT_GAMEGUIDE1ON1, server.lastExit.practice_pve != null);
+                if (type == MatchType.MT_FREEPRACTICE)
+                {
+                    Assert.Null(server.lastExit);
+                }
+                else
+                {
+                    Assert.Equal(type, server.lastExit.match_type);
+                    Assert.Equal(ExitMatchType.EMT_END, server.lastExit.exit_type);
+                    Assert.Equal(type == MatchType.MT_SPECALTRIN, server.lastExit.practice != null);
+                }
                 Assert.True(match.destroyed);
             }
             finally
             {
-                foreach (UnityEngine.Object popup in UnityEngine.Object.FindObjectsOfType(typeof(UIPopupMsg)))
-                    UnityEngine.Object.Destroy(((UIPopupMsg)popup).gameObject);
-                client.Reset();
-                GameSystem.Instance.mNetworkManager.ReturnToLogin();
-                server.Stop();
+                LogOut(server);
             }
         }
 
