@@ -428,6 +428,9 @@ public class Player
             m_eHandWithBall = HandWithBall.eRight;
         ball.SetOwner(this);
         match.tracer.Log(TraceType.BallOwner, index, bCatch ? 1 : 0);
+        // The ruler hears of the new owner at once (a ball to check out is known in the same step).
+        if (match.m_ruler != null)
+            match.m_ruler.Update(IM.Number.zero);
         for (int i = 0; i < _listeners.Count; ++i)
             _listeners[i].OnGrabBall(ball, bCatch);
     }

@@ -115,6 +115,74 @@ namespace Game.Tests
             }
         }
 
+        // Runs the player toward the spot with the typed direction keys (a new key only when the way
+        // changes); true once he is there.
+        static bool Steer(Player player, IM.Vector3 spot)
+        {
+            IM.Vector3 d = spot - player.position;
+            string key = GameUtils.HorizonalDistance(spot, player.position) < new IM.Number(0, 400) ? "X"
+                : IM.Math.Abs(d.x) > IM.Math.Abs(d.z) ? (d.x > IM.Number.zero ? "D" : "A") : (d.z > IM.Number.zero ? "W" : "S");
+            if (key != s_steerKey)
+                UnityPlayer.Execute("key " + key);
+            s_steerKey = key;
+            UnityPlayer.RunFrames(2);
+            return key == "X";
+        }
+        static string s_steerKey;
+
+        [Fact]
+        public void TheOneOnOneGuideStepsForwardOnTheTypedLinesAndReportsEachStep()
+        {
+            Server server = LogIn("guide");
+            try
+            {
+                Assert.True(server.StartMatch(new string[] { "MT_GAMEGUIDE1ON1", "3" }));
+                WaitFor(() => client.mCurMatch != null, 500);
+                GameMatch_Guide1ON1 match = (GameMatch_Guide1ON1)client.mCurMatch;
+                Player me = match.homePlayer;
+                const string dialog = "click UIRoot/BasePanel/UIPlayPlot(Clone)";
+                Func<uint, Func<bool>> at = step => () => match.mGuideStep == step;
+                // The tip-off: two lines of the dialog, then the rebound (J) of the ball tossed up.
+                WaitFor(at(1), 1000);
+                UnityPlayer.Execute(dialog);
+                UnityPlayer.Execute(dialog);
+                WaitFor(at(2), 300);
+                UnityPlayer.Execute("key J");
+                // The shot clock's line, then the shot (J).
+                WaitFor(() => match.mGuideStep == 3 && client.pause, 300);
+                UnityPlayer.Execute(dialog);
+                WaitFor(at(4), 100);
+                UnityPlayer.Execute("key J");
+                // Scored: the rival's lines, then the defense (K) against his crossover.
+                WaitFor(() => match.mGuideStep == 5 && client.pause, 300);
+                UnityPlayer.Execute(dialog);
+                WaitFor(() => match.mGuideStep == 6 && client.pause, 300);
+                UnityPlayer.Execute(dialog);
+                UnityPlayer.Execute("key K");
+                // His shot misses: the player gets the ball, takes it beyond the arc, and shoots (J).
+                WaitFor(() => match.mGuideStep == 7 && !match.awayPlayer.m_bWithBall, 300);
+                WaitFor(() => { Steer(me, match.mCurScene.mBall.position); return match.mGuideStep >= 8; }, 1000);
+                WaitFor(() => { Steer(me, new IM.Vector3(0, 0, 3)); return match.mGuideStep == 9; }, 1000);
+                UnityPlayer.Execute("key X");
+                WaitFor(() => GameObject.Find("UIRoot/BasePanel/UIPlayPlot(Clone)") != null, 100);
+                UnityPlayer.Execute(dialog);
+                UnityPlayer.Execute("key J");
+                WaitFor(at(10), 300);
+
+                // The end: the closing line, then the result and the hall.
+                match.m_gameTime.remainingTime = new IM.Number(1);
+                WaitFor(() => match.over && GameObject.Find("UIRoot/BasePanel/UIPlayPlot(Clone)") != null, 1000);
+                UnityPlayer.Execute(dialog);
+                WaitFor(() => client.mCurMatch == null, 1000);
+                Assert.Equal(new uint[] { 100191, 100192, 100193, 100194, 100195, 100199, 100196, 100197, 100200, 100198 }, server.guideSteps);
+                Assert.Equal(6u, server.lastExit.practice_pve.score_home);
+            }
+            finally
+            {
+                LogOut(server);
+            }
+        }
+
         // A match of the game mode as the stand-in asks for it: the player's one role, the NPCs the
         // server sends (home, away), begun; the rules screen and the opening are skipped.
         static GameMatch NewMatch(uint mode, uint seed, uint[] homeNpcs = null, uint[] awayNpcs = null)
@@ -258,7 +326,7 @@ namespace Game.Tests
             GameMatch match = NewMatch(6, 1);
             // The first row: one special and three normal balls; room for the largest row and one in play.
             Assert.Equal(4, match.mCurScene.balls.Count);
-            Assert.Equal(1, match.mCurScene.balls.FindAll(b => b.m_special).Count);
+            Assert.Single(match.mCurScene.balls.FindAll(b => b.m_special));
             Assert.Equal(7u, match.m_maxBallCount);
             PlayTo(match, MatchState.State.ePlaying, 300);
             for (int left = 3; left >= 0; --left)
