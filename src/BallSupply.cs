@@ -84,7 +84,10 @@ public class BallSupply
         UBasketball ball = waiting[0];
         waiting.RemoveAt(0);
         if (used != null && used != ball && !waiting.Contains(used))
+        {
             scene.DestroyBall(used);
+            scene.balls.Remove(used);
+        }
         scene.balls.Remove(ball);
         scene.balls.Insert(0, ball);
         ball.Reset();
