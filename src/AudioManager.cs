@@ -389,6 +389,7 @@ public class AudioManager : Singleton<AudioManager>
 
                 pair.Value.CleanUnusedAudioSrc();
             }
+            m_time = 0f;
         }
 
         if (m_bgmPlayer != null)

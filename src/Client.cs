@@ -128,14 +128,26 @@ public class Client
                 MatchMsgCenter.SendMatchResult();
             MatchMsgCenter.WaitExitGame();
         }
-        if (MatchMsgCenter.serverResponsed)
+        if (MatchMsgCenter.serverResponsed && OverView() == null)
             BackToHall();
+    }
+
+    // The view's over state while it shows the ending; the client goes back to the hall when it is done.
+    MatchStateViewOver OverView()
+    {
+        if (mCurMatchView == null || mCurMatch == null || mCurMatch.m_stateMachine.m_curState.m_eState != MatchState.State.eOver)
+            return null;
+        return (MatchStateViewOver)mCurMatchView.matchStateView[MatchState.State.eOver];
     }
 
     public void LateUpdate(float deltaTime)
     {
         if (mCurMatchView != null && curClientState == State.gaming)
             mCurMatchView.LateUpdate(deltaTime);
+        // After the frame's coroutines, so the view has shown the result the server sent.
+        MatchStateViewOver over = OverView();
+        if (MatchMsgCenter.serverResponsed && over != null && over.m_done)
+            BackToHall();
     }
 
     // Signed in: the player is in the game proper, in the hall.

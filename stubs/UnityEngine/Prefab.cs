@@ -1,7 +1,7 @@
 // Stand-in for the Unity editor's prefab data: Resources/<path>.prefab lists, one object a line, the components a
 // prefab's objects carry and their set values ("child/path<TAB>Component<TAB>Component:field=value,field=value";
-// "." is the root; a "tag=Name" cell tags the object). The rest of the prefab is blank, made when first asked for,
-// as for art with no file.
+// "." is the root; a Vector3 value is "x y z"; a "tag=Name" cell tags the object). The rest of the prefab is
+// blank, made when first asked for, as for art with no file.
 using System;
 using System.Globalization;
 using System.IO;
@@ -70,6 +70,11 @@ namespace UnityEngine
         static object Convert(string text, Type type)
         {
             if (type.IsEnum) return Enum.Parse(type, text);
+            if (type == typeof(Vector3))
+            {
+                string[] xyz = text.Split(' ');
+                return new Vector3(float.Parse(xyz[0], CultureInfo.InvariantCulture), float.Parse(xyz[1], CultureInfo.InvariantCulture), float.Parse(xyz[2], CultureInfo.InvariantCulture));
+            }
             return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
         }
     }
