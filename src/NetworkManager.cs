@@ -1,4 +1,5 @@
 using System;
+using telnorix.proto.msg;
 using UnityEngine;
 
 /// <summary>
@@ -33,6 +34,13 @@ public class NetworkManager
     public NetworkManager()
     {
         m_gameMsgHandler.m_strId = "gs";
+        m_gameMsgHandler.RegisterHandler(MsgID.HeartbeatID, OnGameHeartbeat);
+    }
+
+    void OnGameHeartbeat(Pack pack)
+    {
+        NetworkProfiler.Instance.UpdateTime(NetworkConnType.eGameServer, pack.Deserialize<Heartbeat>());
+        Debug.LogFormat("Game heartbeat answered, latency {0} ms", NetworkProfiler.Instance.m_gameAvgLatency);
     }
 
     public void Update(float fDeltaTime)
@@ -96,18 +104,20 @@ public class NetworkManager
     }
 
     /// <summary>
-    /// Online matches: the game link goes to the match's game (relay) server; conv names the session.
+    /// Online matches: the game link goes over UDP to the match's game (relay) server; conv names the
+    /// session.
     /// </summary>
     public void ConnectToGS(string ip, int port, ulong conv)
     {
         CloseGameServerConn();
-        m_gameConn = new NetworkConn(m_gameMsgHandler, "game", NetworkConnType.eGameServer, false, new SocketTCP());
+        m_gameConn = new NetworkConn(m_gameMsgHandler, "game", NetworkConnType.eGameServer, false, new SocketUDP());
         m_gameConn.onNetworkEvent += OnNetworkEvent;
         m_gameConn.Connect(ip, port, conv);
     }
 
     public void CloseGameServerConn()
     {
+        NetworkProfiler.Instance.Stop(NetworkConnType.eGameServer);
         if (m_gameConn != null)
         {
             m_gameConn.Close();
@@ -155,11 +165,7 @@ public class NetworkManager
         Debug.Log("Return to login");
         CloseLoginConn();
         ClosePlatConn();
-        if (m_gameConn != null)
-        {
-            m_gameConn.Close();
-            m_gameConn = null;
-        }
+        CloseGameServerConn();
         SocketTCP.ClearSendPacks();
         CurrentGameState = GameState.Login;
         UIManager.Instance.m_uiWait.StopWait();
@@ -190,7 +196,11 @@ public class NetworkManager
         }
         else if (conn == m_gameConn && evt == NetworkConn.NetworkEvent.connected && MatchMsgCenter.matchDetailData != null)
         {
-            // A game link made for a match enters its game server.
+            // A game link made for a match enters its game server; a real one is watched by the heartbeat.
+            if (conn.m_type == NetworkConnType.eGameServer)
+            {
+                NetworkProfiler.Instance.Start(NetworkConnType.eGameServer);
+            }
             MatchMsgCenter.OnGameServerConn(conn.m_type);
         }
     }

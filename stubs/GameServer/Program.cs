@@ -1,5 +1,6 @@
-// Stand-in for the game's servers: the program. Listens on the ports of the game's server list, refuses the accounts GameServer.txt lists, starts an offline match for the
-// signed-in player at the typed line "match <MatchType> [seed] [career] [trace]", and stops at the typed line "quit" (at the end of its input it goes on serving until it is stopped).
+// Stand-in for the game's servers: the program. Listens on the ports of the game's server list, refuses the accounts GameServer.txt lists, runs the relay of online matches
+// on the UDP port of Relay.txt, starts a match for the signed-in player at the typed line "match <MatchType> [seed] [career] [trace] [pvp]", and stops at the typed line
+// "quit" (at the end of its input it goes on serving until it is stopped).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,6 +15,7 @@ namespace GameServer
             Server server = new Server(Server.ReadRefused(File.ReadAllText(Path.Combine(dir, "GameServer.txt"))));
             List<int> ports = Server.ReadPorts(File.ReadAllText(Path.Combine(dir, "ServerList.txt")));
             server.Start(ports);
+            server.relay = Relay.FromSettings(File.ReadAllText(Path.Combine(dir, "Relay.txt")));
             while (true)
             {
                 string line = Console.ReadLine();

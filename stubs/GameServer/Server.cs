@@ -23,6 +23,8 @@ namespace GameServer
         readonly Dictionary<string, uint[]> ladders = new Dictionary<string, uint[]>();
         // The last exit request, for the tests.
         public ExitGameReq lastExit;
+        // The relay of online matches, once started.
+        public Relay relay;
 
         public Server(Dictionary<string, ErrorID> refused)
         {
@@ -52,7 +54,7 @@ namespace GameServer
         }
 
         // A tab-separated table: the first row names the columns; rows switched off with "#" are left out.
-        static List<Dictionary<string, string>> ReadRows(string text)
+        internal static List<Dictionary<string, string>> ReadRows(string text)
         {
             List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
             string[] lines = text.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
@@ -88,6 +90,7 @@ namespace GameServer
         // Stops listening and closes every client link, as a server that shuts down does.
         public void Stop()
         {
+            if (relay != null) relay.Stop();
             foreach (TcpListener listener in listeners) listener.Stop();
             listeners.Clear();
             lock (clients)
@@ -173,6 +176,7 @@ namespace GameServer
                 case MsgID.ExitGameReqID:
                     ExitGameReq exit = pack.Deserialize<ExitGameReq>();
                     lastExit = exit;
+                    if (relay != null) relay.EndMatch(exit.session_id);
                     ExitGameResp exitResp = new ExitGameResp();
                     exitResp.match_type = exit.match_type;
                     exitResp.league_type = exit.league_type;
@@ -202,8 +206,9 @@ namespace GameServer
 
         /// <summary>
         /// Starts an offline match for the signed-in player: the typed "match &lt;MatchType&gt; [seed]
-        /// [career] [trace]". The game mode of the type (the career one with "career") gives the
-        /// opponents; the player brings one role to a one-on-one and three to a normal match.
+        /// [career] [trace] [pvp]". The game mode of the type (the career one with "career") gives the
+        /// opponents; the player brings one role to a one-on-one and three to a normal match. With
+        /// "pvp" the match is online: its turns come from the relay, at its UDP address.
         /// </summary>
         public bool StartMatch(string[] args)
         {
@@ -223,6 +228,18 @@ namespace GameServer
             data.random_seed = args.Length > 1 && uint.TryParse(args[1], out uint seed) ? seed : (uint)Environment.TickCount;
             data.enable_trace = Array.IndexOf(args, "trace") > 0 ? 1u : 0u;
             data.isPvP = 0;
+            if (Array.IndexOf(args, "pvp") > 0)
+            {
+                if (relay == null)
+                {
+                    Console.WriteLine("match: no relay");
+                    return false;
+                }
+                data.isPvP = 1;
+                data.game_ip = "127.0.0.1";
+                data.game_port = (uint)relay.Port;
+                data.relay_id = (ulong)matchCount;
+            }
             PlayerData player = new PlayerData();
             player.acc_id = account;
             player.name = account;
@@ -231,13 +248,15 @@ namespace GameServer
             for (uint id = 1; id <= roles; ++id)
                 player.roles.Add(new RoleInfo() { acc_id = account, id = id, index = id });
             data.role_players.Add(player);
+            // The relay knows the match before its clients come.
+            if (data.isPvP == 1) relay.AddMatch(data);
             NotifyGameStart start = new NotifyGameStart();
             start.match_data = data;
             List<Socket> targets;
             lock (clients) targets = new List<Socket>(clients);
             foreach (Socket s in targets)
                 Send(s, MsgID.NotifyGameStartID, start);
-            Console.WriteLine("match {0} for \"{1}\", mode {2}, seed {3}", type, account, data.game_mode_id, data.random_seed);
+            Console.WriteLine("match {0} for \"{1}\", mode {2}, seed {3}{4}", type, account, data.game_mode_id, data.random_seed, data.isPvP == 1 ? ", online" : "");
             return targets.Count > 0;
         }
 

@@ -124,6 +124,52 @@ namespace Game.Tests
             }
         }
 
+        // The sequence numbers of the data segments in the datagrams ([conv u64][una u32][wnd u16], then
+        // segments [cmd u8][frg u8][sn u32][ts u32][len u16][data]); the list is emptied.
+        static List<uint> DataSns(List<byte[]> datagrams)
+        {
+            List<uint> sns = new List<uint>();
+            foreach (byte[] d in datagrams)
+            {
+                for (int pos = 14; pos < d.Length; pos += 12 + BitConverter.ToUInt16(d, pos + 10))
+                {
+                    if (d[pos] == 1)
+                        sns.Add(BitConverter.ToUInt32(d, pos + 2));
+                }
+            }
+            datagrams.Clear();
+            return sns;
+        }
+
+        [Fact]
+        public void KcpSendsNoMoreThanTheWindowsLetIn()
+        {
+            List<byte[]> toB = new List<byte[]>(), toA = new List<byte[]>();
+            KCP a = new KCP(5, (buf, len) => toB.Add(buf.AsSpan(0, len).ToArray()));
+            KCP b = new KCP(5, (buf, len) => toA.Add(buf.AsSpan(0, len).ToArray()));
+            a.WndSize(4, 32);
+            b.WndSize(32, 2);
+            for (int i = 0; i < 10; ++i)
+            {
+                a.Send(new byte[] { (byte)i }, 0, 1);
+            }
+            // The send window lets out four.
+            a.Update(0);
+            List<byte[]> sent = new List<byte[]>(toB);
+            Assert.Equal(new uint[] { 0, 1, 2, 3 }, DataSns(toB));
+
+            // The receiver takes two, keeps them unread and drops the rest: its acks tell it has no room, so
+            // nothing new goes, only the dropped two again when their timer runs out.
+            sent.ForEach(d => b.Input(d, 0, d.Length));
+            b.Update(10);
+            toA.ForEach(d => a.Input(d, 0, d.Length));
+            a.Update(20);
+            Assert.Empty(DataSns(toB));
+            a.Update(300);
+            Assert.Equal(new uint[] { 2, 3 }, DataSns(toB));
+            Assert.Equal(2, b.WaitRcv());
+        }
+
         static int FreePort()
         {
             using (Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
@@ -178,6 +224,62 @@ namespace Game.Tests
             {
                 socketA.Close();
                 socketB.Close();
+            }
+        }
+
+        static void Pump(Func<bool> done, params SessionManager[] managers)
+        {
+            DateTime end = DateTime.UtcNow.AddSeconds(5);
+            while (!done() && DateTime.UtcNow < end)
+            {
+                foreach (SessionManager m in managers)
+                {
+                    m.Update();
+                }
+                Thread.Sleep(1);
+            }
+        }
+
+        // The client names the match in the high half of the conv; the server's answer fills in the low
+        // half, which the client's session takes on. A session whose high half differs is not answered,
+        // and RCP's close from the server ends the session.
+        [Fact]
+        public void ServerFillsTheLowHalfOfTheConvAndClosesTheSession()
+        {
+            int portA = FreePort(), portB = FreePort();
+            ThreadDgramSocket client = new ThreadDgramSocket(portA), server = new ThreadDgramSocket(portB);
+            try
+            {
+                SessionManager cm = new SessionManager(), sm = new SessionManager();
+                cm.Attach(client);
+                sm.Attach(server);
+                IPEndPoint toServer = new IPEndPoint(IPAddress.Loopback, portB), toClient = new IPEndPoint(IPAddress.Loopback, portA);
+                Session a = cm.CreateSession(client, toServer, 5UL << 32);
+                Session other = cm.CreateSession(client, toServer, 6UL << 32);
+                Session b = sm.CreateSession(server, toClient, (5UL << 32) | 9);
+                string atB = null;
+                bool closed = false;
+                b.EventPacketReceived += s => atB = Utils.GetString(s.Receive());
+                a.EventDisconnected += s => closed = true;
+                a.Send(Utils.GetSegment("input"));
+                Pump(() => atB != null, cm, sm);
+                Assert.Equal("input", atB);
+                Assert.Equal((5UL << 32) | 9, a.Conv);
+                Assert.False(other.IsEstablished);
+
+                byte[] close = new byte[22];
+                BitConverter.GetBytes(a.Conv).CopyTo(close, 0);
+                close[8] = 3;
+                close[21] = (byte)'R';
+                server.Send(toClient, new ArraySegment<byte>(close));
+                Pump(() => closed, cm);
+                Assert.True(a.IsClosed);
+                Assert.False(other.IsClosed);
+            }
+            finally
+            {
+                client.Close();
+                server.Close();
             }
         }
     }
