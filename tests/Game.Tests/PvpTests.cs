@@ -51,6 +51,10 @@ namespace Game.Tests
                 GameMatch match = client.mCurMatch;
                 Assert.True(match.m_config.isPVP);
                 Assert.Equal(NetworkConnType.eGameServer, GameSystem.Instance.mNetworkManager.m_gameConn.m_type);
+                // A typed direction goes up to the relay and comes back in a turn.
+                UnityPlayer.Execute("key D");
+                WaitFor(() => Singleton<TurnController>.Instance.turns.Exists(f => f.inputs[0].dir != 0), 5);
+                UnityPlayer.Execute("key X");
 
                 WaitFor(() => client.mCurMatch == null, 60);
                 Assert.Equal(ExitMatchType.EMT_END, server.lastExit.exit_type);
