@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 // The game's boot component: it lives for the whole game, runs the game's coroutines and starts GameSystem.
@@ -7,6 +8,20 @@ public class EngineFramework : MonoSingleton<EngineFramework>
     public static bool IsApplicationExit;
     // The client's build version, which the game server checks for online matches.
     public static string svnVersion = Application.version;
+    // Purchases go to the app store's test environment (sandbox) when set.
+    public static bool IsSanBoxPay;
+
+    // An exception thrown by a callback (Lua's, a UI event's) is logged and the game goes on.
+    public static void HandleException(Exception e)
+    {
+        Debug.LogException(e);
+    }
+
+    // Lua lets go of the C# objects it no longer holds: a full collection drops them from the bridge.
+    public void TriggerObjectTranslatorClear()
+    {
+        GameSystem.Instance.mLuaScriptMgr.DoString("collectgarbage()");
+    }
 
     protected override void Awake()
     {
