@@ -18,13 +18,13 @@ namespace GameServer
         readonly List<TcpListener> listeners = new List<TcpListener>();
         readonly List<Socket> clients = new List<Socket>();
         string account = string.Empty;
+        // The relay of online matches, once started.
+        public Relay relay;
         int matchCount;
         // The ladder of each account: score, races and wins, as regular matches end.
         readonly Dictionary<string, uint[]> ladders = new Dictionary<string, uint[]>();
         // The last exit request, for the tests.
         public ExitGameReq lastExit;
-        // The relay of online matches, once started.
-        public Relay relay;
 
         public Server(Dictionary<string, ErrorID> refused)
         {
@@ -212,9 +212,8 @@ namespace GameServer
 
         /// <summary>
         /// Starts an offline match for the signed-in player: the typed "match &lt;MatchType&gt; [seed]
-        /// [career] [trace] [pvp]". The game mode of the type (the career one with "career") gives the
-        /// opponents; the player brings one role to a one-on-one and three to a normal match. With
-        /// "pvp" the match is online: its turns come from the relay, at its UDP address.
+        /// [career] [trace]". The game mode of the type (the career one with "career") gives the
+        /// opponents; the player brings one role to a one-on-one and three to a normal match.
         /// </summary>
         public bool StartMatch(string[] args)
         {
@@ -234,6 +233,7 @@ namespace GameServer
             data.random_seed = args.Length > 1 && uint.TryParse(args[1], out uint seed) ? seed : (uint)Environment.TickCount;
             data.enable_trace = Array.IndexOf(args, "trace") > 0 ? 1u : 0u;
             data.isPvP = 0;
+            // "pvp" (any place after the type) makes the match online: its turns come from the relay, at its UDP address.
             if (Array.IndexOf(args, "pvp") > 0)
             {
                 if (relay == null)
@@ -254,12 +254,12 @@ namespace GameServer
             for (uint id = 1; id <= roles; ++id)
                 player.roles.Add(new RoleInfo() { acc_id = account, id = id, index = id });
             data.role_players.Add(player);
-            // The relay knows the match before its clients come.
-            if (data.isPvP == 1) relay.AddMatch(data);
             NotifyGameStart start = new NotifyGameStart();
             start.match_data = data;
             List<Socket> targets;
             lock (clients) targets = new List<Socket>(clients);
+            // The relay knows the match before its clients come.
+            if (data.isPvP == 1) relay.AddMatch(data);
             foreach (Socket s in targets)
                 Send(s, MsgID.NotifyGameStartID, start);
             Console.WriteLine("match {0} for \"{1}\", mode {2}, seed {3}{4}", type, account, data.game_mode_id, data.random_seed, data.isPvP == 1 ? ", online" : "");
