@@ -50,6 +50,11 @@ public class ResourceLoadManager : Singleton<ResourceLoadManager>
         return GetResources(path, typeof(Object), bCache, tag);
     }
 
+    public Object GetResources(string path, bool bCache)
+    {
+        return GetResources(path, bCache, ResourceTag.RESIDENT);
+    }
+
     public Object GetResources(string path)
     {
         return GetResources(path, false, ResourceTag.RESIDENT);
@@ -63,6 +68,11 @@ public class ResourceLoadManager : Singleton<ResourceLoadManager>
     public GameObject LoadPrefab(string path)
     {
         return LoadPrefab(path, false, ResourceTag.UI);
+    }
+
+    public GameObject LoadPrefab(string path, bool bCache)
+    {
+        return LoadPrefab(path, bCache, ResourceTag.RESIDENT);
     }
 
     public UIAtlas GetAtlas(string path)

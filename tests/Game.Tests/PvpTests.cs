@@ -56,7 +56,7 @@ namespace Game.Tests
                 WaitFor(() => Singleton<TurnController>.Instance.turns.Exists(f => f.inputs[0].dir != 0), 5);
                 UnityPlayer.Execute("key X");
 
-                WaitFor(() => client.mCurMatch == null, 60);
+                WaitFor(() => client.mCurMatch == null && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Hall", 60);
                 Assert.Equal(ExitMatchType.EMT_END, server.lastExit.exit_type);
                 Assert.Equal((uint)match.m_homeScore, server.lastExit.team_data.home_score);
                 Assert.Equal((uint)match.m_awayScore, server.lastExit.team_data.away_score);
