@@ -94,6 +94,12 @@ public static class CommonFunction
         return go;
     }
 
+    // The prefab at path (under Resources).
+    public static GameObject InstantiateObject(string path, Transform parent)
+    {
+        return InstantiateObject(ResourceLoadManager.Instance.LoadPrefab(path), parent);
+    }
+
     /// <summary>
     /// A setting the player stored (0 when never set).
     /// </summary>

@@ -121,9 +121,7 @@ public class ConfigManager : ConfigManagerBase<ConfigManager>, ConfigBase.IConfi
         RegisterConfig<ExperienceRoleConfig>(EnumConfigGroup.Hall);
         RegisterConfig<FirstBoxWinConfig>(EnumConfigGroup.Hall);
         RegisterConfig<ShareActivityConfig>(EnumConfigGroup.Hall);
-#if SDK_STATIC_MANAGER
         RegisterConfig<HeadIconConfig>(EnumConfigGroup.Hall);
-#endif
 
         #endregion
 

@@ -17,6 +17,7 @@ public partial class GameSystem : Singleton<GameSystem>
         InitConfigs();
         AudioManager.Instance.Init();
         YouMeVoiceMgr.Instance.Init();
+        MonoSingleton<UmengManager>.Instance.init();
         mNetworkManager = new NetworkManager();
         UIManager.Instance.ShowUI("UILogin", 0u, null);
         ShowLoading();

@@ -10,6 +10,8 @@ public class MainPlayer : Singleton<MainPlayer>
     public string AccountID = string.Empty;
     public string Name = string.Empty;
     public uint Level;
+    // The diamonds the player bought (not those given).
+    public uint DiamondBuy;
     public bool inPvpJoining;
     public List<RoleInfo> roles = new List<RoleInfo>();
     public List<Chapter> chapters = new List<Chapter>();
@@ -39,6 +41,8 @@ public class MainPlayer : Singleton<MainPlayer>
     public QualifyingNewerSeasonStatsInfo NewSeasonStatsInfo;
     // The rewarded video ads' state, as the server sent it.
     public StimulateVideo adsInfo;
+    // The time-limited recharge offers, as the server sent them.
+    public List<RechargeLimitedData> RechargeLimitedList = new List<RechargeLimitedData>();
     // The limited-time boxes: when each opens next and how often it was opened.
     public List<LimitTimeBoxInfo> boxInfo = new List<LimitTimeBoxInfo>();
 

@@ -219,6 +219,7 @@ public class NetworkManager
                 if (!m_bCanReconn)
                 {
                     Singleton<LimitLogin>.Instance.OnLoginSuccess();
+                    MonoSingleton<UmengManager>.Instance.StartRecordAccout(Singleton<MainPlayer>.Instance.AccountID);
                     GameSystem.Instance.mClient.EnterHall();
                 }
                 else if (Singleton<PlatNetwork>.Instance.onReconnected != null)

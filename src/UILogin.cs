@@ -19,6 +19,14 @@ public class UILogin : MonoBehaviour
         get { return CommonFunction.GetConstString("LOGIN_SERVER_CLOSED"); }
     }
 
+    /// <summary>
+    /// The notice shown while the servers are closed.
+    /// </summary>
+    public string AnnounceNotice
+    {
+        get { return ServerCloseTips; }
+    }
+
     void Awake()
     {
         Instance = this;

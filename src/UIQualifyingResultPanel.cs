@@ -104,6 +104,6 @@ public class UIQualifyingResultPanel : MonoBehaviour
     {
         AudioClip clip = Singleton<AudioManager>.Instance.GetClip(path, ResourceTag.LEVEL_UI);
         if (clip != null)
-            Singleton<AudioManager>.Instance.PlaySound(clip, AudioManager.AudioType.AUDIO_TYPE_UI);
+            Singleton<AudioManager>.Instance.PlaySound(clip, (uint)eAudioChannel.Channel_UI);
     }
 }

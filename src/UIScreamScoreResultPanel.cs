@@ -147,7 +147,7 @@ public class UIScreamScoreResultPanel : MonoBehaviour {
     public IEnumerator GenerateStarAnimtion() {
         AudioClip starAuidoClip = Singleton<AudioManager>.Instance.GetClip("UI/screamGenStar", ResourceTag.UI);
         if(starAuidoClip != null) {
-            Singleton<AudioManager>.Instance.PlaySound(starAuidoClip, AudioManager.AudioType.AUDIO_TYPE_UI);
+            Singleton<AudioManager>.Instance.PlaySound(starAuidoClip, (uint)eAudioChannel.Channel_UI);
         }
         _explosionEffect.Play();
 
@@ -169,7 +169,7 @@ public class UIScreamScoreResultPanel : MonoBehaviour {
     public IEnumerator MoveStarAnimtion(Vector3 moveTargetPostion) {
         AudioClip starAuidoClip = Singleton<AudioManager>.Instance.GetClip("UI/screamMoveStar", ResourceTag.UI);
         if (starAuidoClip != null) {
-            Singleton<AudioManager>.Instance.PlaySound(starAuidoClip, AudioManager.AudioType.AUDIO_TYPE_UI);
+            Singleton<AudioManager>.Instance.PlaySound(starAuidoClip, (uint)eAudioChannel.Channel_UI);
         }
         TweenPosition.Begin(_starMoveEffect.gameObject, MOVE_STAR_TIME, _starMoveEffect.transform.InverseTransformPoint(moveTargetPostion));
 
@@ -181,7 +181,7 @@ public class UIScreamScoreResultPanel : MonoBehaviour {
     public IEnumerator PlayScoreProcessAnimation(bool isProtectMode = false) {
         AudioClip starAuidoClip = Singleton<AudioManager>.Instance.GetClip("UI/screamProgress", ResourceTag.UI);
         if (starAuidoClip != null) {
-            Singleton<AudioManager>.Instance.PlaySound(starAuidoClip, AudioManager.AudioType.AUDIO_TYPE_UI);
+            Singleton<AudioManager>.Instance.PlaySound(starAuidoClip, (uint)eAudioChannel.Channel_UI);
         }
 
         yield return _screamPanel.PlayScoreProcessAnimation(isProtectMode);
@@ -195,7 +195,7 @@ public class UIScreamScoreResultPanel : MonoBehaviour {
 
         AudioClip starAuidoClip = Singleton<AudioManager>.Instance.GetClip("UI/screamProtect", ResourceTag.UI);
         if (starAuidoClip != null) {
-            Singleton<AudioManager>.Instance.PlaySound(starAuidoClip, AudioManager.AudioType.AUDIO_TYPE_UI);
+            Singleton<AudioManager>.Instance.PlaySound(starAuidoClip, (uint)eAudioChannel.Channel_UI);
         }
 
         _danProtectFlashEffect.Play();

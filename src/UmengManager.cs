@@ -205,7 +205,7 @@ public class UmengManager : MonoSingleton<UmengManager>
             }
             else
             {
-                Debug.LogFormat("不存在该配置或配置文件不包含：{0}字段！", recharge.recharge);
+                Debug.LogFormat("不存在该配置或配置文件不包含：{0}字段！", TokenID);
             }
             // Cash stays zero when TokenID has no config entry, so no Pay event is sent for an
             // unknown token.

@@ -190,6 +190,9 @@ namespace UnityEngine
         public int fingerId;
         public Vector2 position;
         public TouchPhase phase;
+        // The typed clicks are light touches on a screen that senses no pressure.
+        public float pressure;
+        public float maximumPossiblePressure;
     }
 
     // Fed by the typed "key" lines: a key is down for one frame; a typed "click" is a touch that ends in that frame.
