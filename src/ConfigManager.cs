@@ -94,6 +94,7 @@ public class ConfigManager : ConfigManagerBase<ConfigManager>, ConfigBase.IConfi
         RegisterConfig<BadgeSlotConfig>(EnumConfigGroup.Hall);
         RegisterConfig<BadgeRecommendConfig>(EnumConfigGroup.Hall);
         RegisterConfig<GoodsConfig>(EnumConfigGroup.Hall);
+        RegisterConfig<EquipmentConfig>(EnumConfigGroup.Hall);
         RegisterConfig<GoodsComposeNewConfig>(EnumConfigGroup.Hall);
         RegisterConfig<FashionShopConfig>(EnumConfigGroup.Hall);
         RegisterConfig<GoalShowConfig>(EnumConfigGroup.Hall);
@@ -120,9 +121,7 @@ public class ConfigManager : ConfigManagerBase<ConfigManager>, ConfigBase.IConfi
         RegisterConfig<ExperienceRoleConfig>(EnumConfigGroup.Hall);
         RegisterConfig<FirstBoxWinConfig>(EnumConfigGroup.Hall);
         RegisterConfig<ShareActivityConfig>(EnumConfigGroup.Hall);
-#if SDK_STATIC_MANAGER
         RegisterConfig<HeadIconConfig>(EnumConfigGroup.Hall);
-#endif
 
         #endregion
 

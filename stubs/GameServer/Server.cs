@@ -18,6 +18,8 @@ namespace GameServer
         readonly List<TcpListener> listeners = new List<TcpListener>();
         readonly List<Socket> clients = new List<Socket>();
         string account = string.Empty;
+        // The relay of online matches, once started.
+        public Relay relay;
         int matchCount;
         // The ladder of each account: score, races and wins, as regular matches end.
         readonly Dictionary<string, uint[]> ladders = new Dictionary<string, uint[]>();
@@ -52,7 +54,7 @@ namespace GameServer
         }
 
         // A tab-separated table: the first row names the columns; rows switched off with "#" are left out.
-        static List<Dictionary<string, string>> ReadRows(string text)
+        internal static List<Dictionary<string, string>> ReadRows(string text)
         {
             List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
             string[] lines = text.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
@@ -88,6 +90,7 @@ namespace GameServer
         // Stops listening and closes every client link, as a server that shuts down does.
         public void Stop()
         {
+            if (relay != null) relay.Stop();
             foreach (TcpListener listener in listeners) listener.Stop();
             listeners.Clear();
             lock (clients)
@@ -173,6 +176,7 @@ namespace GameServer
                 case MsgID.ExitGameReqID:
                     ExitGameReq exit = pack.Deserialize<ExitGameReq>();
                     lastExit = exit;
+                    if (relay != null) relay.EndMatch(exit.session_id);
                     ExitGameResp exitResp = new ExitGameResp();
                     exitResp.match_type = exit.match_type;
                     exitResp.league_type = exit.league_type;
@@ -187,8 +191,14 @@ namespace GameServer
                     }
                     if (exit.exit_type == ExitMatchType.EMT_END && exit.league_type == LeagueType.LT_REGULAR)
                         exitResp.regular = Ladder(exit.acc_id, exitResp.result == 0);
-                    Console.WriteLine("exit game: {0}:{1}", exitResp.home_score, exitResp.away_score);
+                    Console.WriteLine("exit game ({0}, {1}): {2}:{3}", exit.exit_type, exit.league_type, exitResp.home_score, exitResp.away_score);
                     Send(s, MsgID.ExitGameRespID, exitResp);
+                    break;
+                case MsgID.SecMatchStartID:
+                    Console.WriteLine("match begun at {0}", pack.Deserialize<SecMatchStart>().client_time);
+                    break;
+                case MsgID.SecurityEndGameID:
+                    Console.WriteLine("security report of the match");
                     break;
                 case MsgID.NetworkFlowLogInfoID:
                     NetworkFlowLogInfo log = pack.Deserialize<NetworkFlowLogInfo>();
@@ -223,6 +233,19 @@ namespace GameServer
             data.random_seed = args.Length > 1 && uint.TryParse(args[1], out uint seed) ? seed : (uint)Environment.TickCount;
             data.enable_trace = Array.IndexOf(args, "trace") > 0 ? 1u : 0u;
             data.isPvP = 0;
+            // "pvp" (any place after the type) makes the match online: its turns come from the relay, at its UDP address.
+            if (Array.IndexOf(args, "pvp") > 0)
+            {
+                if (relay == null)
+                {
+                    Console.WriteLine("match: no relay");
+                    return false;
+                }
+                data.isPvP = 1;
+                data.game_ip = "127.0.0.1";
+                data.game_port = (uint)relay.Port;
+                data.relay_id = (ulong)matchCount;
+            }
             PlayerData player = new PlayerData();
             player.acc_id = account;
             player.name = account;
@@ -235,9 +258,11 @@ namespace GameServer
             start.match_data = data;
             List<Socket> targets;
             lock (clients) targets = new List<Socket>(clients);
+            // The relay knows the match before its clients come.
+            if (data.isPvP == 1) relay.AddMatch(data);
             foreach (Socket s in targets)
                 Send(s, MsgID.NotifyGameStartID, start);
-            Console.WriteLine("match {0} for \"{1}\", mode {2}, seed {3}", type, account, data.game_mode_id, data.random_seed);
+            Console.WriteLine("match {0} for \"{1}\", mode {2}, seed {3}{4}", type, account, data.game_mode_id, data.random_seed, data.isPvP == 1 ? ", online" : "");
             return targets.Count > 0;
         }
 
