@@ -92,18 +92,18 @@ public static class CommonFunction
         return (int)new DateTimeOffset(time).ToUnixTimeSeconds();
     }
 
-    // A copy of the prefab at path under parent.
-    public static GameObject InstantiateObject(string path, Transform parent)
-    {
-        return InstantiateObject(Singleton<ResourceLoadManager>.Instance.LoadPrefab(path), parent);
-    }
-
     // A copy of prefab under parent, named as the prefab.
     public static GameObject InstantiateObject(GameObject prefab, Transform parent)
     {
         GameObject go = (GameObject)UnityEngine.Object.Instantiate(prefab, parent);
         go.name = prefab.name;
         return go;
+    }
+
+    // The prefab at path (under Resources).
+    public static GameObject InstantiateObject(string path, Transform parent)
+    {
+        return InstantiateObject(ResourceLoadManager.Instance.LoadPrefab(path), parent);
     }
 
     /// <summary>

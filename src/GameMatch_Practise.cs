@@ -5,7 +5,8 @@ using telnorix.proto.msg;
 /// A practise (new player's rules tutorial, special training, skill guide): the practise of the game
 /// mode (PractiseConfig) and its behaviour, which says who attacks, which AI the others play, what a
 /// try is and when it is over. No opening show or tip-off: play begins with the attacking side's ball,
-/// which comes back to it after every try. The skill guide shows its guide before play begins.
+/// which comes back to it after every try. The skill guide shows its guide before play begins. Once
+/// over, it sends its result.
 /// </summary>
 public class GameMatch_Practise : GameMatch
 {
@@ -63,6 +64,16 @@ public class GameMatch_Practise : GameMatch
         base.GameUpdate(deltaTime);
         if (running && !over && m_stateMachine != null)
             practise_behaviour.Update(deltaTime);
+    }
+
+    public override void GameLateUpdate(IM.Number deltaTime)
+    {
+        base.GameLateUpdate(deltaTime);
+        // A practise sends its result itself as soon as its ending has played (the end of a match
+        // sends nothing for a practise); the server's answer takes the player back.
+        MatchStateOver state = m_stateMachine.m_curState as MatchStateOver;
+        if (state != null && state.endingPlaying && MatchMsgCenter.match == this && !MatchMsgCenter.matchResultSent)
+            MatchMsgCenter.SendMatchResult();
     }
 
     public override bool EnableGoalState()

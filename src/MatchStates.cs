@@ -61,8 +61,9 @@ public class MatchStatePlayerCloseUp : MatchState
 }
 
 /// <summary>
-/// Jump ball: after a count down the ball is tossed up between the first member of each team; the one
-/// who wins the jump takes it as it comes down and starts the play with his team on offense.
+/// Jump ball: after a count down the first member of each team jumps; the one who wins it starts the
+/// play with his team on offense. The ball is tossed up between them so that it comes back down as the
+/// count ends, when the winner takes it.
 /// </summary>
 public class MatchStateTipOff : MatchState
 {
@@ -72,7 +73,7 @@ public class MatchStateTipOff : MatchState
 
     public IM.Number countDownTime;
     public System.Action onCounterDone;
-    Player m_winner;
+    bool m_tossed;
 
     public MatchStateTipOff(MatchStateMachine owner) : base(owner)
     {
@@ -102,17 +103,20 @@ public class MatchStateTipOff : MatchState
         m_match.m_gameTime.m_gameMatchCountStop = true;
         m_match.m_gameTime.m_count24TimeStop = true;
         countDownTime = COUNT_DOWN;
-        m_winner = null;
+        m_tossed = false;
     }
 
     public override void GameUpdate(IM.Number fDeltaTime)
     {
-        UBasketball ball = m_match.mCurScene.mBall;
-        if (m_winner != null && ball.curVel.y < IM.Number.zero && ball.position.y <= TOSS_HEIGHT)
-            TakeBall();
         if (countDownTime <= IM.Number.zero)
             return;
         countDownTime -= fDeltaTime;
+        // The toss goes up as long before the end as the ball takes to come back to the hands.
+        if (!m_tossed && countDownTime <= TOSS_SPEED * 2 / -UBasketball.GRAVITY.y)
+        {
+            m_tossed = true;
+            m_match.mCurScene.mBall.OnTipoff(IM.Vector3.up * TOSS_SPEED);
+        }
         if (countDownTime > IM.Number.zero)
             return;
         if (onCounterDone != null)
@@ -125,8 +129,7 @@ public class MatchStateTipOff : MatchState
         return false;
     }
 
-    // The jumpers' rebound against each other decides who tips the ball to his team; the ball goes
-    // up and the winner takes it as it comes down.
+    // The jumpers' rebound against each other decides who tips the ball to his team.
     void Jump()
     {
         Player home = m_match.m_homeTeam.GetMember(0);
@@ -134,16 +137,14 @@ public class MatchStateTipOff : MatchState
         IM.Number homeJump = (int)home.m_finalAttrs["rebound"] + 1;
         IM.Number awayJump = (int)away.m_finalAttrs["rebound"] + 1;
         IM.Number rate = homeJump / (homeJump + awayJump);
-        m_winner = m_match.m_random.value < rate ? home : away;
-        m_match.mCurScene.mBall.OnTipoff(IM.Vector3.up * TOSS_SPEED);
-    }
+        Player winner = m_match.m_random.value < rate ? home : away;
 
-    void TakeBall()
-    {
-        Player winner = m_winner;
-        m_winner = null;
         winner.m_team.m_role = GameMatch.MatchRole.eOffense;
         winner.rivalTeam.m_role = GameMatch.MatchRole.eDefense;
+        // The jump takes the place of any rebound the players reached for while the ball was up.
+        PlayerManager playerMgr = m_match.playerMgr;
+        for (int i = 0; i < playerMgr.GetPlayerCount(); ++i)
+            playerMgr.GetPlayerByIndex(i).m_toSkillInstance = null;
         UBasketball ball = m_match.mCurScene.mBall;
         winner.GrabBall(ball);
         winner.m_StateMachine.SetState(PlayerState.State.eHold);

@@ -4,8 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Runs a practise (GameMatch_Practise): the player gets the practise's objectives (tries) to make,
 /// each completed or failed as it plays out; the practise is over when no try is left or the clock
-/// runs out, and succeeds when at least 'need' tries were made; then the match is over and the result
-/// goes to the server. By default a try is a basket of the player's side: made or missed. Subclasses
+/// runs out, and succeeds when at least 'need' tries were made; then the match is over. By default a try is a basket of the player's side: made or missed. Subclasses
 /// make other tries, other players and other AI.
 /// </summary>
 public class PractiseBehaviour
@@ -157,9 +156,5 @@ public class PractiseBehaviour
             matchView.ShowIconTip(success);
         yield return new WaitMatchTime(match, COMPLETE_DELAY);
         match.GameOver();
-        // The practise reports itself (the match's end sends nothing for a practise); the server's
-        // answer takes the player back.
-        if (MatchMsgCenter.match == match && !MatchMsgCenter.matchResultSent)
-            MatchMsgCenter.SendMatchResult();
     }
 }

@@ -55,6 +55,8 @@ namespace Game.Tests
 
         static void LogOut(Server server)
         {
+            // A scene still loading (the hall's) would set the player in game once it is up.
+            WaitFor(() => SceneManager.Instance.CurrentSceneState == LoadSceneState.NotLoading, 300);
             foreach (UnityEngine.Object popup in UnityEngine.Object.FindObjectsOfType(typeof(UIPopupMsg)))
                 UnityEngine.Object.Destroy(((UIPopupMsg)popup).gameObject);
             client.Reset();
@@ -94,8 +96,7 @@ namespace Game.Tests
                     return In(match, MatchState.State.ePlaying);
                 }, 1000);
                 match.m_gameTime.remainingTime = new IM.Number(2);
-                WaitFor(() => client.mCurMatch == null, 3000);
-                WaitFor(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Hall" && SceneManager.Instance.CurrentSceneState == LoadSceneState.NotLoading, 300);
+                WaitFor(() => client.mCurMatch == null && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Hall", 3000);
 
                 if (type == MatchType.MT_FREEPRACTICE)
                 {
@@ -173,7 +174,7 @@ namespace Game.Tests
                 match.m_gameTime.remainingTime = new IM.Number(1);
                 WaitFor(() => match.over && GameObject.Find("UIRoot/BasePanel/UIPlayPlot(Clone)") != null, 1000);
                 UnityPlayer.Execute(dialog);
-                WaitFor(() => client.mCurMatch == null, 1000);
+                WaitFor(() => client.mCurMatch == null && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Hall", 1000);
                 Assert.Equal(new uint[] { 100191, 100192, 100193, 100194, 100195, 100199, 100196, 100197, 100200, 100198 }, server.guideSteps);
                 Assert.Equal(6u, server.lastExit.practice_pve.score_home);
             }
