@@ -46,8 +46,15 @@ public class PractiseBehaviourBlock : PractiseBehaviour, PlayerActionEventHandle
         step = in_tutorial ? Step.Tip : Step.Run;
         mainRole.eventHandler.AddListener(this, 0);
         mainRole.m_inputDispatcher.onScreenTouched += OnTipRead;
-        if (in_tutorial)
-            Debug.Log("Block practise: he runs in for a layup; jump to block (J) as he goes up. Touch the screen to start.");
+        if (!in_tutorial)
+            return;
+        string tip = CommonFunction.GetConstString("PRACTISE_BLOCK_TIP");
+        Debug.LogFormat("Block practise: {0}", tip);
+        if (matchView != null)
+        {
+            matchView.tip = tip;
+            matchView.ShowGuideTip();
+        }
     }
 
     void OnTipRead()
@@ -56,6 +63,8 @@ public class PractiseBehaviourBlock : PractiseBehaviour, PlayerActionEventHandle
             return;
         step = Step.Run;
         Debug.Log("Block practise: he runs");
+        if (matchView != null)
+            matchView.HideGuideTip();
     }
 
     public void OnEvent(PlayerActionEventHandler.AnimEvent animEvent, Player sender, object context)
