@@ -77,6 +77,10 @@ public class Client
         m_sentDir = 0;
         Debug.LogFormat("Match created: {0} {1}, {2} against {3}", match.matchType, match.leagueType,
             match.m_homeTeam.GetMemberCount(), match.m_awayTeam.GetMemberCount());
+        // The match's voice channel, the player's side's own; the match's end leaves it.
+        YouMeVoiceMgr voice = Singleton<YouMeVoiceMgr>.Instance;
+        string accountId = Singleton<MainPlayer>.Instance.AccountID;
+        voice.JoinChannelSingleMode(accountId, voice.GetVoiceRoomId(data.room_id, match.m_homeTeam.InTeam(accountId), data.league_type, data.match_type));
         mCurMatchView = Singleton<GameMatchFactory>.Instance.CreateMatchView(match);
         if (mCurMatchView != null)
         {
@@ -128,8 +132,16 @@ public class Client
                 MatchMsgCenter.SendMatchResult();
             MatchMsgCenter.WaitExitGame();
         }
-        if (MatchMsgCenter.serverResponsed)
+        // A match with a view first shows its result, if it has one, on the result screen (its over state does, then
+        // leaves the voice channel).
+        if (MatchMsgCenter.serverResponsed && (mCurMatchView == null || MatchMsgCenter.exitGameResp == null || ResultScreen() != null))
             BackToHall();
+    }
+
+    // The match's result screen (MatchMsgCenter.ShowGameResult), while it is up.
+    static Transform ResultScreen()
+    {
+        return UIManager.Instance.m_uiRootBasePanel.transform.FindChild("UIChallengeResult(Clone)");
     }
 
     public void LateUpdate(float deltaTime)
@@ -160,6 +172,10 @@ public class Client
         }
         Singleton<TurnController>.Instance.SaveTraceData();
         Debug.LogFormat("Back to hall, score {0}:{1}", match.m_homeScore, match.m_awayScore);
+        // Leaving closes the result screen.
+        Transform resultScreen = ResultScreen();
+        if (resultScreen != null)
+            Object.Destroy(resultScreen.gameObject);
         Reset();
         SceneManager.Instance.ChangeScene("Hall");
     }

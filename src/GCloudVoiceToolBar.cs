@@ -128,12 +128,12 @@ internal class GCloudVoiceToolBar : MonoBehaviour
 
         SetBgmValue();
 
-        // Unmuting the mic unmutes the speaker too. ToggleSpeaker(false) does not call back, so
-        // this cannot loop.
+        // Unmuting the mic unmutes the speaker too, flag and all. Unmuting the speaker does not call
+        // back, so this cannot loop.
         if (!value)
         {
             //可以说话，则开启声音
-            ToggleSpeaker(false);
+            speakerEable = false;
         }
 
         _micActiveIcon.gameObject.SetActive(!value);
@@ -148,11 +148,11 @@ internal class GCloudVoiceToolBar : MonoBehaviour
 
         SetBgmValue();
 
-        // Muting the speaker mutes the mic too. ToggleMic(true) does not call back.
+        // Muting the speaker mutes the mic too, flag and all. Muting the mic does not call back.
         if (value)
         {
             //关声音，则关闭mic
-            ToggleMic(true);
+            micEable = true;
         }
         _speakerActiveIcon.gameObject.SetActive(!value);
         _speakerDeactiveIcon.gameObject.SetActive(value);

@@ -1170,6 +1170,9 @@ public static class MatchMsgCenter
         GameObject obj = GameSystem.Instance.mClient.mUIManager.CreateUI("Prefab/GUI/UIChallengeResult", null, ResourceTag.ScenePrefab);
         LuaComponent luaHUD = obj.GetComponent<LuaComponent>();
         ExitGameResp resp = exitGameRespPack.Deserialize<ExitGameResp>();
+        // A ranked result plays its dan and scream steps over the result screen.
+        if (resp.league_type == LeagueType.LT_QUALIFYING)
+            GameSystem.Instance.mClient.mUIManager.CreateUI("Prefab/GUI/UIQualifyingNewerResultPanel", null, ResourceTag.MATCH_RESULT);
         luaHUD.table.Set("pack", exitGameRespPack.BodyBuffer.GetLuaBuffer());
         luaHUD.table.Set("scoreDelta", scoreDelta);
 

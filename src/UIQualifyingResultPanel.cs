@@ -4,7 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// The dan side of the ranked result: the dan of the shown score and its stars, one per sub-section of the dan,
-/// lit up to the score's sub-section. The result steps move it to the current score; OK runs the callback Lua set.
+/// lit up to the score's sub-section. The result steps move it to the current score; OK runs the callback Lua set and
+/// closes the panel.
 /// </summary>
 public class UIQualifyingResultPanel : MonoBehaviour
 {
@@ -29,6 +30,7 @@ public class UIQualifyingResultPanel : MonoBehaviour
     {
         if (ClickOkCallBack != null)
             ClickOkCallBack();
+        Destroy(gameObject);
     }
 
     /// <summary>

@@ -1,5 +1,5 @@
 // Stand-in for the game's servers: the program. Listens on the ports of the game's server list, refuses the accounts GameServer.txt lists, runs the relay of online matches
-// on the UDP port of Relay.txt, starts a match for the signed-in player at the typed line "match <MatchType> [seed] [career] [trace] [pvp]", and stops at the typed line
+// on the UDP port of Relay.txt, starts a match for the signed-in player at the typed line "match <MatchType> [seed] [career] [qualifying] [trace] [pvp]", and stops at the typed line
 // "quit" (at the end of its input it goes on serving until it is stopped).
 using System;
 using System.Collections.Generic;

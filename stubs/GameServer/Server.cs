@@ -23,6 +23,8 @@ namespace GameServer
         int matchCount;
         // The ladder of each account: score, races and wins, as regular matches end.
         readonly Dictionary<string, uint[]> ladders = new Dictionary<string, uint[]>();
+        // The ranked score and scream meter of each account, as ranked matches end.
+        readonly Dictionary<string, uint[]> ranks = new Dictionary<string, uint[]>();
         // The last exit request, for the tests.
         public ExitGameReq lastExit;
 
@@ -191,6 +193,8 @@ namespace GameServer
                     }
                     if (exit.exit_type == ExitMatchType.EMT_END && exit.league_type == LeagueType.LT_REGULAR)
                         exitResp.regular = Ladder(exit.acc_id, exitResp.result == 0);
+                    if (exit.exit_type == ExitMatchType.EMT_END && exit.league_type == LeagueType.LT_QUALIFYING)
+                        exitResp.qualifying = Rank(exit.acc_id, exitResp.result == 0);
                     Console.WriteLine("exit game ({0}, {1}): {2}:{3}", exit.exit_type, exit.league_type, exitResp.home_score, exitResp.away_score);
                     Send(s, MsgID.ExitGameRespID, exitResp);
                     break;
@@ -212,7 +216,7 @@ namespace GameServer
 
         /// <summary>
         /// Starts an offline match for the signed-in player: the typed "match &lt;MatchType&gt; [seed]
-        /// [career] [trace]". The game mode of the type (the career one with "career") gives the
+        /// [career] [qualifying] [trace]" ("qualifying": a ranked normal match). The game mode of the type (the career one with "career") gives the
         /// opponents; the player brings one role to a one-on-one and three to a normal match.
         /// </summary>
         public bool StartMatch(string[] args)
@@ -227,6 +231,9 @@ namespace GameServer
             data.match_type = type;
             data.league_type = LeagueType.LT_REGULAR;
             data.game_mode_id = type == MatchType.MT_1V1PLUS ? 3u : (Array.IndexOf(args, "career") > 0 ? 4u : 1u);
+            // The ranked normal match's mode.
+            if (Array.IndexOf(args, "qualifying") > 0)
+                data.game_mode_id = 31;
             data.session_id = "session" + (++matchCount);
             data.room_id = "room" + matchCount;
             data.update_interval = 100;
@@ -281,6 +288,30 @@ namespace GameServer
             regular.race_times = ladder[1];
             regular.win_times = ladder[2];
             return regular;
+        }
+
+        // A won ranked match gains 100 points, a lost one costs 50. Its scream points (10 for playing, 20 more for
+        // the win, as MVP) fill the scream meter; a full meter (100) wins 100 points more.
+        EndQualifyingResp Rank(string acc, bool win)
+        {
+            uint[] rank;
+            if (!ranks.TryGetValue(acc, out rank))
+                ranks[acc] = rank = new uint[] { 0, 0 };
+            EndQualifyingResp qualifying = new EndQualifyingResp();
+            qualifying.scream_info = new ScreamScoreInfo();
+            qualifying.scream_info.not_passive = 10;
+            qualifying.scream_info.mvp = win ? 20u : 0u;
+            qualifying.normal_score = win ? rank[0] + 100 : rank[0] - Math.Min(rank[0], 50u);
+            rank[1] += qualifying.scream_info.not_passive + qualifying.scream_info.mvp;
+            rank[0] = qualifying.normal_score;
+            if (rank[1] >= 100)
+            {
+                rank[1] -= 100;
+                rank[0] += 100;
+            }
+            qualifying.score = rank[0];
+            qualifying.scream_score = rank[1];
+            return qualifying;
         }
 
         static void Send<T>(Socket s, MsgID id, T msg)

@@ -27,7 +27,7 @@ namespace Game.Tests
             get { return GameSystem.Instance.mClient; }
         }
 
-        static void WaitFor(Func<bool> done, int frames)
+        internal static void WaitFor(Func<bool> done, int frames)
         {
             Stopwatch watch = Stopwatch.StartNew();
             for (int i = 0; i < frames && !done() && watch.Elapsed.TotalSeconds < 60; ++i)
@@ -41,7 +41,7 @@ namespace Game.Tests
         }
 
         // Signs in to the stand-in and waits until the player is in the hall.
-        static Server LogIn(string account)
+        internal static Server LogIn(string account)
         {
             Engine.Start();
             UnityPlayer.RunFrames(2);
@@ -56,14 +56,14 @@ namespace Game.Tests
         }
 
         // Starts a match on the stand-in and waits until the client has built it.
-        static GameMatch StartMatch(Server server, params string[] args)
+        internal static GameMatch StartMatch(Server server, params string[] args)
         {
             Assert.True(server.StartMatch(args));
             WaitFor(() => client.mCurMatch != null, 500);
             return client.mCurMatch;
         }
 
-        static void LogOut(Server server)
+        internal static void LogOut(Server server)
         {
             foreach (UnityEngine.Object popup in UnityEngine.Object.FindObjectsOfType(typeof(UIPopupMsg)))
                 UnityEngine.Object.Destroy(((UIPopupMsg)popup).gameObject);

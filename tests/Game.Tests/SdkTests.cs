@@ -1,4 +1,5 @@
 using System;
+using GameServer;
 using UnityEngine;
 using Xunit;
 
@@ -35,6 +36,66 @@ namespace Game.Tests
             voice.onOut = null;
             voice.SetSpeakerMute(true);
             UnityEngine.Object.Destroy(bar);
+        }
+
+        [Fact]
+        public void InAMatchVoiceJoinsTheSidesChannelMutesOnTheHudsBarAndLeavesAtTheEnd()
+        {
+            Server server = MatchTests.LogIn("talker");
+            try
+            {
+                YouMeVoiceMgr voice = YouMeVoiceMgr.Instance;
+                string joined = Printed.By(() => MatchTests.StartMatch(server, "MT_NORMAL", "3"));
+                Assert.Contains("youme room id: -->room", joined);
+                Assert.Contains("Home", joined);
+                Assert.True(voice.listInfo["talker"].isJoin);
+                // The match's HUD carries the voice bar: talking turns the match sounds down.
+                MatchTests.WaitFor(() => GameObject.Find("UIMatch(Clone)/Top/Voice") != null, 3000);
+                AudioChannel bgm = AudioManager.Instance.m_BgmChannel;
+                float volume = bgm.volume;
+                UnityPlayer.Execute("click UIMatch(Clone)/Top/Voice/Mic");
+                Assert.False(voice.GetMicrophoneMute());
+                Assert.False(voice.GetSpeakerMute());
+                Assert.Equal(Math.Min(volume, 0.2f), bgm.volume);
+                UnityPlayer.Execute("click UIMatch(Clone)/Top/Voice/Speaker");
+                Assert.True(voice.GetSpeakerMute());
+                Assert.True(voice.GetMicrophoneMute());
+                Assert.Equal(volume, bgm.volume);
+                MatchTests.WaitFor(() => GameSystem.Instance.mClient.mCurMatch == null && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Hall", 20000);
+                Assert.Empty(voice.listInfo);
+            }
+            finally
+            {
+                MatchTests.LogOut(server);
+            }
+        }
+
+        [Fact]
+        public void AnalyticsRecordTheSignInLevelStoreBuysAndTutorialStepsTheGameReports()
+        {
+            Server server = MatchTests.LogIn("buyer");
+            try
+            {
+                Assert.Contains("ProfileSignIn(buyer)", Umeng.Analytics.events);
+                Umeng.Analytics.events.Clear();
+                LuaScriptMgr.Instance.DoString(
+                    "UmengManager.Instance:GetPlayerLevel(12) " +
+                    "local resp = BuyStoreGoodsResp.New() resp.store_id = StoreType.ST_OUTLETS " +
+                    "local item = BuyStoreGoodsInfo.New() item.pos = 1 item.num = 2 resp.info:Add(item) " +
+                    "LuaHelper.GetUmengManagerSnatchStore(resp, false) " +
+                    "UmengManager.Instance:StartStep(3) UmengManager.Instance:FinishStep(7) " +
+                    // A coupon report for an order the recharge table lacks sends no payment.
+                    "LuaHelper.SetUmengManagerRechargeChannel(0) UmengManager.Instance:SetTokenID('order.pay.99') LuaHelper.GetUmengManagerPayCoupons() " +
+                    "UmengManager.Instance:SetTokenID('order.pay.2') LuaHelper.GetUmengManagerPayCoupons()");
+                Assert.Equal(new[] { "SetUserLevel(12)", "Buy(金币, 2, 2000)", "ProfileSignOff()", "ProfileSignIn(buyer)",
+                    "StartLevel(ModuleID:3_ID:1_UI:UIHall)", "FinishLevel(ModuleID:7_ID:12_UI:UIRoleInfo)",
+                    "ProfileSignOff()", "ProfileSignIn(buyer)", "Pay(30, AppStore, 0)", "ProfileSignOff()", "ProfileSignIn(buyer)" },
+                    Umeng.Analytics.events);
+            }
+            finally
+            {
+                MatchTests.LogOut(server);
+            }
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using GameServer;
 using UnityEngine;
 using Xunit;
 
@@ -226,6 +227,77 @@ namespace Game.Tests
             Assert.Contains("MEDIA_ERROR_IO", log);
             Assert.Equal(MediaPlayerCtrl.MEDIAPLAYER_STATE.ERROR, ctrl.GetCurrentState());
             UnityEngine.Object.Destroy(go);
+        }
+
+        [Fact]
+        public void RankedResultPlaysTheDanAndScreamStepsOverTheResultScreen()
+        {
+            Server server = MatchTests.LogIn("ranked");
+            try
+            {
+                // Seed 3 loses: the stand-in keeps the score at 0 and gives 10 scream points for playing.
+                MatchTests.StartMatch(server, "MT_NORMAL", "3", "qualifying");
+                MatchTests.WaitFor(() => GameObject.Find("UIRoot/BasePanel/UIQualifyingNewerResultPanel(Clone)") != null, 20000);
+                GameObject panel = GameObject.Find("UIRoot/BasePanel/UIQualifyingNewerResultPanel(Clone)");
+                Transform scream = panel.transform.Find("Window/Middle/Dial/UIScreamScoreResultPanel");
+                UnityPlayer.RunFor(3f);
+                MatchTests.WaitFor(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Hall", 2000);
+                Assert.Equal(10u, MainPlayer.Instance.QualifyingNewerPreScreamScore);
+                Assert.Equal("积极比赛", scream.Find("Grid/ScreamScoreAchiveItem").GetComponent<UILabel>().text);
+                Assert.Equal("+10", scream.Find("Grid/ScreamScoreAchiveItem/Num").GetComponent<UILabel>().text);
+                Assert.Equal("+10", scream.Find("Text0/Num").GetComponent<UILabel>().text);
+                Assert.Equal("10", scream.Find("Scream/Num").GetComponent<UILabel>().text);
+                Assert.Equal("dan_1", Sprite(panel.transform, "Window/Right/Dan"));
+                Assert.Equal("star_on", Sprite(panel.transform, "Window/Right/Stars/Star1"));
+                Assert.Equal("star_off", Sprite(panel.transform, "Window/Right/Stars/Star2"));
+                UnityPlayer.Execute("click UIRoot/BasePanel/UIQualifyingNewerResultPanel(Clone)/Window/OkButton");
+                Assert.False(panel);
+            }
+            finally
+            {
+                MatchTests.LogOut(server);
+            }
+        }
+
+        [Fact]
+        public void RankedDropWithTheScreamGoalMetKeepsTheDanAndWinsTheStarBack()
+        {
+            Engine.Start();
+            while (MonoSingleton<ConfigManager>.Instance.pendingFileCount > 0)
+                UnityPlayer.RunFrames(1);
+            MainPlayer player = MainPlayer.Instance;
+            // From the first star of dan 2 down to the last of dan 1; the scream goal wins it back.
+            player.QualifyingNewerPreScore = 300;
+            player.QualifyingNewerScore = 250;
+            player.QualifyingNewerScoreAfterScream = 350;
+            player.QualifyingNewerPreScreamScore = 90;
+            player.QualifyingNewerScreamScore = 20;
+            player.QualifyingNewerScreamInfo = null;
+            GameObject panel = UIManager.Instance.CreateUI("UIQualifyingNewerResultPanel");
+            UnityPlayer.RunFrames(2);
+            Assert.Equal("dan_1", Sprite(panel.transform, "Window/Right/Dan"));
+            Assert.Equal("star_on", Sprite(panel.transform, "Window/Right/Stars/Star3"));
+            // The scream meter tells that it kept the dan while it counts.
+            GameObject protectTip = panel.transform.Find("Window/Middle/Dial/UIScreamScoreResultPanel/Scream/ProtectTip").gameObject;
+            bool protectShown = false;
+            for (int i = 0; i < 120; i++)
+            {
+                UnityPlayer.RunFrames(1);
+                protectShown |= protectTip.activeSelf;
+            }
+            Assert.True(protectShown);
+            Assert.False(protectTip.activeSelf);
+            Assert.Equal(350u, player.QualifyingNewerScore);
+            Assert.Equal("dan_2", Sprite(panel.transform, "Window/Right/Dan"));
+            Assert.Equal("star_on", Sprite(panel.transform, "Window/Right/Stars/Star1"));
+            Assert.Equal("star_off", Sprite(panel.transform, "Window/Right/Stars/Star2"));
+            Transform scream = protectTip.transform.parent.parent;
+            Assert.Equal("20", scream.Find("Scream/Num").GetComponent<UILabel>().text);
+            // No scream points came with the result: no rows.
+            Assert.Equal(0, scream.Find("Grid").childCount);
+            UnityEngine.Object.Destroy(panel);
+            player.QualifyingNewerPreScore = player.QualifyingNewerScore = player.QualifyingNewerScoreAfterScream = 0;
+            player.QualifyingNewerPreScreamScore = player.QualifyingNewerScreamScore = 0;
         }
     }
 }
