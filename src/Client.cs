@@ -132,22 +132,26 @@ public class Client
                 MatchMsgCenter.SendMatchResult();
             MatchMsgCenter.WaitExitGame();
         }
-        // A match with a view first shows its result, if it has one, on the result screen (its over state does, then
-        // leaves the voice channel).
-        if (MatchMsgCenter.serverResponsed && (mCurMatchView == null || MatchMsgCenter.exitGameResp == null || ResultScreen() != null))
+        if (MatchMsgCenter.serverResponsed && OverView() == null)
             BackToHall();
     }
 
-    // The match's result screen (MatchMsgCenter.ShowGameResult), while it is up.
-    static Transform ResultScreen()
+    // The view's over state while it shows the ending; the client goes back to the hall when it is done.
+    MatchStateViewOver OverView()
     {
-        return UIManager.Instance.m_uiRootBasePanel.transform.FindChild("UIChallengeResult(Clone)");
+        if (mCurMatchView == null || mCurMatch == null || mCurMatch.m_stateMachine.m_curState.m_eState != MatchState.State.eOver)
+            return null;
+        return (MatchStateViewOver)mCurMatchView.matchStateView[MatchState.State.eOver];
     }
 
     public void LateUpdate(float deltaTime)
     {
         if (mCurMatchView != null && curClientState == State.gaming)
             mCurMatchView.LateUpdate(deltaTime);
+        // After the frame's coroutines, so the view has shown the result the server sent.
+        MatchStateViewOver over = OverView();
+        if (MatchMsgCenter.serverResponsed && over != null && over.m_done)
+            BackToHall();
     }
 
     // Signed in: the player is in the game proper, in the hall.
@@ -172,10 +176,6 @@ public class Client
         }
         Singleton<TurnController>.Instance.SaveTraceData();
         Debug.LogFormat("Back to hall, score {0}:{1}", match.m_homeScore, match.m_awayScore);
-        // Leaving closes the result screen.
-        Transform resultScreen = ResultScreen();
-        if (resultScreen != null)
-            Object.Destroy(resultScreen.gameObject);
         Reset();
         SceneManager.Instance.ChangeScene("Hall");
     }

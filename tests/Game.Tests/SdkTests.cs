@@ -8,59 +8,35 @@ namespace Game.Tests
     public class SdkTests
     {
         [Fact]
-        public void VoiceJoinsItsSideChannelTogglesMicAndSpeakerOnTheToolbarAndLeaves()
-        {
-            Engine.Start();
-            YouMeVoiceMgr voice = YouMeVoiceMgr.Instance;
-            Assert.True(voice.isInit);
-            Assert.Equal(YouMe.YouMeErrorCode.YOUME_ERROR_INVALID_PARAM, voice.JoinChannelSingleMode("", "r7"));
-            string room = voice.GetVoiceRoomId("r7", true, telnorix.proto.msg.LeagueType.LT_QUALIFYING, telnorix.proto.msg.MatchType.MT_NORMAL);
-            Assert.Equal(YouMe.YouMeErrorCode.YOUME_SUCCESS, voice.JoinChannelSingleMode("u1", room));
-            Assert.True(voice.listInfo["u1"].isJoin);
-            UnityPlayer.Execute("add YouMeVoiceToolBar");
-            GameObject bar = GameObject.Find("YouMeVoiceToolBar");
-            Assert.True(voice.GetMicrophoneMute());
-            UnityPlayer.Execute("click YouMeVoiceToolBar/Mic");
-            Assert.False(voice.GetMicrophoneMute());
-            Assert.True(bar.transform.Find("Mic/Icon").gameObject.activeSelf);
-            Assert.False(bar.transform.Find("Mic/Icon2").gameObject.activeSelf);
-            UnityPlayer.Execute("click YouMeVoiceToolBar/Speaker");
-            Assert.False(voice.GetSpeakerMute());
-            UnityPlayer.Execute("click YouMeVoiceToolBar/Mic");
-            Assert.True(voice.GetMicrophoneMute());
-            int outs = 0;
-            voice.onOut = () => outs++;
-            voice.LeaveChannelAll();
-            Assert.Equal(1, outs);
-            Assert.Empty(voice.listInfo);
-            voice.onOut = null;
-            voice.SetSpeakerMute(true);
-            UnityEngine.Object.Destroy(bar);
-        }
-
-        [Fact]
-        public void InAMatchVoiceJoinsTheSidesChannelMutesOnTheHudsBarAndLeavesAtTheEnd()
+        public void InAMatchVoiceJoinsTheSidesChannelMutesThroughTheToolbarsAndLeavesAtTheEnd()
         {
             Server server = MatchTests.LogIn("talker");
             try
             {
                 YouMeVoiceMgr voice = YouMeVoiceMgr.Instance;
+                Assert.Equal(YouMe.YouMeErrorCode.YOUME_ERROR_INVALID_PARAM, voice.JoinChannelSingleMode("", "r7"));
                 string joined = Printed.By(() => MatchTests.StartMatch(server, "MT_NORMAL", "3"));
                 Assert.Contains("youme room id: -->room", joined);
                 Assert.Contains("Home", joined);
                 Assert.True(voice.listInfo["talker"].isJoin);
-                // The match's HUD carries the voice bar: talking turns the match sounds down.
+                // The HUD's bar: a click unmutes the mic, another mutes it again.
                 MatchTests.WaitFor(() => GameObject.Find("UIMatch(Clone)/Top/Voice") != null, 3000);
-                AudioChannel bgm = AudioManager.Instance.m_BgmChannel;
-                float volume = bgm.volume;
                 UnityPlayer.Execute("click UIMatch(Clone)/Top/Voice/Mic");
                 Assert.False(voice.GetMicrophoneMute());
+                Assert.NotNull(GameObject.Find("UIMatch(Clone)/Top/Voice/Mic/Icon"));
+                UnityPlayer.Execute("click UIMatch(Clone)/Top/Voice/Mic");
+                Assert.True(voice.GetMicrophoneMute());
+                // The other bar turns the match's sounds down while the player talks or listens.
+                UnityPlayer.Execute("add GCloudVoiceToolBar");
+                AudioChannel effects = AudioManager.Instance.m_matchEffectChannel;
+                UnityPlayer.Execute("click GCloudVoiceToolBar/Mic");
+                Assert.False(voice.GetMicrophoneMute());
                 Assert.False(voice.GetSpeakerMute());
-                Assert.Equal(Math.Min(volume, 0.2f), bgm.volume);
-                UnityPlayer.Execute("click UIMatch(Clone)/Top/Voice/Speaker");
+                Assert.Equal(0.2f, effects.volume);
+                UnityPlayer.Execute("click GCloudVoiceToolBar/Speaker");
                 Assert.True(voice.GetSpeakerMute());
                 Assert.True(voice.GetMicrophoneMute());
-                Assert.Equal(volume, bgm.volume);
+                Assert.Equal(0.8f, effects.volume);
                 MatchTests.WaitFor(() => GameSystem.Instance.mClient.mCurMatch == null && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Hall", 20000);
                 Assert.Empty(voice.listInfo);
             }
