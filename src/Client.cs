@@ -193,6 +193,9 @@ public class Client
         if (match != null && !match.destroyed)
             match.OnDestroy();
         MatchMsgCenter.match = null;
+        // A match left before its end leaves its voice channel here (the end's view leaves it otherwise).
+        if (match != null && !match.over)
+            Singleton<YouMeVoiceMgr>.Instance.LeaveChannelAll();
         curClientState = State.none;
         if (GameSystem.Instance.mNetworkManager != null)
             GameSystem.Instance.mNetworkManager.CloseGameServerConn();

@@ -744,7 +744,7 @@ public class SDKStaticManager
 		{
 			return;
 		}
-		for (int i = 0; i < table.Count; i++)
+		for (int i = 1; i <= table.Count; i++)
 		{
 			try
 			{

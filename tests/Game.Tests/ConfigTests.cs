@@ -291,5 +291,25 @@ namespace Game.Tests
             loader.LoadAsset<TextAsset>("UI/Panel", ResourceTag.UI, (ctx, res) => got.Add(ctx + ":" + ((TextAsset)res).text), "c");
             Assert.Equal("c:panel text", got[2]);
         }
+
+        [Fact]
+        public void HeadIconsShowInEveryAreaOrInTheirOwnAndOnAnAppraisalServerOnlyIfOpenToIt()
+        {
+            Engine.Start();
+            while (MonoSingleton<ConfigManager>.Instance.pendingFileCount > 0)
+                UnityPlayer.RunFrames(1);
+            Dictionary<uint, HeadIconData> icons = MonoSingleton<ConfigManager>.Instance.GetConfig<HeadIconConfig>().HeadIconDatas;
+            UnityPlayer.Execute("account viewer wx");
+            Assert.True(icons[1].IsShow);
+            Assert.True(icons[3].IsShow);
+            UnityPlayer.Execute("account viewer qq");
+            Assert.False(icons[3].IsShow);
+            CommonFunction.IsAppraisalServer = true;
+            Assert.True(icons[2].IsShow);
+            UnityPlayer.Execute("account viewer wx");
+            Assert.False(icons[3].IsShow);
+            CommonFunction.IsAppraisalServer = false;
+            UnityPlayer.Execute("account guest");
+        }
     }
 }

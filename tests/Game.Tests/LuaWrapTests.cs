@@ -111,6 +111,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LuaHelperFindsComponentsWrapsCallbacksAndNamesTheVoiceRoom()
+        {
+            LuaScriptMgr lua = Lua();
+            UnityPlayer.Execute("add UIQualifyingNewerNewReason");
+            object[] r = lua.DoString(
+                "local panel = GameObject.Find('UIQualifyingNewerNewReason') oks = 0 " +
+                "LuaHelper.SetClickOKCallback(panel, LuaHelper.Action(function() oks = oks + 1 end)) " +
+                "return LuaHelper.GetComponent(panel, 'UIQualifyingNewerNewReason') ~= nil, LuaHelper.GetComponent(panel, 'UILabel'), " +
+                "LuaHelper.GetVoiceRoomId('r9', false, LeagueType.LT_QUALIFYING, MatchType.MT_NORMAL)");
+            Assert.Equal(new object[] { true, null, "r9Away" }, r);
+            UnityPlayer.Execute("click UIQualifyingNewerNewReason/Window/OkButton");
+            Assert.Equal(new object[] { 1.0 }, lua.DoString("return oks"));
+            // A limited recharge the player does not have is not marked, only logged.
+            Assert.Contains("同步没有成功！！recharged", Printed.By(() => lua.DoString("LuaHelper.UpdateRechargeLimitData(0, 5)")));
+            UnityEngine.Object.Destroy(GameObject.Find("UIQualifyingNewerNewReason"));
+        }
+
+        [Fact]
         public void WrongArgumentCountsGiveTheWrapsLuaErrors()
         {
             object[] r = Lua().DoString(

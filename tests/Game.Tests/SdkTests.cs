@@ -75,6 +75,49 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void APurchaseFromTheScriptsAnswersUnpaid()
+        {
+            Engine.Start();
+            while (MonoSingleton<ConfigManager>.Instance.pendingFileCount > 0)
+                UnityPlayer.RunFrames(1);
+            string log = Printed.By(() => LuaScriptMgr.Instance.DoString("LuaHelper.PayLimit(2)"));
+            Assert.Contains("app store: purchase of com.game.d300 asked", log);
+            Assert.Contains("Recharge 2 (300钻石): unpaid", log);
+            Assert.Contains("Recharge 9 is not in the recharge table", Printed.By(() => LuaScriptMgr.Instance.DoString("LuaHelper.PayLimit(9)")));
+        }
+
+        [Fact]
+        public void ScriptsShareAndSignOutThroughTheSdkFacade()
+        {
+            Server server = MatchTests.LogIn("sharer qq");
+            try
+            {
+                MainPlayer.Instance.Name = "Ann";
+                string shared = null;
+                object[] r = null;
+                shared = Printed.By(() => r = LuaScriptMgr.Instance.DoString(
+                    "local got = {} " +
+                    "SDKStaticManager.Share(1, 'friend7|打球', function(ok, ext) got.ok = ok end) " +
+                    "SDKStaticManager.UpdateFriendsShareState({ 'f1', 'f2' }) " +
+                    "return SDKStaticManager.GetOpenID(), SDKStaticManager.GetAreaId(), got.ok, SDKStaticManager.CanShare('f1'), SDKStaticManager.CanShare('f2')"));
+                Assert.Equal(new object[] { "sharer", 1.0, false, 1.0, 1.0 }, r);
+                Assert.Contains("Share Title:Ann邀请你来打球", shared);
+                Assert.Contains("Share Desc:我在球场等你，一起打球！", shared);
+                Assert.Contains("sharebase for id 99 does not exist!", Printed.By(() => LuaScriptMgr.Instance.DoString("SDKStaticManager.Share(99, '', nil)")));
+                // Signing out leaves the platform SDK, the servers and the analytics profile.
+                Umeng.Analytics.events.Clear();
+                LuaScriptMgr.Instance.DoString("SDKStaticManager.LoginOut()");
+                Assert.Equal("guest", SDKManager.LoginManager.Instance.GetOpenId());
+                Assert.Equal(GameState.Login, GameSystem.Instance.mNetworkManager.CurrentGameState);
+                Assert.Equal(new[] { "ProfileSignOff()" }, Umeng.Analytics.events);
+            }
+            finally
+            {
+                MatchTests.LogOut(server);
+            }
+        }
+
+        [Fact]
         public void UpdateCheckIsRelayedAsNoUpdateAndAStartedUpdateAsFailed()
         {
             Engine.Start();
