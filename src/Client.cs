@@ -77,6 +77,10 @@ public class Client
         m_sentDir = 0;
         Debug.LogFormat("Match created: {0} {1}, {2} against {3}", match.matchType, match.leagueType,
             match.m_homeTeam.GetMemberCount(), match.m_awayTeam.GetMemberCount());
+        // The match's voice channel, the player's side's own; the match's end leaves it.
+        YouMeVoiceMgr voice = Singleton<YouMeVoiceMgr>.Instance;
+        string accountId = Singleton<MainPlayer>.Instance.AccountID;
+        voice.JoinChannelSingleMode(accountId, voice.GetVoiceRoomId(data.room_id, match.m_homeTeam.InTeam(accountId), data.league_type, data.match_type));
         mCurMatchView = Singleton<GameMatchFactory>.Instance.CreateMatchView(match);
         if (mCurMatchView != null)
         {
@@ -144,9 +148,11 @@ public class Client
     {
         if (mCurMatchView != null && curClientState == State.gaming)
             mCurMatchView.LateUpdate(deltaTime);
-        // After the frame's coroutines, so the view has shown the result the server sent.
+        // After the frame's coroutines, so the view has shown the result the server sent (and the
+        // tutorial its closing line, which moves the over screen on).
         MatchStateViewOver over = OverView();
-        if (MatchMsgCenter.serverResponsed && over != null && over.m_done)
+        GameMatch_Guide1ON1 guide = mCurMatch as GameMatch_Guide1ON1;
+        if (MatchMsgCenter.serverResponsed && over != null && over.m_done && (guide == null || !guide.enableGuide || over.m_canMoveNext))
             BackToHall();
     }
 
@@ -189,6 +195,9 @@ public class Client
         if (match != null && !match.destroyed)
             match.OnDestroy();
         MatchMsgCenter.match = null;
+        // A match left before its end leaves its voice channel here (the end's view leaves it otherwise).
+        if (match != null && !match.over)
+            Singleton<YouMeVoiceMgr>.Instance.LeaveChannelAll();
         curClientState = State.none;
         if (GameSystem.Instance.mNetworkManager != null)
             GameSystem.Instance.mNetworkManager.CloseGameServerConn();

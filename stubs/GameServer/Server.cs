@@ -23,6 +23,8 @@ namespace GameServer
         int matchCount;
         // The ladder of each account: score, races and wins, as regular matches end.
         readonly Dictionary<string, uint[]> ladders = new Dictionary<string, uint[]>();
+        // The ranked score and scream meter of each account, as ranked matches end.
+        readonly Dictionary<string, uint[]> ranks = new Dictionary<string, uint[]>();
         // The last exit request, for the tests.
         public ExitGameReq lastExit;
         // The 1-on-1 guide's steps as the client reports them, for the tests.
@@ -221,6 +223,8 @@ namespace GameServer
                     uint practise;
                     if (exit.league_type == LeagueType.LT_PRACTISE && practises.TryGetValue(matchMode, out practise))
                         exitResp.practice = new EndPracticeResp() { id = practise };
+                    if (exit.exit_type == ExitMatchType.EMT_END && exit.league_type == LeagueType.LT_QUALIFYING)
+                        exitResp.qualifying = Rank(exit.acc_id, exitResp.result == 0);
                     Console.WriteLine("exit game ({0}, {1}): {2}:{3}", exit.exit_type, exit.league_type, exitResp.home_score, exitResp.away_score);
                     if (exit.practice != null)
                         Console.WriteLine("practise result: {0} made", exit.practice.goal_times);
@@ -251,9 +255,9 @@ namespace GameServer
 
         /// <summary>
         /// Starts an offline match for the signed-in player: the typed "match &lt;MatchType&gt; [seed]
-        /// [career] [trace] [mode:&lt;id&gt;]". The game mode of the type (the career one with "career", or
-        /// the one named) gives the opponents; the player brings three roles to a normal match, one to
-        /// any other.
+        /// [career] [qualifying] [trace] [mode:&lt;id&gt;]" ("qualifying": a ranked normal match). The game mode of
+        /// the type (the career one with "career", or the one named) gives the opponents; the player brings
+        /// three roles to a normal match, one to any other.
         /// </summary>
         public bool StartMatch(string[] args)
         {
@@ -272,6 +276,9 @@ namespace GameServer
                 if (arg.StartsWith("mode:"))
                     data.game_mode_id = uint.Parse(arg.Substring(5));
             }
+            // The ranked normal match's mode.
+            if (Array.IndexOf(args, "qualifying") > 0)
+                data.game_mode_id = 31;
             matchMode = data.game_mode_id;
             data.session_id = "session" + (++matchCount);
             data.room_id = "room" + matchCount;
@@ -340,6 +347,30 @@ namespace GameServer
             regular.race_times = ladder[1];
             regular.win_times = ladder[2];
             return regular;
+        }
+
+        // A won ranked match gains 100 points, a lost one costs 50. Its scream points (10 for playing, 20 more for
+        // the win, as MVP) fill the scream meter; a full meter (100) wins 100 points more.
+        EndQualifyingResp Rank(string acc, bool win)
+        {
+            uint[] rank;
+            if (!ranks.TryGetValue(acc, out rank))
+                ranks[acc] = rank = new uint[] { 0, 0 };
+            EndQualifyingResp qualifying = new EndQualifyingResp();
+            qualifying.scream_info = new ScreamScoreInfo();
+            qualifying.scream_info.not_passive = 10;
+            qualifying.scream_info.mvp = win ? 20u : 0u;
+            qualifying.normal_score = win ? rank[0] + 100 : rank[0] - Math.Min(rank[0], 50u);
+            rank[1] += qualifying.scream_info.not_passive + qualifying.scream_info.mvp;
+            rank[0] = qualifying.normal_score;
+            if (rank[1] >= 100)
+            {
+                rank[1] -= 100;
+                rank[0] += 100;
+            }
+            qualifying.score = rank[0];
+            qualifying.scream_score = rank[1];
+            return qualifying;
         }
 
         static void Send<T>(Socket s, MsgID id, T msg)

@@ -131,6 +131,13 @@ namespace Game.Tests
         }
         static string s_steerKey;
 
+        // The tutorial's dialog is up with the line.
+        static bool DialogSays(string line)
+        {
+            GameObject text = GameObject.Find("UIRoot/BasePanel/UIPlayPlot(Clone)/Text");
+            return text != null && text.GetComponent<UILabel>().text == CommonFunction.GetConstString(line);
+        }
+
         [Fact]
         public void TheOneOnOneGuideStepsForwardOnTheTypedLinesAndReportsEachStep()
         {
@@ -165,14 +172,14 @@ namespace Game.Tests
                 WaitFor(() => { Steer(me, match.mCurScene.mBall.position); return match.mGuideStep >= 8; }, 1000);
                 WaitFor(() => { Steer(me, new IM.Vector3(0, 0, 3)); return match.mGuideStep == 9; }, 1000);
                 UnityPlayer.Execute("key X");
-                WaitFor(() => GameObject.Find("UIRoot/BasePanel/UIPlayPlot(Clone)") != null, 100);
+                WaitFor(() => DialogSays("STR_Step9_0"), 100);
                 UnityPlayer.Execute(dialog);
                 UnityPlayer.Execute("key J");
                 WaitFor(at(10), 300);
 
                 // The end: the closing line, then the result and the hall.
                 match.m_gameTime.remainingTime = new IM.Number(1);
-                WaitFor(() => match.over && GameObject.Find("UIRoot/BasePanel/UIPlayPlot(Clone)") != null, 1000);
+                WaitFor(() => DialogSays("STR_Step6_1"), 1000);
                 UnityPlayer.Execute(dialog);
                 WaitFor(() => client.mCurMatch == null && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Hall", 1000);
                 Assert.Equal(new uint[] { 100191, 100192, 100193, 100194, 100195, 100199, 100196, 100197, 100200, 100198 }, server.guideSteps);

@@ -1,4 +1,5 @@
 using System;
+using GameServer;
 using UnityEngine;
 using Xunit;
 
@@ -7,34 +8,113 @@ namespace Game.Tests
     public class SdkTests
     {
         [Fact]
-        public void VoiceJoinsItsSideChannelTogglesMicAndSpeakerOnTheToolbarAndLeaves()
+        public void InAMatchVoiceJoinsTheSidesChannelMutesThroughTheToolbarsAndLeavesAtTheEnd()
+        {
+            Server server = MatchTests.LogIn("talker");
+            try
+            {
+                YouMeVoiceMgr voice = YouMeVoiceMgr.Instance;
+                Assert.Equal(YouMe.YouMeErrorCode.YOUME_ERROR_INVALID_PARAM, voice.JoinChannelSingleMode("", "r7"));
+                string joined = Printed.By(() => MatchTests.StartMatch(server, "MT_NORMAL", "3"));
+                Assert.Contains("youme room id: -->room", joined);
+                Assert.Contains("Home", joined);
+                Assert.True(voice.listInfo["talker"].isJoin);
+                // The HUD's bar: a click unmutes the mic, another mutes it again.
+                MatchTests.WaitFor(() => GameObject.Find("UIMatch(Clone)/Top/Voice") != null, 3000);
+                UnityPlayer.Execute("click UIMatch(Clone)/Top/Voice/Mic");
+                Assert.False(voice.GetMicrophoneMute());
+                Assert.NotNull(GameObject.Find("UIMatch(Clone)/Top/Voice/Mic/Icon"));
+                UnityPlayer.Execute("click UIMatch(Clone)/Top/Voice/Mic");
+                Assert.True(voice.GetMicrophoneMute());
+                // The other bar turns the match's sounds down while the player talks or listens.
+                UnityPlayer.Execute("add GCloudVoiceToolBar");
+                AudioChannel effects = AudioManager.Instance.m_matchEffectChannel;
+                UnityPlayer.Execute("click GCloudVoiceToolBar/Mic");
+                Assert.False(voice.GetMicrophoneMute());
+                Assert.False(voice.GetSpeakerMute());
+                Assert.Equal(0.2f, effects.volume);
+                UnityPlayer.Execute("click GCloudVoiceToolBar/Speaker");
+                Assert.True(voice.GetSpeakerMute());
+                Assert.True(voice.GetMicrophoneMute());
+                Assert.Equal(0.8f, effects.volume);
+                MatchTests.WaitFor(() => GameSystem.Instance.mClient.mCurMatch == null && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Hall", 20000);
+                Assert.Empty(voice.listInfo);
+            }
+            finally
+            {
+                MatchTests.LogOut(server);
+            }
+        }
+
+        [Fact]
+        public void AnalyticsRecordTheSignInLevelStoreBuysAndTutorialStepsTheGameReports()
+        {
+            Server server = MatchTests.LogIn("buyer");
+            try
+            {
+                Assert.Contains("ProfileSignIn(buyer)", Umeng.Analytics.events);
+                Umeng.Analytics.events.Clear();
+                LuaScriptMgr.Instance.DoString(
+                    "UmengManager.Instance:GetPlayerLevel(12) " +
+                    "local resp = BuyStoreGoodsResp.New() resp.store_id = StoreType.ST_OUTLETS " +
+                    "local item = BuyStoreGoodsInfo.New() item.pos = 1 item.num = 2 resp.info:Add(item) " +
+                    "LuaHelper.GetUmengManagerSnatchStore(resp, false) " +
+                    "UmengManager.Instance:StartStep(3) UmengManager.Instance:FinishStep(7) " +
+                    // A coupon report for an order the recharge table lacks sends no payment.
+                    "LuaHelper.SetUmengManagerRechargeChannel(0) UmengManager.Instance:SetTokenID('order.pay.99') LuaHelper.GetUmengManagerPayCoupons() " +
+                    "UmengManager.Instance:SetTokenID('order.pay.2') LuaHelper.GetUmengManagerPayCoupons()");
+                Assert.Equal(new[] { "SetUserLevel(12)", "Buy(金币, 2, 2000)", "ProfileSignOff()", "ProfileSignIn(buyer)",
+                    "StartLevel(ModuleID:3_ID:1_UI:UIHall)", "FinishLevel(ModuleID:7_ID:12_UI:UIRoleInfo)",
+                    "ProfileSignOff()", "ProfileSignIn(buyer)", "Pay(30, AppStore, 0)", "ProfileSignOff()", "ProfileSignIn(buyer)" },
+                    Umeng.Analytics.events);
+            }
+            finally
+            {
+                MatchTests.LogOut(server);
+            }
+        }
+
+        [Fact]
+        public void APurchaseFromTheScriptsAnswersUnpaid()
         {
             Engine.Start();
-            YouMeVoiceMgr voice = YouMeVoiceMgr.Instance;
-            Assert.True(voice.isInit);
-            Assert.Equal(YouMe.YouMeErrorCode.YOUME_ERROR_INVALID_PARAM, voice.JoinChannelSingleMode("", "r7"));
-            string room = voice.GetVoiceRoomId("r7", true, telnorix.proto.msg.LeagueType.LT_QUALIFYING, telnorix.proto.msg.MatchType.MT_NORMAL);
-            Assert.Equal(YouMe.YouMeErrorCode.YOUME_SUCCESS, voice.JoinChannelSingleMode("u1", room));
-            Assert.True(voice.listInfo["u1"].isJoin);
-            UnityPlayer.Execute("add YouMeVoiceToolBar");
-            GameObject bar = GameObject.Find("YouMeVoiceToolBar");
-            Assert.True(voice.GetMicrophoneMute());
-            UnityPlayer.Execute("click YouMeVoiceToolBar/Mic");
-            Assert.False(voice.GetMicrophoneMute());
-            Assert.True(bar.transform.Find("Mic/Icon").gameObject.activeSelf);
-            Assert.False(bar.transform.Find("Mic/Icon2").gameObject.activeSelf);
-            UnityPlayer.Execute("click YouMeVoiceToolBar/Speaker");
-            Assert.False(voice.GetSpeakerMute());
-            UnityPlayer.Execute("click YouMeVoiceToolBar/Mic");
-            Assert.True(voice.GetMicrophoneMute());
-            int outs = 0;
-            voice.onOut = () => outs++;
-            voice.LeaveChannelAll();
-            Assert.Equal(1, outs);
-            Assert.Empty(voice.listInfo);
-            voice.onOut = null;
-            voice.SetSpeakerMute(true);
-            UnityEngine.Object.Destroy(bar);
+            while (MonoSingleton<ConfigManager>.Instance.pendingFileCount > 0)
+                UnityPlayer.RunFrames(1);
+            string log = Printed.By(() => LuaScriptMgr.Instance.DoString("LuaHelper.PayLimit(2)"));
+            Assert.Contains("app store: purchase of com.game.d300 asked", log);
+            Assert.Contains("Recharge 2 (300钻石): unpaid", log);
+            Assert.Contains("Recharge 9 is not in the recharge table", Printed.By(() => LuaScriptMgr.Instance.DoString("LuaHelper.PayLimit(9)")));
+        }
+
+        [Fact]
+        public void ScriptsShareAndSignOutThroughTheSdkFacade()
+        {
+            Server server = MatchTests.LogIn("sharer qq");
+            try
+            {
+                MainPlayer.Instance.Name = "Ann";
+                string shared = null;
+                object[] r = null;
+                shared = Printed.By(() => r = LuaScriptMgr.Instance.DoString(
+                    "local got = {} " +
+                    "SDKStaticManager.Share(1, 'friend7|打球', function(ok, ext) got.ok = ok end) " +
+                    "SDKStaticManager.UpdateFriendsShareState({ 'f1', 'f2' }) " +
+                    "return SDKStaticManager.GetOpenID(), SDKStaticManager.GetAreaId(), got.ok, SDKStaticManager.CanShare('f1'), SDKStaticManager.CanShare('f2')"));
+                Assert.Equal(new object[] { "sharer", 1.0, false, 1.0, 1.0 }, r);
+                Assert.Contains("Share Title:Ann邀请你来打球", shared);
+                Assert.Contains("Share Desc:我在球场等你，一起打球！", shared);
+                Assert.Contains("sharebase for id 99 does not exist!", Printed.By(() => LuaScriptMgr.Instance.DoString("SDKStaticManager.Share(99, '', nil)")));
+                // Signing out leaves the platform SDK, the servers and the analytics profile.
+                Umeng.Analytics.events.Clear();
+                LuaScriptMgr.Instance.DoString("SDKStaticManager.LoginOut()");
+                Assert.Equal("guest", SDKManager.LoginManager.Instance.GetOpenId());
+                Assert.Equal(GameState.Login, GameSystem.Instance.mNetworkManager.CurrentGameState);
+                Assert.Equal(new[] { "ProfileSignOff()" }, Umeng.Analytics.events);
+            }
+            finally
+            {
+                MatchTests.LogOut(server);
+            }
         }
 
         [Fact]

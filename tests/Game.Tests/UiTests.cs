@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using GameServer;
 using UnityEngine;
 using Xunit;
 
@@ -226,6 +229,156 @@ namespace Game.Tests
             Assert.Contains("MEDIA_ERROR_IO", log);
             Assert.Equal(MediaPlayerCtrl.MEDIAPLAYER_STATE.ERROR, ctrl.GetCurrentState());
             UnityEngine.Object.Destroy(go);
+        }
+
+        [Fact]
+        public void RankedResultPlaysTheDanAndScreamStepsOverTheResultScreen()
+        {
+            Server server = MatchTests.LogIn("ranked");
+            try
+            {
+                // Seed 3 loses: the stand-in keeps the score at 0 and gives 10 scream points for playing.
+                MatchTests.StartMatch(server, "MT_NORMAL", "3", "qualifying");
+                MatchTests.WaitFor(() => GameObject.Find("UIRoot/BasePanel/UIQualifyingNewerResultPanel(Clone)") != null, 20000);
+                GameObject panel = GameObject.Find("UIRoot/BasePanel/UIQualifyingNewerResultPanel(Clone)");
+                Transform scream = panel.transform.Find("Window/Middle/Dial/UIScreamScoreResultPanel");
+                UnityPlayer.RunFor(3f);
+                MatchTests.WaitFor(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Hall", 2000);
+                Assert.Equal(10u, MainPlayer.Instance.QualifyingNewerPreScreamScore);
+                Assert.Equal("积极比赛", scream.Find("Grid/ScreamScoreAchiveItem").GetComponent<UILabel>().text);
+                Assert.Equal("+10", scream.Find("Grid/ScreamScoreAchiveItem/Num").GetComponent<UILabel>().text);
+                Assert.Equal("+10", scream.Find("Text0/Num").GetComponent<UILabel>().text);
+                Assert.Equal("10", scream.Find("Scream/Num").GetComponent<UILabel>().text);
+                Assert.Equal("dan_1", Sprite(panel.transform, "Window/Right/Dan"));
+                Assert.Equal("star_on", Sprite(panel.transform, "Window/Right/Stars/Star1"));
+                Assert.Equal("star_off", Sprite(panel.transform, "Window/Right/Stars/Star2"));
+                UnityPlayer.Execute("click UIRoot/BasePanel/UIQualifyingNewerResultPanel(Clone)/Window/OkButton");
+                Assert.False(panel);
+            }
+            finally
+            {
+                MatchTests.LogOut(server);
+            }
+        }
+
+        [Fact]
+        public void RankedDropWithTheScreamGoalMetKeepsTheDanAndWinsTheStarBack()
+        {
+            Engine.Start();
+            while (MonoSingleton<ConfigManager>.Instance.pendingFileCount > 0)
+                UnityPlayer.RunFrames(1);
+            MainPlayer player = MainPlayer.Instance;
+            // From the first star of dan 2 down to the last of dan 1; the scream goal wins it back.
+            player.QualifyingNewerPreScore = 300;
+            player.QualifyingNewerScore = 250;
+            player.QualifyingNewerScoreAfterScream = 350;
+            player.QualifyingNewerPreScreamScore = 90;
+            player.QualifyingNewerScreamScore = 20;
+            player.QualifyingNewerScreamInfo = null;
+            GameObject panel = UIManager.Instance.CreateUI("UIQualifyingNewerResultPanel");
+            UnityPlayer.RunFrames(2);
+            Assert.Equal("dan_1", Sprite(panel.transform, "Window/Right/Dan"));
+            Assert.Equal("star_on", Sprite(panel.transform, "Window/Right/Stars/Star3"));
+            // The scream meter tells that it kept the dan while it counts.
+            GameObject protectTip = panel.transform.Find("Window/Middle/Dial/UIScreamScoreResultPanel/Scream/ProtectTip").gameObject;
+            bool protectShown = false;
+            for (int i = 0; i < 120; i++)
+            {
+                UnityPlayer.RunFrames(1);
+                protectShown |= protectTip.activeSelf;
+            }
+            Assert.True(protectShown);
+            Assert.False(protectTip.activeSelf);
+            Assert.Equal(350u, player.QualifyingNewerScore);
+            Assert.Equal("dan_2", Sprite(panel.transform, "Window/Right/Dan"));
+            Assert.Equal("star_on", Sprite(panel.transform, "Window/Right/Stars/Star1"));
+            Assert.Equal("star_off", Sprite(panel.transform, "Window/Right/Stars/Star2"));
+            Transform scream = protectTip.transform.parent.parent;
+            Assert.Equal("20", scream.Find("Scream/Num").GetComponent<UILabel>().text);
+            // No scream points came with the result: no rows.
+            Assert.Equal(0, scream.Find("Grid").childCount);
+            UnityEngine.Object.Destroy(panel);
+            player.QualifyingNewerPreScore = player.QualifyingNewerScore = player.QualifyingNewerScoreAfterScream = 0;
+            player.QualifyingNewerPreScreamScore = player.QualifyingNewerScreamScore = 0;
+        }
+
+        [Fact]
+        public void ModelsAndTheirCameraMoveAwayFromTheSceneAndTheTextureTakesTheCamerasSize()
+        {
+            Engine.Start();
+            PlayerModel model = new PlayerModel(new Player(new telnorix.proto.msg.RoleInfo { id = 1 }, null));
+            model.Init(new RoleShape { body_id = 1 }, true);
+            GameObject window = new GameObject("Models");
+            window.SetActive(false);
+            ModelShowItem item = new GameObject("Item").AddComponent<ModelShowItem>();
+            item.playerModel = model;
+            ModelsShow show = window.AddComponent<ModelsShow>();
+            show.models = new List<ModelShowItem> { item };
+            show.nguiTexture = window.AddComponent<UITexture>();
+            window.SetActive(true);
+            UnityPlayer.RunFrames(1);
+            Assert.Equal(new Vector3(500, 0, -5), model.gameObject.transform.position);
+            Camera camera = GameObject.Find("RenderCamera").GetComponent<Camera>();
+            Assert.Equal(1 << LayerMask.NameToLayer("GUI"), camera.cullingMask);
+            Assert.Equal(LayerMask.NameToLayer("GUI"), model.gameObject.layer);
+            Assert.Equal(camera.pixelWidth, show.nguiTexture.width);
+            Assert.Equal(-5f - (camera.farClipPlane + camera.nearClipPlane) / 2, camera.transform.position.z, 3);
+            window.SetActive(false);
+            Assert.False(camera.gameObject.activeSelf);
+            UnityEngine.Object.Destroy(window);
+            UnityEngine.Object.Destroy(item.gameObject);
+            UnityEngine.Object.Destroy(model.gameObject);
+        }
+
+        // A lottery pop-up as the designer lays it out: a start node, then a node a prize, "s" the rare one.
+        static GoodsLotteryPopupEffect Lottery(params string[] prizes)
+        {
+            GameObject popup = new GameObject("Lottery");
+            popup.SetActive(false);
+            List<Transform> nodes = new List<Transform> { new GameObject("Start").transform };
+            foreach (string prize in prizes)
+            {
+                Transform node = new GameObject("Node").transform;
+                node.parent = popup.transform;
+                new GameObject(prize).transform.parent = node;
+                nodes.Add(node);
+            }
+            GoodsLotteryPopupEffect effect = popup.AddComponent<GoodsLotteryPopupEffect>();
+            foreach (string field in new[] { "blueEffect", "yellowEffect" })
+            {
+                GameObject fx = new GameObject(field);
+                fx.AddComponent<TweenPosition>();
+                fx.transform.parent = popup.transform;
+                typeof(GoodsLotteryPopupEffect).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(effect, fx);
+            }
+            typeof(GoodsLotteryPopupEffect).GetField("nodes", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(effect, nodes);
+            return effect;
+        }
+
+        [Fact]
+        public void LotteryEffectsFlyToEachPrizeInTurnAndATouchSkipsTheRest()
+        {
+            Engine.Start();
+            GoodsLotteryPopupEffect effect = Lottery("s", "b", "c");
+            List<int> flown = new List<int>();
+            effect.OnFlyOver = flown.Add;
+            effect.gameObject.SetActive(true);
+            UnityPlayer.RunFor(3.2f);
+            Assert.Equal(new[] { 1 }, flown);
+            Transform rare = effect.transform.GetChild(0);
+            Assert.Equal("yellowEffect(Clone)", rare.GetChild(1).name);
+            UnityPlayer.Execute("click Lottery");
+            UnityPlayer.RunFor(1f);
+            Assert.Equal(new[] { 1, 3 }, flown);
+            Assert.Equal(1, effect.transform.GetChild(1).childCount);
+            UnityEngine.Object.Destroy(effect.gameObject);
+            // Nodes that hold no prize: nothing flies.
+            GoodsLotteryPopupEffect empty = Lottery();
+            empty.OnFlyOver = flown.Add;
+            empty.gameObject.SetActive(true);
+            UnityPlayer.RunFor(4f);
+            Assert.Equal(2, flown.Count);
+            UnityEngine.Object.Destroy(empty.gameObject);
         }
     }
 }
