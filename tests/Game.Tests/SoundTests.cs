@@ -68,6 +68,8 @@ namespace Game.Tests
         public void MusicPlaysItsTracksInTurnEachAfterThePauseOfTheOneBefore()
         {
             Engine.Start();
+            // Nothing plays while a scene loads, as after the test before that returned to the login.
+            ViewTests.WaitFor(() => SceneManager.Instance.CurrentSceneState != LoadSceneState.Loading, 300);
             AudioManager audio = AudioManager.Instance;
             BGMPlayer music = new BGMPlayer(BGMPlayer.PlaySequence.eNormal);
             music.m_tracks.Add(new BGMPlayer.Track { name = "Bg/First", interval = 1f });
