@@ -189,16 +189,21 @@ public class InputReader
         if (!enabled || input == null)
             return;
         dir = input.direction;
+        // One command a frame: a touch and the rules' OK in the same frame go up one after the other.
         if (screenTouched)
+        {
             cmd = (uint)Command.TouchScreen;
+            screenTouched = false;
+        }
         else if (endShowRule)
+        {
             cmd = (uint)Command.EndShowRule;
+            endShowRule = false;
+        }
         else if (input.switchDown)
             cmd = (uint)Command.Switch;
         else if (input.buttonDown >= 0 && mainRole != null)
             cmd = (uint)_Resolve(input.buttonDown, mainRole);
-        screenTouched = false;
-        endShowRule = false;
     }
 
     // Hands over the command (once) and the direction for a turn.

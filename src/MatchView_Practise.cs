@@ -559,6 +559,8 @@ public class MatchView_Practise : MatchView, InputManager.IListener, GameMatch.I
         base.OnDestroy();
 
         GameSystem.Instance.mClient.mInputManager.RemoveListener(this);
+        if (_ui_practise != null)
+            NGUITools.Destroy(_ui_practise);
     }
 
 }
