@@ -78,6 +78,8 @@ namespace Game.Tests
         [Fact]
         public void VoiceWrapJoinsListsPlayersAsATableAndCallsALuaCallbackOnLeaving()
         {
+            // A match built by a test before may still hold its channel.
+            YouMeVoiceMgr.Instance.LeaveChannelAll();
             object[] r = Lua().DoString(
                 "local v = YouMeVoiceMgr.Instance local left = 0 " +
                 "v.onOut = function() left = left + 1 end " +
