@@ -13,6 +13,10 @@ namespace Game.Tests
         {
             UnityPlayer.realTime = false;
             if (GameSystem.Instance.mEngineFramework == null) UnityPlayer.Boot();
+            // Message boxes a test before left (a lost link's) would hide the next; closing one shows
+            // the one queued behind it.
+            for (Object[] left; (left = Object.FindObjectsOfType(typeof(UIPopuQueue))).Length > 0; UnityPlayer.RunFrames(1))
+                Object.Destroy(((UIPopuQueue)left[0]).gameObject);
         }
     }
 
