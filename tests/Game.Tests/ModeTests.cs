@@ -19,18 +19,6 @@ namespace Game.Tests
             get { return GameSystem.Instance.mClient; }
         }
 
-        static void WaitFor(Func<bool> done, int frames)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            for (int i = 0; i < frames && !done() && watch.Elapsed.TotalSeconds < 60; ++i)
-            {
-                UnityPlayer.RunFrames(1);
-                if (i % 10 == 0 || MatchMsgCenter.matchResultSent)
-                    Thread.Sleep(1);
-            }
-            Assert.True(done());
-        }
-
         static bool In(GameMatch match, MatchState.State state)
         {
             return match.m_stateMachine != null && match.m_stateMachine.m_curState != null && match.m_stateMachine.m_curState.m_eState == state;
@@ -41,7 +29,7 @@ namespace Game.Tests
         {
             Engine.Start();
             // Back at the login screen from the match before.
-            WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState != GameState.InGame, 300);
+            MatchTests.WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState != GameState.InGame, 300);
             UnityPlayer.RunFrames(2);
             Server server = new Server(new Dictionary<string, ErrorID>());
             int port = server.Start(new int[] { 0 })[0];
@@ -49,14 +37,14 @@ namespace Game.Tests
             ServerManager.Instance.CurrentBigAreaInfo.AreaInfoList[0].ip = "127.0.0.1:" + port;
             UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/Server");
             UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/UIServerList/Window/Right/Scroll/Grid/-0");
-            WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState == GameState.InGame && MonoSingleton<ConfigManager>.Instance.pendingFileCount == 0, 2000);
+            MatchTests.WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState == GameState.InGame && MonoSingleton<ConfigManager>.Instance.pendingFileCount == 0, 2000);
             return server;
         }
 
         static void LogOut(Server server)
         {
             // A scene still loading (the hall's) would set the player in game once it is up.
-            WaitFor(() => SceneManager.Instance.CurrentSceneState == LoadSceneState.NotLoading, 300);
+            MatchTests.WaitFor(() => SceneManager.Instance.CurrentSceneState == LoadSceneState.NotLoading, 300);
             foreach (UnityEngine.Object popup in UnityEngine.Object.FindObjectsOfType(typeof(UIPopupMsg)))
                 UnityEngine.Object.Destroy(((UIPopupMsg)popup).gameObject);
             client.Reset();
@@ -83,11 +71,11 @@ namespace Game.Tests
                 // The game's Lua scripts take the player back to the hall from a match that sends no result.
                 UnityPlayer.Execute("lua GameProcessUtil = { ReturnFromMatchOrUISelectRole = function() GameSystem.Instance.mClient:BackToHall() end }");
                 Assert.True(server.StartMatch(new string[] { type.ToString(), "3" }));
-                WaitFor(() => client.mCurMatch != null, 500);
+                MatchTests.WaitFor(() => client.mCurMatch != null, 500);
                 GameMatch match = client.mCurMatch;
                 Assert.IsType(matchClass, match);
                 // The rules screen's OK and a touch of the screen (the skill guide) move it on to play.
-                WaitFor(() =>
+                MatchTests.WaitFor(() =>
                 {
                     if (In(match, MatchState.State.eShowRule))
                         UnityPlayer.Execute("click UIRoot/BasePanel/UIMatchRule(Clone)/ButtonOK");
@@ -96,7 +84,7 @@ namespace Game.Tests
                     return In(match, MatchState.State.ePlaying);
                 }, 1000);
                 match.m_gameTime.remainingTime = new IM.Number(2);
-                WaitFor(() => client.mCurMatch == null && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Hall", 3000);
+                MatchTests.WaitFor(() => client.mCurMatch == null && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Hall", 3000);
 
                 if (type == MatchType.MT_FREEPRACTICE)
                 {
@@ -145,43 +133,43 @@ namespace Game.Tests
             try
             {
                 Assert.True(server.StartMatch(new string[] { "MT_GAMEGUIDE1ON1", "3" }));
-                WaitFor(() => client.mCurMatch != null, 500);
+                MatchTests.WaitFor(() => client.mCurMatch != null, 500);
                 GameMatch_Guide1ON1 match = (GameMatch_Guide1ON1)client.mCurMatch;
                 Player me = match.homePlayer;
                 const string dialog = "click UIRoot/BasePanel/UIPlayPlot(Clone)";
                 Func<uint, Func<bool>> at = step => () => match.mGuideStep == step;
                 // The tip-off: two lines of the dialog, then the rebound (J) of the ball tossed up.
-                WaitFor(at(1), 1000);
+                MatchTests.WaitFor(at(1), 1000);
                 UnityPlayer.Execute(dialog);
                 UnityPlayer.Execute(dialog);
-                WaitFor(at(2), 300);
+                MatchTests.WaitFor(at(2), 300);
                 UnityPlayer.Execute("key J");
                 // The shot clock's line, then the shot (J).
-                WaitFor(() => match.mGuideStep == 3 && client.pause, 300);
+                MatchTests.WaitFor(() => match.mGuideStep == 3 && client.pause, 300);
                 UnityPlayer.Execute(dialog);
-                WaitFor(at(4), 100);
+                MatchTests.WaitFor(at(4), 100);
                 UnityPlayer.Execute("key J");
                 // Scored: the rival's lines, then the defense (K) against his crossover.
-                WaitFor(() => match.mGuideStep == 5 && client.pause, 300);
+                MatchTests.WaitFor(() => match.mGuideStep == 5 && client.pause, 300);
                 UnityPlayer.Execute(dialog);
-                WaitFor(() => match.mGuideStep == 6 && client.pause, 300);
+                MatchTests.WaitFor(() => match.mGuideStep == 6 && client.pause, 300);
                 UnityPlayer.Execute(dialog);
                 UnityPlayer.Execute("key K");
                 // His shot misses: the player gets the ball, takes it beyond the arc, and shoots (J).
-                WaitFor(() => match.mGuideStep == 7 && !match.awayPlayer.m_bWithBall, 300);
-                WaitFor(() => { Steer(me, match.mCurScene.mBall.position); return match.mGuideStep >= 8; }, 1000);
-                WaitFor(() => { Steer(me, new IM.Vector3(0, 0, 3)); return match.mGuideStep == 9; }, 1000);
+                MatchTests.WaitFor(() => match.mGuideStep == 7 && !match.awayPlayer.m_bWithBall, 300);
+                MatchTests.WaitFor(() => { Steer(me, match.mCurScene.mBall.position); return match.mGuideStep >= 8; }, 1000);
+                MatchTests.WaitFor(() => { Steer(me, new IM.Vector3(0, 0, 3)); return match.mGuideStep == 9; }, 1000);
                 UnityPlayer.Execute("key X");
-                WaitFor(() => DialogSays("STR_Step9_0"), 100);
+                MatchTests.WaitFor(() => DialogSays("STR_Step9_0"), 100);
                 UnityPlayer.Execute(dialog);
                 UnityPlayer.Execute("key J");
-                WaitFor(at(10), 300);
+                MatchTests.WaitFor(at(10), 300);
 
                 // The end: the closing line, then the result and the hall.
                 match.m_gameTime.remainingTime = new IM.Number(1);
-                WaitFor(() => DialogSays("STR_Step6_1"), 1000);
+                MatchTests.WaitFor(() => DialogSays("STR_Step6_1"), 1000);
                 UnityPlayer.Execute(dialog);
-                WaitFor(() => client.mCurMatch == null && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Hall", 1000);
+                MatchTests.WaitFor(() => client.mCurMatch == null && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Hall", 1000);
                 Assert.Equal(new uint[] { 100191, 100192, 100193, 100194, 100195, 100199, 100196, 100197, 100200, 100198 }, server.guideSteps);
                 Assert.Equal(6u, server.lastExit.practice_pve.score_home);
             }

@@ -40,7 +40,7 @@ namespace Game.Tests
             try
             {
                 GameMatch match = GameSystem.Instance.mClient.mCurMatch;
-                ViewTests.WaitFor(() => { heard.Listen(); return match.m_stateMachine.m_curState.m_eState == MatchState.State.eOver; }, 20000);
+                MatchTests.WaitFor(() => { heard.Listen(); return match.m_stateMachine.m_curState.m_eState == MatchState.State.eOver; }, 20000);
                 // A goal, the whistle of the begin, the last seconds and the court's music, each on its
                 // channel at the volume of the settings.
                 Assert.Equal(0.8f, heard.volumes["net_swish"]);
@@ -53,7 +53,7 @@ namespace Game.Tests
                 // Muted by the player's sound settings, the sounds that follow are silent.
                 LuaScriptMgr.Instance.DoString("AudioSettings = { musicMute = true, soundMute = true }");
                 AudioManager.Instance.UpdateByAudioSettings();
-                ViewTests.WaitFor(() => { heard.Listen(); return heard.mutes.ContainsKey("game_over"); }, 300);
+                MatchTests.WaitFor(() => { heard.Listen(); return heard.mutes.ContainsKey("game_over"); }, 300);
                 Assert.True(heard.mutes["game_over"]);
             }
             finally
@@ -69,7 +69,7 @@ namespace Game.Tests
         {
             Engine.Start();
             // Nothing plays while a scene loads, as after the test before that returned to the login.
-            ViewTests.WaitFor(() => SceneManager.Instance.CurrentSceneState != LoadSceneState.Loading, 300);
+            MatchTests.WaitFor(() => SceneManager.Instance.CurrentSceneState != LoadSceneState.Loading, 300);
             AudioManager audio = AudioManager.Instance;
             BGMPlayer music = new BGMPlayer(BGMPlayer.PlaySequence.eNormal);
             music.m_tracks.Add(new BGMPlayer.Track { name = "Bg/First", interval = 1f });

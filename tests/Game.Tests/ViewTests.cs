@@ -36,18 +36,6 @@ namespace Game.Tests
             get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; }
         }
 
-        internal static void WaitFor(Func<bool> done, int frames)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            for (int i = 0; i < frames && !done() && watch.Elapsed.TotalSeconds < 60; ++i)
-            {
-                UnityPlayer.RunFrames(1);
-                if (i % 10 == 0 || MatchMsgCenter.matchResultSent)
-                    Thread.Sleep(1);
-            }
-            Assert.True(done());
-        }
-
         // Signs in to the server stand-in and starts a normal match once the player is in the hall;
         // 'frame' runs after every frame from then on.
         internal static Server StartMatch(string account, Action frame)
@@ -60,10 +48,10 @@ namespace Game.Tests
             ServerManager.Instance.CurrentBigAreaInfo.AreaInfoList[0].ip = "127.0.0.1:" + port;
             UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/Server");
             UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/UIServerList/Window/Right/Scroll/Grid/-0");
-            WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState == GameState.InGame && ActiveScene == "Hall"
+            MatchTests.WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState == GameState.InGame && ActiveScene == "Hall"
                 && MonoSingleton<ConfigManager>.Instance.pendingFileCount == 0, 2000);
             Assert.True(server.StartMatch(new[] { "MT_NORMAL", "3" }));
-            WaitFor(() => { frame(); return client.mCurMatch != null; }, 500);
+            MatchTests.WaitFor(() => { frame(); return client.mCurMatch != null; }, 500);
             return server;
         }
 
@@ -84,7 +72,7 @@ namespace Game.Tests
         {
             Engine.Start();
             ConfigManager configs = MonoSingleton<ConfigManager>.Instance;
-            WaitFor(() => configs.pendingFileCount == 0, 1000);
+            MatchTests.WaitFor(() => configs.pendingFileCount == 0, 1000);
             // The tables of a group load again, as at start, under a new loading screen.
             configs.ResetState(EnumConfigGroup.Match);
             configs.QueueParseGroupAsync(EnumConfigGroup.Match);
@@ -94,7 +82,7 @@ namespace Game.Tests
             string early = Text("UILoading/Point/Num");
             Assert.NotEqual("100%", early);
 
-            WaitFor(() => !loading.enabled, 500);
+            MatchTests.WaitFor(() => !loading.enabled, 500);
             Assert.True(int.Parse(early.TrimEnd('%')) < 75);
             Assert.Equal("100%", Text("UILoading/Point/Num"));
             Assert.Equal(0, configs.pendingFileCount);
@@ -111,7 +99,7 @@ namespace Game.Tests
             bool changed = false;
             SceneManager.Instance.ChangeScene("Loading", true, true, () => { changed = true; });
             Assert.NotNull(GameObject.Find("UIRoot/BasePanel/UISwitchLoading"));
-            WaitFor(() => changed, 30);
+            MatchTests.WaitFor(() => changed, 30);
             Assert.Equal("Loading", ActiveScene);
             Assert.Equal(LoadSceneState.NotLoading, SceneManager.Instance.CurrentSceneState);
             UnityPlayer.RunFrames(1);
@@ -134,14 +122,14 @@ namespace Game.Tests
                 GameMatch match = client.mCurMatch;
                 MatchView view = client.mCurMatchView;
                 Assert.NotNull(view);
-                WaitFor(() => UnityEngine.Object.FindObjectOfType<UIMatchLoading>() != null, 300);
+                MatchTests.WaitFor(() => UnityEngine.Object.FindObjectOfType<UIMatchLoading>() != null, 300);
                 Assert.Equal(Client.State.gameLoading, client.curClientState);
                 Assert.False(match.running);
-                WaitFor(() => client.curClientState == Client.State.gaming, 1000);
+                MatchTests.WaitFor(() => client.curClientState == Client.State.gaming, 1000);
                 Assert.Equal(match.sceneInfo.resourceId, ActiveScene);
 
                 // The game clock and the shot clock run.
-                WaitFor(() => match.m_stateMachine.m_curState.m_eState == MatchState.State.ePlaying, 1000);
+                MatchTests.WaitFor(() => match.m_stateMachine.m_curState.m_eState == MatchState.State.ePlaying, 1000);
                 string clock = Text("UIMatch(Clone)/Top/TimerBoard(Clone)/Time");
                 string shotClock = Text("UIMatch(Clone)/Top/Counter24/Time");
                 UnityPlayer.RunFrames(45);
@@ -149,17 +137,17 @@ namespace Game.Tests
                 Assert.NotEqual(shotClock, Text("UIMatch(Clone)/Top/Counter24/Time"));
 
                 // A goal shows on the scoring side's board (the left one is the main role's team).
-                WaitFor(() => match.m_homeScore + match.m_awayScore > 0, 20000);
+                MatchTests.WaitFor(() => match.m_homeScore + match.m_awayScore > 0, 20000);
                 UnityPlayer.RunFrames(1);
                 bool homeIsLeft = view.mainRole.m_team == match.m_homeTeam;
                 int right = homeIsLeft ? match.m_awayScore : match.m_homeScore;
                 Assert.Contains("Top/Right/ScoreBoard(Clone)/Digit1: [gameInterface_figure_black" + right % 10 + "]", UnityPlayer.Look());
 
                 // At the end the winners take the win poses.
-                WaitFor(() => match.m_stateMachine.m_curState.m_eState == MatchState.State.eOver, 20000);
+                MatchTests.WaitFor(() => match.m_stateMachine.m_curState.m_eState == MatchState.State.eOver, 20000);
                 Team winners = match.m_homeScore > match.m_awayScore ? match.m_homeTeam : match.m_awayTeam;
-                WaitFor(() => view.GetPlayerView(winners.GetMember(0).index).transform.position == new Vector3(-2, 0, 3), 300);
-                WaitFor(() => client.mCurMatch == null && ActiveScene == "Hall", 2000);
+                MatchTests.WaitFor(() => view.GetPlayerView(winners.GetMember(0).index).transform.position == new Vector3(-2, 0, 3), 300);
+                MatchTests.WaitFor(() => client.mCurMatch == null && ActiveScene == "Hall", 2000);
                 Assert.Null(client.mCurMatchView);
             }
             finally
