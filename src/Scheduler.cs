@@ -17,18 +17,19 @@ public class Scheduler : MonoSingleton<Scheduler>
         public bool frames;
         // Counted in real seconds, whatever the time scale.
         public bool unscaled;
+
+        // The clock the timer counts on.
+        public float now
+        {
+            get { return frames ? Time.frameCount : (unscaled ? Time.unscaledTime : Time.time); }
+        }
     }
 
     private List<Timer> m_timers = new List<Timer>();
 
     public void AddTimer(float delay, bool loop, Action action)
     {
-        Timer timer = new Timer();
-        timer.interval = delay;
-        timer.time = Time.time + delay;
-        timer.loop = loop;
-        timer.action = action;
-        m_timers.Add(timer);
+        Add(delay, loop, action, false, false);
     }
 
     /// <summary>
@@ -36,13 +37,7 @@ public class Scheduler : MonoSingleton<Scheduler>
     /// </summary>
     public void AddUnscaleTimer(float delay, bool loop, Action action)
     {
-        Timer timer = new Timer();
-        timer.interval = delay;
-        timer.time = Time.unscaledTime + delay;
-        timer.loop = loop;
-        timer.action = action;
-        timer.unscaled = true;
-        m_timers.Add(timer);
+        Add(delay, loop, action, false, true);
     }
 
     /// <summary>
@@ -50,12 +45,18 @@ public class Scheduler : MonoSingleton<Scheduler>
     /// </summary>
     public void AddFrame(int frames, bool loop, Action action)
     {
+        Add(frames, loop, action, true, false);
+    }
+
+    void Add(float interval, bool loop, Action action, bool frames, bool unscaled)
+    {
         Timer timer = new Timer();
-        timer.interval = frames;
-        timer.time = Time.frameCount + frames;
+        timer.interval = interval;
         timer.loop = loop;
         timer.action = action;
-        timer.frames = true;
+        timer.frames = frames;
+        timer.unscaled = unscaled;
+        timer.time = timer.now + interval;
         m_timers.Add(timer);
     }
 
@@ -71,7 +72,7 @@ public class Scheduler : MonoSingleton<Scheduler>
     {
         foreach (Timer timer in m_timers.ToArray())
         {
-            if (timer.time > (timer.frames ? Time.frameCount : (timer.unscaled ? Time.unscaledTime : Time.time)) || !m_timers.Contains(timer))
+            if (timer.time > timer.now || !m_timers.Contains(timer))
             {
                 continue;
             }
