@@ -8,10 +8,9 @@ using telnorix.proto.msg;
 /// that the player takes from him, ends the run. The game mode's star scores give the stars. The NPC's
 /// baskets score nothing; the match ends when the clock runs out.
 /// </summary>
-public class GameMatch_BlockStorm : GameMatch, PlayerActionEventHandler.IListener
+public class GameMatch_BlockStorm : GameMatch_BallStorm, PlayerActionEventHandler.IListener
 {
     public const int BLOCK_SCORE = 10;
-    static readonly IM.Number BALL_OVER_TIME = IM.Number.one;
 
     public int oneStarScore;
     public int twoStarScore;
@@ -19,13 +18,8 @@ public class GameMatch_BlockStorm : GameMatch, PlayerActionEventHandler.IListene
     // Blocks in a row.
     public uint myCombo;
 
-    BallSupply m_supply;
-    bool m_ballOver;
-    IM.Number m_ballOverTime;
-
     public GameMatch_BlockStorm(Config config) : base(config)
     {
-        m_supply = new BallSupply(this);
         if (gameMode != null && gameMode.starScores.Count >= 3)
         {
             oneStarScore = (int)gameMode.starScores[0];
@@ -72,12 +66,6 @@ public class GameMatch_BlockStorm : GameMatch, PlayerActionEventHandler.IListene
         m_stateMachine.SetState(MatchState.State.eShowRule);
     }
 
-    // No tip-off: the NPC starts with the first ball.
-    public override void OnReady()
-    {
-        m_stateMachine.SetState(MatchState.State.eBegin);
-    }
-
     public override void InitBallHolder()
     {
         m_awayTeam.m_role = MatchRole.eOffense;
@@ -89,29 +77,19 @@ public class GameMatch_BlockStorm : GameMatch, PlayerActionEventHandler.IListene
         SwitchMainrole(defender);
     }
 
-    public override void GameUpdate(IM.Number deltaTime)
+    // The player's taking the ball from the NPC ends it.
+    protected override void UpdateBall()
     {
-        base.GameUpdate(deltaTime);
-        if (m_stateMachine == null || m_stateMachine.m_curState.m_eState != MatchState.State.ePlaying)
-            return;
-        m_supply.Update();
         UBasketball ball = mCurScene.mBall;
         if (!m_ballOver && ball.m_owner != null && ball.m_owner.m_team == m_homeTeam)
             EndBall("taken");
-        if (m_ballOver)
-        {
-            m_ballOverTime -= deltaTime;
-            if (m_ballOverTime <= IM.Number.zero)
-                m_stateMachine.SetState(MatchState.State.eBegin);
-        }
     }
 
     void EndBall(string how)
     {
         if (m_ballOver)
             return;
-        m_ballOver = true;
-        m_ballOverTime = BALL_OVER_TIME;
+        BallOver();
         if (how != "blocked")
             myCombo = 0;
         Debug.LogFormat("Block storm: ball {0}, blocks in a row {1}, score {2}, stars {3}", how, myCombo, m_homeScore, starNum);
@@ -126,23 +104,10 @@ public class GameMatch_BlockStorm : GameMatch, PlayerActionEventHandler.IListene
         EndBall("blocked");
     }
 
-    // The points raised by the combo bonus of the match type (0.1 = 10% more), in whole percent,
-    // rounded down.
-    public static int ComboScore(GameMatch match, int score, uint combo)
-    {
-        float bonus = GameSystem.Instance.GameModeConfig.GetComboBonus(match.matchType, combo);
-        return score + score * (int)System.Math.Round(bonus * 100) / 100;
-    }
-
     // The NPC's baskets score nothing.
     public override int GetScore(int score)
     {
         return 0;
-    }
-
-    public override bool EnableGoalState()
-    {
-        return false;
     }
 
     protected override void OnGoal(UBasket basket, UBasketball ball)
@@ -156,20 +121,5 @@ public class GameMatch_BlockStorm : GameMatch, PlayerActionEventHandler.IListene
         base.OnNoGoal(basket, ball);
         if (m_stateMachine.m_curState.m_eState == MatchState.State.ePlaying)
             EndBall("missed");
-    }
-
-    public override bool EnableSwitchRole()
-    {
-        return false;
-    }
-
-    public override bool EnableCheckBall()
-    {
-        return false;
-    }
-
-    public override void MatchTimeUp()
-    {
-        GameOver();
     }
 }

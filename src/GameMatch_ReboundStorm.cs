@@ -8,22 +8,16 @@ using telnorix.proto.msg;
 /// of rebounds (homeCombo) raises his points by the combo bonus of the game mode table, and a rebound
 /// of the rival ends the run. The match ends when the clock runs out.
 /// </summary>
-public class GameMatch_ReboundStorm : GameMatch, PlayerActionEventHandler.IListener
+public class GameMatch_ReboundStorm : GameMatch_BallStorm, PlayerActionEventHandler.IListener
 {
     public const int REBOUND_SCORE = 10;
-    static readonly IM.Number BALL_OVER_TIME = IM.Number.one;
 
     public Player m_shooter;
     // Rebounds of the player's side in a row.
     public uint homeCombo;
 
-    BallSupply m_supply;
-    bool m_ballOver;
-    IM.Number m_ballOverTime;
-
     public GameMatch_ReboundStorm(Config config) : base(config)
     {
-        m_supply = new BallSupply(this);
     }
 
     // The player's rebounder.
@@ -64,12 +58,6 @@ public class GameMatch_ReboundStorm : GameMatch, PlayerActionEventHandler.IListe
             player.FaceTo(mCurScene.mBasket.m_vShootTarget);
     }
 
-    // No tip-off: the shooter starts with the first ball.
-    public override void OnReady()
-    {
-        m_stateMachine.SetState(MatchState.State.eBegin);
-    }
-
     public override void InitBallHolder()
     {
         m_homeTeam.m_role = MatchRole.eOffense;
@@ -80,24 +68,15 @@ public class GameMatch_ReboundStorm : GameMatch, PlayerActionEventHandler.IListe
         SwitchMainrole(rebounder);
     }
 
-    public override void GameUpdate(IM.Number deltaTime)
+    // The shooter shoots each ball he holds.
+    protected override void UpdateBall()
     {
-        base.GameUpdate(deltaTime);
-        if (m_stateMachine == null || m_stateMachine.m_curState.m_eState != MatchState.State.ePlaying)
-            return;
-        m_supply.Update();
         PlayerState.State state = m_shooter.m_StateMachine.m_curState.m_eState;
         if (!m_ballOver && m_shooter.m_bWithBall && m_shooter.m_toSkillInstance == null
             && (state == PlayerState.State.eHold || state == PlayerState.State.eStand))
         {
             m_shooter.m_bForceShoot = true;
             m_shooter.m_toSkillInstance = m_shooter.m_skillSystem.GetValidSkillInMatch(Command.Shoot);
-        }
-        if (m_ballOver)
-        {
-            m_ballOverTime -= deltaTime;
-            if (m_ballOverTime <= IM.Number.zero)
-                m_stateMachine.SetState(MatchState.State.eBegin);
         }
     }
 
@@ -118,7 +97,7 @@ public class GameMatch_ReboundStorm : GameMatch, PlayerActionEventHandler.IListe
         if (sender.m_team == m_homeTeam)
         {
             ++homeCombo;
-            m_homeScore += GameMatch_BlockStorm.ComboScore(this, score, homeCombo);
+            m_homeScore += ComboScore(this, score, homeCombo);
         }
         else
         {
@@ -130,8 +109,7 @@ public class GameMatch_ReboundStorm : GameMatch, PlayerActionEventHandler.IListe
 
     void EndBall(string how)
     {
-        m_ballOver = true;
-        m_ballOverTime = BALL_OVER_TIME;
+        BallOver();
         Debug.LogFormat("Rebound storm: ball {0}, rebounds in a row {1}, score {2}:{3}", how, homeCombo, m_homeScore, m_awayScore);
     }
 
@@ -141,29 +119,9 @@ public class GameMatch_ReboundStorm : GameMatch, PlayerActionEventHandler.IListe
         return shooter == m_shooter ? IM.PrecNumber.zero : base.AdjustShootRate(shooter, rate);
     }
 
-    public override bool EnableGoalState()
-    {
-        return false;
-    }
-
     protected override void OnGoal(UBasket basket, UBasketball ball)
     {
         if (!m_ballOver && m_stateMachine.m_curState.m_eState == MatchState.State.ePlaying)
             EndBall("scored");
-    }
-
-    public override bool EnableSwitchRole()
-    {
-        return false;
-    }
-
-    public override bool EnableCheckBall()
-    {
-        return false;
-    }
-
-    public override void MatchTimeUp()
-    {
-        GameOver();
     }
 }
