@@ -44,6 +44,8 @@ namespace Game.Tests
         internal static Server LogIn(string account)
         {
             Engine.Start();
+            // Back at the login screen from the match before.
+            WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState != GameState.InGame, 300);
             UnityPlayer.RunFrames(2);
             Server server = new Server(new Dictionary<string, ErrorID>());
             int port = server.Start(new int[] { 0 })[0];
@@ -65,6 +67,8 @@ namespace Game.Tests
 
         internal static void LogOut(Server server)
         {
+            // A scene still loading (the hall's) would set the player in game once it is up.
+            WaitFor(() => SceneManager.Instance.CurrentSceneState == LoadSceneState.NotLoading, 300);
             foreach (UnityEngine.Object popup in UnityEngine.Object.FindObjectsOfType(typeof(UIPopupMsg)))
                 UnityEngine.Object.Destroy(((UIPopupMsg)popup).gameObject);
             client.Reset();

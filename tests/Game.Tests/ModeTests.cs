@@ -24,34 +24,6 @@ namespace Game.Tests
             return match.m_stateMachine != null && match.m_stateMachine.m_curState != null && match.m_stateMachine.m_curState.m_eState == state;
         }
 
-        // Signs in to the stand-in and waits until the player is in the hall.
-        static Server LogIn(string account)
-        {
-            Engine.Start();
-            // Back at the login screen from the match before.
-            MatchTests.WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState != GameState.InGame, 300);
-            UnityPlayer.RunFrames(2);
-            Server server = new Server(new Dictionary<string, ErrorID>());
-            int port = server.Start(new int[] { 0 })[0];
-            UnityPlayer.Execute("account " + account);
-            ServerManager.Instance.CurrentBigAreaInfo.AreaInfoList[0].ip = "127.0.0.1:" + port;
-            UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/Server");
-            UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/UIServerList/Window/Right/Scroll/Grid/-0");
-            MatchTests.WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState == GameState.InGame && MonoSingleton<ConfigManager>.Instance.pendingFileCount == 0, 2000);
-            return server;
-        }
-
-        static void LogOut(Server server)
-        {
-            // A scene still loading (the hall's) would set the player in game once it is up.
-            MatchTests.WaitFor(() => SceneManager.Instance.CurrentSceneState == LoadSceneState.NotLoading, 300);
-            foreach (UnityEngine.Object popup in UnityEngine.Object.FindObjectsOfType(typeof(UIPopupMsg)))
-                UnityEngine.Object.Destroy(((UIPopupMsg)popup).gameObject);
-            client.Reset();
-            GameSystem.Instance.mNetworkManager.ReturnToLogin();
-            server.Stop();
-        }
-
         [Theory]
         [InlineData(MatchType.MT_BLOCK_STORM, typeof(GameMatch_BlockStorm))]
         [InlineData(MatchType.MT_REBOUND_STORM, typeof(GameMatch_ReboundStorm))]
@@ -65,7 +37,7 @@ namespace Game.Tests
         [InlineData(MatchType.MT_SKILLGUIDE, typeof(GameMatch_Practise))]
         public void EachMatchTypeStartsFromTheStandInAndEndsWithItsResultSent(MatchType type, Type matchClass)
         {
-            Server server = LogIn("mode" + (int)type);
+            Server server = MatchTests.LogIn("mode" + (int)type);
             try
             {
                 // The game's Lua scripts take the player back to the hall from a match that sends no result.
@@ -100,7 +72,7 @@ namespace Game.Tests
             }
             finally
             {
-                LogOut(server);
+                MatchTests.LogOut(server);
             }
         }
 
@@ -129,7 +101,7 @@ namespace Game.Tests
         [Fact]
         public void TheOneOnOneGuideStepsForwardOnTheTypedLinesAndReportsEachStep()
         {
-            Server server = LogIn("guide");
+            Server server = MatchTests.LogIn("guide");
             try
             {
                 Assert.True(server.StartMatch(new string[] { "MT_GAMEGUIDE1ON1", "3" }));
@@ -175,7 +147,7 @@ namespace Game.Tests
             }
             finally
             {
-                LogOut(server);
+                MatchTests.LogOut(server);
             }
         }
 

@@ -58,7 +58,7 @@ namespace Game.Tests
             }
             finally
             {
-                ViewTests.LogOut(server);
+                MatchTests.LogOut(server);
                 LuaScriptMgr.Instance.DoString("AudioSettings = { musicMute = false, soundMute = false }");
                 AudioManager.Instance.UpdateByAudioSettings();
             }

@@ -40,26 +40,11 @@ namespace Game.Tests
         // 'frame' runs after every frame from then on.
         internal static Server StartMatch(string account, Action frame)
         {
-            Engine.Start();
-            UnityPlayer.RunFrames(2);
-            Server server = new Server(new Dictionary<string, ErrorID>());
-            int port = server.Start(new int[] { 0 })[0];
-            UnityPlayer.Execute("account " + account);
-            ServerManager.Instance.CurrentBigAreaInfo.AreaInfoList[0].ip = "127.0.0.1:" + port;
-            UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/Server");
-            UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/UIServerList/Window/Right/Scroll/Grid/-0");
-            MatchTests.WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState == GameState.InGame && ActiveScene == "Hall"
-                && MonoSingleton<ConfigManager>.Instance.pendingFileCount == 0, 2000);
+            Server server = MatchTests.LogIn(account);
+            MatchTests.WaitFor(() => ActiveScene == "Hall", 2000);
             Assert.True(server.StartMatch(new[] { "MT_NORMAL", "3" }));
             MatchTests.WaitFor(() => { frame(); return client.mCurMatch != null; }, 500);
             return server;
-        }
-
-        internal static void LogOut(Server server)
-        {
-            client.Reset();
-            GameSystem.Instance.mNetworkManager.ReturnToLogin();
-            server.Stop();
         }
 
         static string Text(string path)
@@ -152,7 +137,7 @@ namespace Game.Tests
             }
             finally
             {
-                LogOut(server);
+                MatchTests.LogOut(server);
             }
         }
 
