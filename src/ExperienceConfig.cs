@@ -38,6 +38,7 @@ public class ExperienceRoleConfig : ConfigBase
     [NoToLua]
     private void ReadFirstBoxWinTxt(string text)
     {
+        experienceRoleDataConfig.Clear();
         string[] lines = text.Split(new string[] { "\r\n" }, System.StringSplitOptions.None);
         // Lines are split on CRLF only. A single line means a header with no rows.
         if (lines.Length <= 1)

@@ -20,6 +20,12 @@ public class PlatNetwork : Singleton<PlatNetwork>
     public void SaveCDKeyRespResult(VerifyCDKeyResp res)
     {
         m_cdkeyResp = res;
+        // The player's role in the area he logged in to gives his name.
+        ZoneRoleList role = Singleton<ServerManager>.Instance.GetServerListRoleByAreaId(ServerManager.Instance.CurrentChooseArea.AreaID);
+        if (role != null)
+        {
+            Singleton<MainPlayer>.Instance.Name = role.name;
+        }
         m_platIp = res.plat_ip;
         m_platPort = (int)res.plat_port;
     }

@@ -40,6 +40,7 @@ public class RoleGradeConfig : ConfigBase
     [NoToLua]
     private void ReadConfig(string text)
     {
+        _dataDict.Clear();
 
 
         // Only CRLF separates rows; a file saved with bare LF stays one line and fails the length

@@ -64,6 +64,7 @@ public class RoleTaskConfig : ConfigBase
 	[NoToLua]
 	private void ReadConfig(string text)
 	{
+		_dataDict.Clear();
 
 
 		string[] list = text.Split(new string[] { "\r\n" }, StringSplitOptions.None);
@@ -180,8 +181,7 @@ public class RoleTaskConfig : ConfigBase
 
 			if (switchFlag)
 			{
-				// Duplicate ids throw ArgumentException, and the dictionary is not cleared first,
-				// so re-reading the same file throws too.
+				// Duplicate ids throw ArgumentException.
 				_dataDict.Add(data.id, data);
 			}
 		}

@@ -11,8 +11,8 @@ namespace Loader
         public string configPath = "Config";
 
         /// <summary>
-        /// A table by its bare name, from the cache or from configPath; null when there is no such
-        /// file.
+        /// A table by its bare name, from the cache or from configPath; a table the region's folder
+        /// does not hold is the one of "Config"; null when there is no such file.
         /// </summary>
         public TextAsset GetConfigByName(string name, ResourceTag tag)
         {
@@ -20,7 +20,7 @@ namespace Loader
             TextAsset ta = CResource.Instance.GetAsset(path) as TextAsset;
             if (ta == null)
             {
-                ta = Resources.Load<TextAsset>(path);
+                ta = Resources.Load<TextAsset>(path) ?? Resources.Load<TextAsset>("Config/" + name);
                 if (ta != null)
                 {
                     CResource.Instance.Add(path, ta, tag);

@@ -245,13 +245,18 @@ namespace GameServer
         }
 
         // RCP's close: [conv u64][cmd 3][una u32][sn u32][ts u32], then the packet type.
-        void Close(Peer peer)
+        internal static byte[] CloseDatagram(ulong conv)
         {
             byte[] close = new byte[22];
-            BitConverter.GetBytes(peer.session.Conv).CopyTo(close, 0);
+            BitConverter.GetBytes(conv).CopyTo(close, 0);
             close[8] = 3;
             close[21] = (byte)'R';
-            socket.Send(peer.session.RemoteEndpoint, new ArraySegment<byte>(close));
+            return close;
+        }
+
+        void Close(Peer peer)
+        {
+            socket.Send(peer.session.RemoteEndpoint, new ArraySegment<byte>(CloseDatagram(peer.session.Conv)));
             peers.Remove(peer.session.RemoteEndpoint.ToString());
             peer.session.Close();
         }

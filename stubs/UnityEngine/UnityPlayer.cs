@@ -46,11 +46,12 @@ namespace UnityEngine
             Environment.Exit(0);
         }
 
-        // Puts the game's boot component on the first GameObject and runs its first frame.
+        // Puts the game's boot component on the first GameObject, with the Android bridge the start scene holds beside it.
         public static void Boot()
         {
             bootObject = new GameObject("EngineFramework");
             bootObject.AddComponent<EngineFramework>();
+            bootObject.AddComponent<AndroidAgent>();
         }
 
         public static void Shutdown()
@@ -76,7 +77,11 @@ namespace UnityEngine
                     RunFor(seconds);
                     break;
                 case "look": Console.Write(Look()); break;
-                case "key": Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), arg, true)); RunFrame(); break;
+                case "key":
+                    KeyCode key;
+                    if (!Enum.TryParse(arg, true, out key)) Console.WriteLine("unknown line: " + line);
+                    else { Input.Press(key); RunFrame(); }
+                    break;
                 case "click":
                     GameObject target = GameObject.Find(arg);
                     if (target == null) Console.WriteLine("no active object at " + arg);

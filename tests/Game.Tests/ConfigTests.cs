@@ -45,8 +45,10 @@ namespace Game.Tests
             UnityPlayer.Execute("add ConfigTest");
             UnityPlayer.Execute("key L");
             UnityPlayer.Execute("key C");
+            UnityPlayer.Execute("key H");
             Assert.True(tables.pendingFileCount > 0);
-            UnityPlayer.RunFrames(20);
+            // Each table is read again from the start, with no row kept from the read before.
+            Assert.DoesNotContain("Error", Printed.By(() => UnityPlayer.RunFrames(80)));
             Assert.Equal(0, tables.pendingFileCount);
             Assert.Equal("3001:40", GameSystem.Instance.RoleShopConfig.GetConfig(1).discount_price);
             UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("ConfigTest"));

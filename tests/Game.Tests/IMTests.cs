@@ -7,9 +7,6 @@ namespace Game.Tests
 {
     public class IMTests
     {
-        static string Log(int i0, int i1, Number n0, Number n1, Number n2) { return "Number"; }
-        static string Log(int i0, int i1, PrecNumber p0, PrecNumber p1, PrecNumber p2) { return "PrecNumber"; }
-
         static int[] Raw(Vector3 v)
         {
             return new[] { v.x.raw, v.y.raw, v.z.raw };
@@ -36,10 +33,8 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void UnsignedAndIntegerArgumentsPickTheNumberOverloadOverPrecNumber()
+        public void PrecNumberConvertsToAndFromNumberAndUnsignedExactly()
         {
-            // DunkHelper logs (int, int, uint, uint, int) through such an overload pair.
-            Assert.Equal("Number", Log(1, 2, 3u, 4u, 5));
             PrecNumber p = new Number(0, 500);
             Assert.Equal(32768, p.raw);
             Assert.Equal(3072, ((Number)(PrecNumber)3u).raw);

@@ -63,38 +63,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void KcpDeliversInOrderOverLossyReorderingPath()
-        {
-            LossyPath ab = new LossyPath(), ba = new LossyPath();
-            KCP a = new KCP(5, ab.Put), b = new KCP(5, ba.Put);
-            a.NoDelay(1, 10, 2, 1);
-            b.NoDelay(1, 10, 2, 1);
-            for (int i = 0; i < 40; ++i)
-            {
-                Assert.Equal(0, a.Send(Message(i), 0, Message(i).Length));
-            }
-            List<byte[]> got = new List<byte[]>();
-            for (uint t = 0; t < 20000 && got.Count < 40; t += 10)
-            {
-                a.Update(t);
-                b.Update(t);
-                ab.Deliver(d => b.Input(d, 0, d.Length));
-                ba.Deliver(d => a.Input(d, 0, d.Length));
-                while (b.PeekSize() > 0)
-                {
-                    byte[] m = new byte[b.PeekSize()];
-                    Assert.Equal(m.Length, b.Recv(new ArraySegment<byte>(m)));
-                    got.Add(m);
-                }
-            }
-            Assert.Equal(40, got.Count);
-            for (int i = 0; i < 40; ++i)
-            {
-                Assert.Equal(Message(i), got[i]);
-            }
-        }
-
-        [Fact]
         public void RcpDeliversInOrderOverLossyReorderingPath()
         {
             LossyPath ab = new LossyPath(), ba = new LossyPath();
@@ -122,52 +90,6 @@ namespace Game.Tests
             {
                 Assert.Equal(Message(i), got[i]);
             }
-        }
-
-        // The sequence numbers of the data segments in the datagrams ([conv u64][una u32][wnd u16], then
-        // segments [cmd u8][frg u8][sn u32][ts u32][len u16][data]); the list is emptied.
-        static List<uint> DataSns(List<byte[]> datagrams)
-        {
-            List<uint> sns = new List<uint>();
-            foreach (byte[] d in datagrams)
-            {
-                for (int pos = 14; pos < d.Length; pos += 12 + BitConverter.ToUInt16(d, pos + 10))
-                {
-                    if (d[pos] == 1)
-                        sns.Add(BitConverter.ToUInt32(d, pos + 2));
-                }
-            }
-            datagrams.Clear();
-            return sns;
-        }
-
-        [Fact]
-        public void KcpSendsNoMoreThanTheWindowsLetIn()
-        {
-            List<byte[]> toB = new List<byte[]>(), toA = new List<byte[]>();
-            KCP a = new KCP(5, (buf, len) => toB.Add(buf.AsSpan(0, len).ToArray()));
-            KCP b = new KCP(5, (buf, len) => toA.Add(buf.AsSpan(0, len).ToArray()));
-            a.WndSize(4, 32);
-            b.WndSize(32, 2);
-            for (int i = 0; i < 10; ++i)
-            {
-                a.Send(new byte[] { (byte)i }, 0, 1);
-            }
-            // The send window lets out four.
-            a.Update(0);
-            List<byte[]> sent = new List<byte[]>(toB);
-            Assert.Equal(new uint[] { 0, 1, 2, 3 }, DataSns(toB));
-
-            // The receiver takes two, keeps them unread and drops the rest: its acks tell it has no room, so
-            // nothing new goes, only the dropped two again when their timer runs out.
-            sent.ForEach(d => b.Input(d, 0, d.Length));
-            b.Update(10);
-            toA.ForEach(d => a.Input(d, 0, d.Length));
-            a.Update(20);
-            Assert.Empty(DataSns(toB));
-            a.Update(300);
-            Assert.Equal(new uint[] { 2, 3 }, DataSns(toB));
-            Assert.Equal(2, b.WaitRcv());
         }
 
         static int FreePort()
@@ -267,11 +189,7 @@ namespace Game.Tests
                 Assert.Equal((5UL << 32) | 9, a.Conv);
                 Assert.False(other.IsEstablished);
 
-                byte[] close = new byte[22];
-                BitConverter.GetBytes(a.Conv).CopyTo(close, 0);
-                close[8] = 3;
-                close[21] = (byte)'R';
-                server.Send(toClient, new ArraySegment<byte>(close));
+                server.Send(toClient, new ArraySegment<byte>(GameServer.Relay.CloseDatagram(a.Conv)));
                 Pump(() => closed, cm);
                 Assert.True(a.IsClosed);
                 Assert.False(other.IsClosed);

@@ -261,7 +261,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void FirstCommitHallTablesAnswerFromTheirFiles()
+        public void HallTablesAnswerByIdFromTheirFilesAndNullForAnUnknownId()
         {
             Assert.Equal("主力", Load<RoleGradeConfig>().GetConfig(12).name);
             Assert.Null(Load<RoleGradeConfig>().GetConfig(13));

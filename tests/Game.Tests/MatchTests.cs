@@ -40,6 +40,27 @@ namespace Game.Tests
             Assert.True(done());
         }
 
+        // Waits in wall-clock time, for the answers of the stand-in's links.
+        internal static void WaitSeconds(Func<bool> done, float seconds = 5f)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!done() && watch.Elapsed.TotalSeconds < seconds)
+            {
+                UnityPlayer.RunFrames(1);
+                Thread.Sleep(5);
+            }
+            Assert.True(done());
+        }
+
+        // Signs in as account and clicks a server of the list (row 0 the first), pointed at the stand-in's port.
+        internal static void ChooseServer(int port, string account, int row = 0)
+        {
+            UnityPlayer.Execute("account " + account);
+            ServerManager.Instance.CurrentBigAreaInfo.AreaInfoList[row].ip = "127.0.0.1:" + port;
+            UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/Server");
+            UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/UIServerList/Window/Right/Scroll/Grid/-" + row * 80);
+        }
+
         // Signs in to the stand-in and waits until the player is in the hall.
         internal static Server LogIn(string account)
         {
@@ -48,11 +69,7 @@ namespace Game.Tests
             WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState != GameState.InGame, 300);
             UnityPlayer.RunFrames(2);
             Server server = new Server(new Dictionary<string, ErrorID>());
-            int port = server.Start(new int[] { 0 })[0];
-            UnityPlayer.Execute("account " + account);
-            ServerManager.Instance.CurrentBigAreaInfo.AreaInfoList[0].ip = "127.0.0.1:" + port;
-            UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/Server");
-            UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/UIServerList/Window/Right/Scroll/Grid/-0");
+            ChooseServer(server.Start(new int[] { 0 })[0], account);
             WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState == GameState.InGame && MonoSingleton<ConfigManager>.Instance.pendingFileCount == 0, 2000);
             return server;
         }

@@ -52,7 +52,11 @@ namespace Game.Tests
                     if (In(match, MatchState.State.eShowRule))
                         UnityPlayer.Execute("click UIRoot/BasePanel/UIMatchRule(Clone)/ButtonOK");
                     if (In(match, MatchState.State.eShowSkillGuide))
+                    {
+                        // The guide's tip is a text of the tables.
+                        Assert.DoesNotContain("GUIDE_TIP_", UnityPlayer.Look());
                         UnityPlayer.Execute("key Space");
+                    }
                     return In(match, MatchState.State.ePlaying);
                 }, 1000);
                 match.m_gameTime.remainingTime = new IM.Number(2);

@@ -21,30 +21,10 @@ namespace Game.Tests
             return GameSystem.Instance.mNetworkManager;
         }
 
-        static void WaitFor(Func<bool> done, float seconds = 5f)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!done() && watch.Elapsed.TotalSeconds < seconds)
-            {
-                UnityPlayer.RunFrames(1);
-                Thread.Sleep(5);
-            }
-            Assert.True(done());
-        }
-
-        // Signs in as account and clicks the first server of the list, pointed at the stand-in's port.
-        static void ChooseServer(int port, string account)
-        {
-            UnityPlayer.Execute("account " + account);
-            ServerManager.Instance.CurrentBigAreaInfo.AreaInfoList[0].ip = "127.0.0.1:" + port;
-            UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/Server");
-            UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/UIServerList/Window/Right/Scroll/Grid/-0");
-        }
-
         // Waits for a message box, returns its text and clicks its button.
         static string AnswerPopup(float seconds = 5f)
         {
-            WaitFor(() => UnityEngine.Object.FindObjectOfType<UIPopupMsg>() != null, seconds);
+            MatchTests.WaitSeconds(() => UnityEngine.Object.FindObjectOfType<UIPopupMsg>() != null, seconds);
             string text = UnityEngine.Object.FindObjectOfType<UIPopupMsg>().transform.Find("Window/Msg").GetComponent<UILabel>().text;
             UnityPlayer.Execute("click UIRoot/BasePanel/UIPopupMsg/Window/OK");
             return text;
@@ -67,8 +47,8 @@ namespace Game.Tests
             nm.m_platMsgHandler.RegisterHandler(MsgID.HeartbeatID, count);
             try
             {
-                ChooseServer(port, "guest");
-                WaitFor(() => beats > 0);
+                MatchTests.ChooseServer(port, "guest");
+                MatchTests.WaitSeconds(() => beats > 0);
                 Assert.Null(nm.m_loginConn);
                 Assert.True(nm.m_platConn.IsConnected());
                 Assert.Equal("guest", ServerManager.Instance.GetServerListRoleByAreaId(1).name);
@@ -79,6 +59,28 @@ namespace Game.Tests
             finally
             {
                 nm.m_platMsgHandler.UnregisterHandler(MsgID.HeartbeatID, count);
+                nm.ReturnToLogin();
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void AServerOfAnotherRegionReadsTheTablesItsFolderLacksFromTheCommonOnes()
+        {
+            NetworkManager nm = Boot();
+            Server server = new Server(new Dictionary<string, ErrorID>());
+            int port = server.Start(new int[] { 0 })[0];
+            try
+            {
+                MatchTests.ChooseServer(port, "region", 1);
+                MatchTests.WaitSeconds(() => nm.CurrentGameState == GameState.InGame);
+                Assert.Equal("Config_SEA", Loader.CLoaderHelper.Instance.configPath);
+                // The flights a match's shots take, read when the match is built.
+                Assert.True(ConfigManager.Instance.GetConfig<ShootSolutionManager>().LoadShootSolutionSet(true));
+            }
+            finally
+            {
+                Loader.CLoaderHelper.Instance.configPath = "Config";
                 nm.ReturnToLogin();
                 server.Stop();
             }
@@ -96,11 +98,11 @@ namespace Game.Tests
             try
             {
                 int before = LoginFailCount();
-                ChooseServer(port, "frozen");
+                MatchTests.ChooseServer(port, "frozen");
                 Assert.Equal(CommonFunction.GetErrorMessage(ErrorID.ACCOUNT_FROZEN), AnswerPopup());
-                ChooseServer(port, "");
+                MatchTests.ChooseServer(port, "");
                 Assert.Equal(CommonFunction.GetErrorMessage(ErrorID.LOGIN_EMPTY_CDKEY), AnswerPopup());
-                ChooseServer(port, "closed");
+                MatchTests.ChooseServer(port, "closed");
                 Assert.Equal(UILogin.Instance.ServerCloseTips, AnswerPopup());
                 Assert.Equal(before + 2, LoginFailCount());
                 Assert.Null(nm.m_platConn);
@@ -122,17 +124,17 @@ namespace Game.Tests
             nm.m_platMsgHandler.RegisterHandler(MsgID.ExitGameRespID, count);
             try
             {
-                ChooseServer(port, "guest");
-                WaitFor(() => nm.m_platConn != null && nm.m_platConn.IsConnected());
+                MatchTests.ChooseServer(port, "guest");
+                MatchTests.WaitSeconds(() => nm.m_platConn != null && nm.m_platConn.IsConnected());
                 server.Stop();
-                WaitFor(() => UnityEngine.Object.FindObjectOfType<UIPopupMsg>() != null, 10f);
+                MatchTests.WaitSeconds(() => UnityEngine.Object.FindObjectOfType<UIPopupMsg>() != null, 10f);
                 Assert.False(nm.m_platConn.IsConnected());
                 // Sent while the link is down: kept, as the coupling table marks it to be sent again.
                 nm.m_platConn.SendPack(0, new ExitGameReq(), MsgID.ExitGameReqID);
                 server = new Server(new Dictionary<string, ErrorID>());
                 server.Start(new int[] { port });
                 Assert.Equal(CommonFunction.GetConstString("STR_NET_DISCONNECT"), AnswerPopup());
-                WaitFor(() => exits == 1);
+                MatchTests.WaitSeconds(() => exits == 1);
                 Assert.True(nm.m_platConn.IsConnected());
             }
             finally
@@ -151,11 +153,11 @@ namespace Game.Tests
             int port = server.Start(new int[] { 0 })[0];
             try
             {
-                ChooseServer(port, "guest");
-                WaitFor(() => nm.m_platConn != null && nm.m_platConn.IsConnected() && !UIManager.Instance.m_uiWait.gameObject.activeSelf);
+                MatchTests.ChooseServer(port, "guest");
+                MatchTests.WaitSeconds(() => nm.m_platConn != null && nm.m_platConn.IsConnected() && !UIManager.Instance.m_uiWait.gameObject.activeSelf);
                 nm.m_platConn.SendPack(0, new LoginPushPopConfigReq(), MsgID.LoginPushPopConfigReqID, true);
                 Assert.True(UIManager.Instance.m_uiWait.gameObject.activeSelf);
-                WaitFor(() => !UIManager.Instance.m_uiWait.gameObject.activeSelf);
+                MatchTests.WaitSeconds(() => !UIManager.Instance.m_uiWait.gameObject.activeSelf);
                 NetLog.Instance.SendNetLogReq();
                 Assert.False(UIManager.Instance.m_uiWait.gameObject.activeSelf);
             }

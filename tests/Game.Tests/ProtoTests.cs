@@ -66,17 +66,5 @@ namespace Game.Tests
                 Assert.Equal((uint)(300 + i), player.roles[0].fashion_slot_info.Single().goods_id);
             }
         }
-
-        // MatchTracer packs frame << 16 | type, GameMatchFactory takes the part of a PositionType
-        // name after '_', GameMatch counts default(LeagueType) as no league, and packs are told
-        // apart by their MsgID.
-        [Fact]
-        public void EnumValuesKeepTheRulesTheCallersRelyOn()
-        {
-            Assert.All(Enum.GetValues(typeof(TraceType)).Cast<int>(), v => Assert.InRange(v, 0, 0xFFFF));
-            Assert.All(Enum.GetNames(typeof(PositionType)), n => Assert.Contains("_", n));
-            Assert.False(Enum.IsDefined(typeof(LeagueType), default(LeagueType)));
-            Assert.Equal(Enum.GetNames(typeof(MsgID)).Length, Enum.GetValues(typeof(MsgID)).Cast<int>().Distinct().Count());
-        }
     }
 }

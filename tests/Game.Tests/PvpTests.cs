@@ -18,18 +18,6 @@ namespace Game.Tests
             get { return GameSystem.Instance.mClient; }
         }
 
-        // Frames run as fast as they can; the relay's turns come in wall-clock time.
-        static void WaitFor(Func<bool> done, int seconds)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!done() && watch.Elapsed.TotalSeconds < seconds)
-            {
-                UnityPlayer.RunFrames(1);
-                Thread.Sleep(1);
-            }
-            Assert.True(done());
-        }
-
         [Fact]
         public void PvpNormalMatchPlaysToItsResultOverTheRelay()
         {
@@ -40,23 +28,20 @@ namespace Game.Tests
             server.relay = new Relay(0, 4, 14);
             try
             {
-                UnityPlayer.Execute("account pvp1");
-                ServerManager.Instance.CurrentBigAreaInfo.AreaInfoList[0].ip = "127.0.0.1:" + port;
-                UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/Server");
-                UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/UIServerList/Window/Right/Scroll/Grid/-0");
-                WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState == GameState.InGame && MonoSingleton<ConfigManager>.Instance.pendingFileCount == 0, 30);
+                MatchTests.ChooseServer(port, "pvp1");
+                MatchTests.WaitSeconds(() => GameSystem.Instance.mNetworkManager.CurrentGameState == GameState.InGame && MonoSingleton<ConfigManager>.Instance.pendingFileCount == 0, 30);
 
                 Assert.True(server.StartMatch(new[] { "MT_NORMAL", "9", "pvp" }));
-                WaitFor(() => client.mCurMatch != null, 10);
+                MatchTests.WaitSeconds(() => client.mCurMatch != null, 10);
                 GameMatch match = client.mCurMatch;
                 Assert.True(match.m_config.isPVP);
                 Assert.Equal(NetworkConnType.eGameServer, GameSystem.Instance.mNetworkManager.m_gameConn.m_type);
                 // A typed direction goes up to the relay and comes back in a turn.
                 UnityPlayer.Execute("key D");
-                WaitFor(() => Singleton<TurnController>.Instance.turns.Exists(f => f.inputs[0].dir != 0), 5);
+                MatchTests.WaitSeconds(() => Singleton<TurnController>.Instance.turns.Exists(f => f.inputs[0].dir != 0), 5);
                 UnityPlayer.Execute("key X");
 
-                WaitFor(() => client.mCurMatch == null && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Hall", 60);
+                MatchTests.WaitSeconds(() => client.mCurMatch == null && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Hall", 60);
                 Assert.Equal(ExitMatchType.EMT_END, server.lastExit.exit_type);
                 Assert.Equal((uint)match.m_homeScore, server.lastExit.team_data.home_score);
                 Assert.Equal((uint)match.m_awayScore, server.lastExit.team_data.away_score);

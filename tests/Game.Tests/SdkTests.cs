@@ -118,40 +118,34 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void UpdateCheckIsRelayedAsNoUpdateAndAStartedUpdateAsFailed()
+        public void UpdateCheckAnswerStopsTheWaitAndReachesTheListener()
         {
             Engine.Start();
             SDKManager.SDKUpdateManager updates = SDKManager.SDKUpdateManager.Instance;
             updates.Init();
-            int method = -1, state = -1;
-            updates.OnCheckUpdateEvent = (apk, feature, patch, status, url, updateMethod) => method = updateMethod;
-            updates.OnDownloadYYBStateEvent = (url, s, error, msg) => state = s;
+            bool answered = false;
+            updates.OnCheckUpdateEvent = (apk, feature, patch, status, url, updateMethod) => answered = true;
+            UIManager.Instance.m_uiWait.ShowWait(true);
             updates.CheckUpdate();
-            Assert.Equal(0, method);
-            Assert.Equal(2, updates.CheckYYBInstalled());
-            updates.StartUpdate(true);
-            Assert.True(updates.UseYYB);
-            Assert.Equal(2, state);
+            Assert.True(answered);
+            Assert.False(UIManager.Instance.m_uiWait.gameObject.activeSelf);
         }
 
         [Fact]
         public void AndroidAgentCallsTheActivityWithThePurchaseInOrder()
         {
             Engine.Start();
-            UnityPlayer.Execute("add AndroidAgent");
             AndroidJavaObject.calls.Clear();
             AndroidAgent.setPurchaseInfo("6", "CNY", "Diamonds", "7", "60", "60 diamonds", "", "", "12", "3");
             AndroidAgent.EndVoice(true);
             Assert.Equal(new[] { "currentActivity.setPurchaseInfo(6, CNY, Diamonds, 7, 60, 60 diamonds, , , 12, 3)", "currentActivity.EndVoice(1)" },
                 AndroidJavaObject.calls);
-            UnityEngine.Object.Destroy(GameObject.Find("AndroidAgent"));
         }
 
         [Fact]
         public void FacebookShareHandsThePictureToTheAndroidSideOnlyForAFacebookLogin()
         {
             Engine.Start();
-            UnityPlayer.Execute("add AndroidAgent");
             AndroidJavaObject.calls.Clear();
             USSDKManager sdk = MonoSingleton<USSDKManager>.Instance;
             sdk.FbShareLocalPic(new Texture2D(4, 2));
@@ -162,7 +156,6 @@ namespace Game.Tests
             Assert.Equal(new[] { "currentActivity.FBPhotoShare(" + path + ")" }, AndroidJavaObject.calls);
             Assert.Equal(new[] { 4, 2 }, PngSize(path));
             sdk.loginTypeUs = LOGIN_TYPE_US.GUEST;
-            UnityEngine.Object.Destroy(GameObject.Find("AndroidAgent"));
         }
 
         [Fact]

@@ -109,6 +109,10 @@ namespace Game.Tests
                 Assert.NotNull(view);
                 MatchTests.WaitFor(() => UnityEngine.Object.FindObjectOfType<UIMatchLoading>() != null, 300);
                 Assert.Equal(Client.State.gameLoading, client.curClientState);
+                // The player's own row is highlighted; the tip is a text of the tables.
+                string loading = UnityPlayer.Look();
+                Assert.Contains("/Name: \"[FFDC38]viewer1[-]\"", loading);
+                Assert.DoesNotContain("STR_LOADING_TIPS_", loading);
                 Assert.False(match.running);
                 MatchTests.WaitFor(() => client.curClientState == Client.State.gaming, 1000);
                 Assert.Equal(match.sceneInfo.resourceId, ActiveScene);
