@@ -2,6 +2,7 @@
 // reflection, in the wraps' calling convention (object in slot 1 with ':', a field setter's value in slot 3).
 using System;
 using System.Collections.Generic;
+using System.Linq.Expressions;
 using System.Reflection;
 using LuaInterface;
 using KLua = KeraLua.Lua;
@@ -11,6 +12,13 @@ public partial class LuaScriptMgr
     static void Reflect(KLua l, Type t, string libName)
     {
         const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly;
+        // Types, reflection objects and the delegates' base classes (CreateDelegate by name) go to Lua with no
+        // members: through them a line would reach any member.
+        if (typeof(MemberInfo).IsAssignableFrom(t) || t.Namespace == "System.Reflection" || t == typeof(Delegate) || t == typeof(MulticastDelegate))
+        {
+            RegisterLib(l.Handle, libName, t, new LuaMethod[0], new LuaField[0], null);
+            return;
+        }
         Dictionary<string, List<MethodBase>> groups = new Dictionary<string, List<MethodBase>>();
         foreach (MethodInfo m in t.GetMethods(flags))
         {
@@ -38,6 +46,7 @@ public partial class LuaScriptMgr
     }
 
     // Picks the first overload whose parameters the arguments convert to; missing trailing arguments take defaults.
+    // An out parameter's slot is not read; its value comes back after the result, as the generated wraps return it.
     static LuaCSFunction Call(string name, MethodBase[] overloads)
     {
         return L =>
@@ -54,6 +63,10 @@ public partial class LuaScriptMgr
                 int i = 0;
                 for (; i < ps.Length; i++)
                 {
+                    if (ps[i].IsOut && ps[i].ParameterType.IsByRef)
+                    {
+                        continue;
+                    }
                     if (i >= count)
                     {
                         if (ps[i].IsDefined(typeof(ParamArrayAttribute), false)) args[i] = Array.CreateInstance(ps[i].ParameterType.GetElementType(), 0);
@@ -64,9 +77,21 @@ public partial class LuaScriptMgr
                 }
                 if (i < ps.Length) continue;
                 object result = m is ConstructorInfo ? ((ConstructorInfo)m).Invoke(args) : m.Invoke(self, args);
-                if (m is MethodInfo && ((MethodInfo)m).ReturnType == typeof(void)) return 0;
-                PushVarObject(L, result);
-                return 1;
+                int n = 0;
+                if (!(m is MethodInfo && ((MethodInfo)m).ReturnType == typeof(void)))
+                {
+                    PushVarObject(L, result);
+                    n++;
+                }
+                foreach (ParameterInfo p in ps)
+                {
+                    if (p.ParameterType.IsByRef)
+                    {
+                        PushVarObject(L, args[p.Position]);
+                        n++;
+                    }
+                }
+                return n;
             }
             return LuaDLL.luaL_error(L, "invalid arguments to method: " + name);
         };
@@ -99,5 +124,39 @@ public partial class LuaScriptMgr
         object self = GetLuaObject(L, 1);
         if (!m.DeclaringType.IsInstanceOfType(self)) LuaDLL.luaL_error(L, "unknown member name " + m.Name);
         return self;
+    }
+
+    // A Lua function given for a delegate: the delegate calls it with its arguments and gives back its first result,
+    // as the wraps' delegates do.
+    static Delegate ToDelegate(Type t, LuaFunction func)
+    {
+        MethodInfo invoke = t.GetMethod("Invoke");
+        List<ParameterExpression> ps = new List<ParameterExpression>();
+        foreach (ParameterInfo p in invoke.GetParameters())
+        {
+            ps.Add(Expression.Parameter(p.ParameterType, p.Name));
+        }
+        Expression call = Expression.Call(typeof(LuaScriptMgr).GetMethod("CallBack", BindingFlags.NonPublic | BindingFlags.Static),
+            Expression.Constant(func), Expression.Constant(invoke.ReturnType),
+            Expression.NewArrayInit(typeof(object), ps.ConvertAll(p => (Expression)Expression.Convert(p, typeof(object)))));
+        return Expression.Lambda(t, invoke.ReturnType == typeof(void) ? call : Expression.Convert(call, invoke.ReturnType), ps).Compile();
+    }
+
+    static object CallBack(LuaFunction func, Type returns, object[] args)
+    {
+        int top = func.BeginPCall();
+        foreach (object a in args)
+        {
+            PushVarObject(Current, a);
+        }
+        func.PCall(top, args.Length);
+        object value = null;
+        bool ok = returns == typeof(void) || TryGet(State(Current), top + 1, returns, out value);
+        func.EndPCall(top);
+        if (!ok)
+        {
+            throw new LuaScriptException("a Lua function called back gave no " + returns.Name);
+        }
+        return value;
     }
 }

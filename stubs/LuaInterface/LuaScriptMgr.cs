@@ -612,6 +612,11 @@ return E, wrap, index, newindex, function(t, k) return t[k] end, function(t, k, 
                 value = GetLuaObject(l.Handle, index);
                 return true;
             case LuaType.Function:
+                if (t.BaseType == typeof(MulticastDelegate))
+                {
+                    value = ToDelegate(t, (LuaFunction)GetLuaObject(l.Handle, index));
+                    return true;
+                }
                 if (!t.IsAssignableFrom(typeof(LuaFunction))) return false;
                 value = GetLuaObject(l.Handle, index);
                 return true;

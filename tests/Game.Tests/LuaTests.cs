@@ -188,6 +188,37 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ALuaFunctionGivenForADelegateIsCalledBack()
+        {
+            object[] r = Lua().DoString("local got CDNActiveFileManager.Instance:LoadTexture('http://cdn/none.png', function(t) got = tostring(t) end) return got");
+            Assert.Equal(new object[] { "nil" }, r);
+        }
+
+        [Fact]
+        public void OutParametersComeBackAfterTheResult()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "run,0,20,loop,5,Step(L)\nshoot,0,30,once\n");
+            LuaScriptMgr lua = Lua();
+            lua.GetLuaTable("_G")["actFile"] = file;
+            object[] r = lua.DoString("local ok, acts = PlayerActConfig.Instance:ReadConfig(actFile, nil) return ok, acts.Count, acts:ToArray():GetValue(1).name");
+            File.Delete(file);
+            Assert.Equal(new object[] { true, 2.0, "shoot" }, r);
+        }
+
+        // Through a type's members a line would reach any member, [NoToLua] ones too (a purchase answered paid).
+        [Fact]
+        public void TypesAndReflectionObjectsReachLuaWithNoMembers()
+        {
+            object[] r = Lua().DoString(
+                "local t = LuaHelper.GetType('AppStore') local f = LuaHelper.Action(function() end) " +
+                "local go = GameObject.New('typed') go:AddComponent(LuaHelper.GetType('UILabel')) " +
+                "local label = go:GetComponent('UILabel') ~= nil GameObject.Destroy(go) " +
+                "return t.GetMethod, t.Name, f.CreateDelegate, f.Method, label");
+            Assert.Equal(new object[] { null, null, null, null, true }, r);
+        }
+
+        [Fact]
         public void TypedLuaLineRunsInTheGameVm()
         {
             Lua();
