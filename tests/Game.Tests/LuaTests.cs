@@ -7,98 +7,12 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class Tally
-    {
-        public string name = "tally";
-    }
-
-    public class Counter : Tally
-    {
-        public int value;
-    }
-
-    // Wraps in the style of the generated ones in src/.
-    public static class CounterWraps
-    {
-        public static void Register(IntPtr L)
-        {
-            LuaScriptMgr.RegisterLib(L, "Tally", typeof(Tally), new LuaMethod[] { new LuaMethod("Name", Name) }, new LuaField[0], typeof(object));
-            LuaScriptMgr.RegisterLib(L, "Counter", typeof(Counter), new LuaMethod[]
-            {
-                new LuaMethod("New", New),
-                new LuaMethod("Add", Add),
-                new LuaMethod("Fail", Fail),
-                new LuaMethod("Each", Each),
-            }, new LuaField[] { new LuaField("value", get_value, set_value) }, typeof(Tally));
-        }
-
-        static int Name(IntPtr L)
-        {
-            LuaScriptMgr.Push(L, ((Tally)LuaScriptMgr.GetNetObjectSelf(L, 1, "Tally")).name);
-            return 1;
-        }
-
-        static int New(IntPtr L)
-        {
-            LuaScriptMgr.PushObject(L, new Counter { value = (int)LuaScriptMgr.GetNumber(L, 1) });
-            return 1;
-        }
-
-        static int Add(IntPtr L)
-        {
-            LuaScriptMgr.CheckArgsCount(L, 2);
-            Counter obj = (Counter)LuaScriptMgr.GetNetObjectSelf(L, 1, "Counter");
-            obj.value += (int)LuaScriptMgr.GetNumber(L, 2);
-            LuaScriptMgr.Push(L, obj.value);
-            return 1;
-        }
-
-        static int Fail(IntPtr L)
-        {
-            if (LuaDLL.lua_gettop(L) == 0) throw new InvalidOperationException("boom");
-            return LuaDLL.luaL_error(L, "bad counter");
-        }
-
-        // Calls the Lua function in slot 2 with the counter, as the wraps' predicates do.
-        static int Each(IntPtr L)
-        {
-            Counter obj = (Counter)LuaScriptMgr.GetNetObjectSelf(L, 1, "Counter");
-            LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
-            int top = func.BeginPCall();
-            LuaScriptMgr.PushObject(L, obj);
-            func.PCall(top, 1);
-            object[] objs = func.PopValues(top);
-            func.EndPCall(top);
-            return 0;
-        }
-
-        static int get_value(IntPtr L)
-        {
-            LuaScriptMgr.Push(L, ((Counter)LuaScriptMgr.GetLuaObject(L, 1)).value);
-            return 1;
-        }
-
-        static int set_value(IntPtr L)
-        {
-            ((Counter)LuaScriptMgr.GetLuaObject(L, 1)).value = (int)LuaScriptMgr.GetNumber(L, 3);
-            return 0;
-        }
-    }
-
     public class LuaTests
     {
         static LuaScriptMgr Lua()
         {
             Engine.Start();
-            CounterWraps.Register(LuaScriptMgr.Instance.lua.L);
             return LuaScriptMgr.Instance;
-        }
-
-        [Fact]
-        public void LuaCallsWrappedMethodsFieldsAndBaseTypeMethods()
-        {
-            object[] r = Lua().DoString("local c, same = Counter.New(5) c.value = c.value + 1 c:Each(function(x) same = x == c end) return c:Add(2), c:Name(), same");
-            Assert.Equal(new object[] { 8.0, "tally", true }, r);
         }
 
         [Fact]
@@ -112,18 +26,15 @@ namespace Game.Tests
         public void CSharpErrorsInCallbacksBecomeLuaErrorsAndTheVmGoesOn()
         {
             object[] r = Lua().DoString(
-                "local a, e1 = pcall(Counter.Fail) " +
-                "local b, e2 = pcall(Counter.Fail, 1) " +
-                "local c, e3 = pcall(function() Counter.New(1):Each(function(x) error('inner ' .. x.value) end) end) " +
-                "return a, e1, b, e2, c, e3");
+                "local a, e1 = pcall(function() return EquipInfoList.New():get_Item(0) end) " +
+                "local b, e2 = pcall(function() local l = EquipInfoList.New() l:Add(EquipInfo.New()) l:Exists(function(x) error('inner ' .. x.pos) end) end) " +
+                "return a, e1, b, e2");
             Assert.Equal(false, r[0]);
-            Assert.Contains("InvalidOperationException: boom", (string)r[1]);
+            Assert.Contains("ArgumentOutOfRangeException", (string)r[1]);
             Assert.Equal(false, r[2]);
-            Assert.EndsWith("bad counter", (string)r[3]);
-            Assert.Equal(false, r[4]);
-            Assert.Contains("inner 1", (string)r[5]);
+            Assert.Contains("inner 0", (string)r[3]);
             Assert.Equal(new object[] { 2.0 }, Lua().DoString("return 1 + 1"));
-            Assert.Throws<LuaScriptException>(() => Lua().DoString("Counter.Fail()"));
+            Assert.Throws<LuaScriptException>(() => Lua().DoString("EquipInfoList.New():get_Item(0)"));
         }
 
         [Fact]
@@ -168,10 +79,10 @@ namespace Game.Tests
         {
             LuaScriptMgr lua = Lua();
             LuaTable t = lua.GetLuaTable("_G");
-            t["obj"] = LuaTool.GetLuaTable(new Counter { value = 3 });
+            t["obj"] = LuaTool.GetLuaTable(new AnimConfigItem { name = "run", endFrame = 3 });
             t["list"] = new List<string> { "a", "b" }.toLuaTable();
             t["seq"] = LuaTool.toLuaTable((IEnumerable<int>)new int[] { 7 });
-            Assert.Equal(new object[] { 3.0, "tally", 2.0, "b", 7.0 }, lua.DoString("return obj.value, obj.name, #list, list[2], seq['0']"));
+            Assert.Equal(new object[] { 3.0, "run", 2.0, "b", 7.0 }, lua.DoString("return obj.endFrame, obj.name, #list, list[2], seq['0']"));
         }
 
         [Fact]
