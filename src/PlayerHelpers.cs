@@ -234,15 +234,6 @@ public class MoveHelper
         }
         return GameUtils.HorizonalNormalized(target, m_player.position);
     }
-
-    // A speed that does not carry the player past his target within one frame.
-    public IM.Number CapSpeed(IM.Number speed, IM.Number deltaTime)
-    {
-        if (!moving || m_player.m_dir >= 0)
-            return speed;
-        IM.Number left = GameUtils.HorizonalDistance(target, m_player.position) / deltaTime;
-        return left < speed ? left : speed;
-    }
 }
 
 public class SkillBuff

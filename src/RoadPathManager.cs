@@ -75,25 +75,6 @@ public class RoadPathManager
         foreach (Sector sector in m_sectors)
             UnityEngine.Debug.DrawLine(sector.center, sector.center + IM.Vector3.up, UnityEngine.Color.yellow);
     }
-
-    // The sector a spot lies in, or null outside them all.
-    public Sector GetSector(IM.Vector3 pos)
-    {
-        IM.Vector3 d = pos - m_origin;
-        d.y = IM.Number.zero;
-        IM.Number dist = d.magnitude;
-        if (dist < m_innerRadius || m_ringWidth == IM.Number.zero)
-            return null;
-        int ring = ((dist - m_innerRadius) / m_ringWidth).floor;
-        IM.Number a = IM.Vector3.FromToAngle(IM.Vector3.back, d);
-        if (a > (IM.Number)180)
-            a -= 360;
-        a += m_angle * IM.Number.half;
-        int slice = (a * m_slices / m_angle).floor;
-        if (ring >= m_rings || slice < 0 || slice >= m_slices)
-            return null;
-        return m_sectors[ring * m_slices + slice];
-    }
 }
 
 /// <summary>
