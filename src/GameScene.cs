@@ -210,6 +210,8 @@ public class UBasket
     public Action<UBasket, UBasketball> onNoGoal;
     public Action<UBasket, UBasketball> onRimCollision;
     List<IListener> m_listeners = new List<IListener>();
+    // The ball of the last goal or miss, until its state is over.
+    UBasketball m_ball;
 
     public UBasket(IM.Vector3 rimCenter)
     {
@@ -233,13 +235,20 @@ public class UBasket
         m_listeners.Remove(listener);
     }
 
+    // A goal or miss is the basket's state until its ball is taken, comes down to the floor or leaves the court.
     public void GameUpdate(IM.Number deltaTime)
     {
+        if (m_ball != null && (m_ball.m_owner != null || m_ball.position.y <= m_ball.m_ballRadius || !m_ball.scene.balls.Contains(m_ball)))
+        {
+            m_state = BasketState.eNone;
+            m_ball = null;
+        }
     }
 
     public void OnGoal(UBasketball ball)
     {
         m_state = BasketState.eGoal;
+        m_ball = ball;
         if (onGoal != null)
             onGoal(this, ball);
         for (int i = 0; i < m_listeners.Count; ++i)
@@ -249,6 +258,7 @@ public class UBasket
     public void OnNoGoal(UBasketball ball, bool dunk)
     {
         m_state = dunk ? BasketState.eDunkNoGoal : BasketState.eShootNoGoal;
+        m_ball = ball;
         if (onNoGoal != null)
             onNoGoal(this, ball);
         for (int i = 0; i < m_listeners.Count; ++i)

@@ -137,13 +137,16 @@ public class CatchHelper
         m_player = player;
     }
 
-    // Where the ball meets the hands in the catch clip (at its catch frame); the pass keeps its time.
+    // Where the ball meets the hands in the catch clip (at its catch frame), and whether the clip has
+    // that frame; the pass keeps its time.
     public bool GetCatchAnimBeginPos(string anim, out IM.Vector3 pos, out IM.Number passTimeChange)
     {
         AnimationManager.PlayInfo info = m_player.animMgr.GetPlayInfo(anim);
-        m_player.animMgr.GetWorldNodePos(SampleNode.Ball, info, m_player.animMgr.GetKeyFrameTime(anim, "OnCatch"), out pos);
+        IM.Number time;
+        bool found = info.animData.GetKeyFrameTime("OnCatch", out time);
+        m_player.animMgr.GetWorldNodePos(SampleNode.Ball, info, time, out pos);
         passTimeChange = IM.Number.zero;
-        return true;
+        return found;
     }
 
     public void Update(IM.Number deltaTime)

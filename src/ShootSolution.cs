@@ -182,6 +182,13 @@ public class ShootSolution
 
         public string GetRatio(string name)
         {
+            switch (name)
+            {
+                case "radius": return radius.ToString();
+                case "dir": return dir.ToString();
+                case "Vec": return Vec.ToString();
+                case "fTime": return fTime.ToString();
+            }
             return "0";
         }
 

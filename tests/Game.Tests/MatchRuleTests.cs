@@ -195,5 +195,31 @@ namespace Game.Tests
             right.m_StateMachine.SetState(PlayerState.State.eRebound);
             Assert.Same(left, PassHelper.ChoosePassTarget(passer));
         }
+
+        [Fact]
+        public void APassFliesToACatchClipOnlyWhereItHasItsCatchFrame()
+        {
+            GameMatch match = NewMatch(3, 7);
+            CatchHelper helper = match.m_homeTeam.GetMember(0).m_catchHelper;
+            IM.Vector3 pos;
+            IM.Number change;
+            Assert.True(helper.GetCatchAnimBeginPos("runcatchball", out pos, out change));
+            Assert.False(helper.GetCatchAnimBeginPos("stand", out pos, out change));
+        }
+
+        [Fact]
+        public void TheBasketTellsOfAGoalUntilItsBallComesDown()
+        {
+            GameMatch match = NewMatch(3, 8);
+            UBasket basket = match.mCurScene.mBasket;
+            UBasketball ball = match.mCurScene.mBall;
+            if (ball.m_owner != null)
+                ball.m_owner.DropBall();
+            ball.OnDunk(true, new IM.Vector3(0, -1, 0), basket.m_vShootTarget, match.m_homeTeam.GetMember(0));
+            PlayUntil(match, () => ball.position.y < basket.m_vShootTarget.y, 5);
+            Assert.Equal(BasketState.eGoal, basket.state);
+            PlayUntil(match, () => basket.state == BasketState.eNone, 30);
+            Assert.True(ball.position.y <= ball.m_ballRadius || ball.m_owner != null);
+        }
     }
 }
