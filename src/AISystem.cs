@@ -92,6 +92,18 @@ public class AIState
         return true;
     }
 
+    // Moves on to the behaviour the situation asks for when it is another one; true then.
+    protected bool MovedOn()
+    {
+        Type next = AISystem_Basic.Decide(m_player);
+        if (next == m_eType)
+        {
+            return false;
+        }
+        m_system.SetTransaction(next);
+        return true;
+    }
+
     // Standing, running or holding: free to start something new.
     protected bool IsPlayerIdle()
     {
@@ -245,9 +257,7 @@ public class AI_Idle : AIState
 
     public override void Update(IM.Number fDeltaTime)
     {
-        Type next = AISystem_Basic.Decide(m_player);
-        if (next != m_eType)
-            m_system.SetTransaction(next);
+        MovedOn();
     }
 }
 
@@ -275,13 +285,7 @@ public class AI_Offense : AIState
 
     public override void Update(IM.Number fDeltaTime)
     {
-        Type next = AISystem_Basic.Decide(m_player);
-        if (next != m_eType)
-        {
-            m_system.SetTransaction(next);
-            return;
-        }
-        if (!IsPlayerIdle() || m_player.m_toSkillInstance != null)
+        if (MovedOn() || !IsPlayerIdle() || m_player.m_toSkillInstance != null)
             return;
         IM.Vector3 basket = m_match.mCurScene.mBasket.m_vShootTarget;
         basket.y = IM.Number.zero;
@@ -379,13 +383,7 @@ public class AI_Positioning : AIState
 
     public override void Update(IM.Number fDeltaTime)
     {
-        Type next = AISystem_Basic.Decide(m_player);
-        if (next != m_eType)
-        {
-            m_system.SetTransaction(next);
-            return;
-        }
-        if (!IsPlayerIdle() || !MoveTargetReached())
+        if (MovedOn() || !IsPlayerIdle() || !MoveTargetReached())
             return;
         m_waitTime -= fDeltaTime;
         if (m_waitTime > IM.Number.zero)
@@ -453,12 +451,8 @@ public class AI_Defense : AIState
 
     public override void Update(IM.Number fDeltaTime)
     {
-        Type next = AISystem_Basic.Decide(m_player);
-        if (next != m_eType)
-        {
-            m_system.SetTransaction(next);
+        if (MovedOn())
             return;
-        }
         Player target = m_player.m_defenseTarget;
         if (target == null)
         {
@@ -532,13 +526,7 @@ public class AI_TraceBall : AIState
 
     public override void Update(IM.Number fDeltaTime)
     {
-        Type next = AISystem_Basic.Decide(m_player);
-        if (next != m_eType)
-        {
-            m_system.SetTransaction(next);
-            return;
-        }
-        if (!IsPlayerIdle() || m_player.m_toSkillInstance != null)
+        if (MovedOn() || !IsPlayerIdle() || m_player.m_toSkillInstance != null)
             return;
         UBasketball ball = m_ball;
         IM.Vector3 basket = m_match.mCurScene.mBasket.m_vShootTarget;

@@ -69,6 +69,17 @@ public class MatchState : PlayerActionEventHandler.IListener
                 player.m_aiMgr.Reset();
         }
     }
+
+    // Stops every player, then has each stand.
+    protected void FreezeAndStandPlayers()
+    {
+        FreezePlayers();
+        PlayerManager playerMgr = m_match.playerMgr;
+        for (int i = 0; i < playerMgr.GetPlayerCount(); ++i)
+        {
+            playerMgr.GetPlayerByIndex(i).m_StateMachine.SetState(PlayerState.State.eStand);
+        }
+    }
 }
 
 /// <summary>

@@ -82,10 +82,7 @@ public class MatchStateTipOff : MatchState
 
     public override void OnEnter(MatchState lastState)
     {
-        FreezePlayers();
-        PlayerManager playerMgr = m_match.playerMgr;
-        for (int i = 0; i < playerMgr.GetPlayerCount(); ++i)
-            playerMgr.GetPlayerByIndex(i).m_StateMachine.SetState(PlayerState.State.eStand);
+        FreezeAndStandPlayers();
         m_match.SetTipoffPos();
         m_match.m_homeTeam.m_role = GameMatch.MatchRole.eNone;
         m_match.m_awayTeam.m_role = GameMatch.MatchRole.eNone;
@@ -179,10 +176,7 @@ public class MatchStateBegin : MatchState
 
     public override void OnEnter(MatchState lastState)
     {
-        FreezePlayers();
-        PlayerManager playerMgr = m_match.playerMgr;
-        for (int i = 0; i < playerMgr.GetPlayerCount(); ++i)
-            playerMgr.GetPlayerByIndex(i).m_StateMachine.SetState(PlayerState.State.eStand);
+        FreezeAndStandPlayers();
         m_match.InitBallHolder();
         m_match.ResetPlayerPos();
         m_match.m_ruler.m_toCheckBallTeam = null;

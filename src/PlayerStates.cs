@@ -27,10 +27,25 @@ public class PlayerState_None : PlayerState
 }
 
 /// <summary>
+/// The basic states (standing, holding, running, defending): any command may start from them.
+/// </summary>
+public abstract class PlayerState_Basic : PlayerState
+{
+    protected PlayerState_Basic(PlayerStateMachine owner, GameMatch match) : base(owner, match)
+    {
+    }
+
+    public override bool IsCommandValid(Command command)
+    {
+        return true;
+    }
+}
+
+/// <summary>
 /// Standing without the ball; any command may start from here. Moving starts a run (or a defensive
 /// slide in defense stance).
 /// </summary>
-public class PlayerState_Stand : PlayerState
+public class PlayerState_Stand : PlayerState_Basic
 {
     public PlayerState_Stand(PlayerStateMachine owner, GameMatch match) : base(owner, match)
     {
@@ -59,17 +74,12 @@ public class PlayerState_Stand : PlayerState
         else if (m_player.moveDirection != IM.Vector3.zero)
             m_stateMachine.SetState(State.eRun);
     }
-
-    public override bool IsCommandValid(Command command)
-    {
-        return true;
-    }
 }
 
 /// <summary>
 /// Holding the ball on the spot (dribbling in place); moving dribbles on.
 /// </summary>
-public class PlayerState_Hold : PlayerState
+public class PlayerState_Hold : PlayerState_Basic
 {
     public PlayerState_Hold(PlayerStateMachine owner, GameMatch match) : base(owner, match)
     {
@@ -94,17 +104,12 @@ public class PlayerState_Hold : PlayerState
         if (m_player.m_enableMovement && m_player.moveDirection != IM.Vector3.zero)
             m_stateMachine.SetState(State.eRun);
     }
-
-    public override bool IsCommandValid(Command command)
-    {
-        return true;
-    }
 }
 
 /// <summary>
 /// Running, with the ball (dribbling) or without. The player turns toward where he moves.
 /// </summary>
-public class PlayerState_Run : PlayerState
+public class PlayerState_Run : PlayerState_Basic
 {
     public PlayerState_Run(PlayerStateMachine owner, GameMatch match) : base(owner, match)
     {
@@ -147,18 +152,13 @@ public class PlayerState_Run : PlayerState
         m_player.m_bMovedWithBall |= m_player.m_bWithBall;
         m_player.MoveTowards(dir, attrs.turningSpeed, fDeltaTime, dir * speed);
     }
-
-    public override bool IsCommandValid(Command command)
-    {
-        return true;
-    }
 }
 
 /// <summary>
 /// Defensive stance: the player slides where he is told while facing the man he guards. Leaving the
 /// stance (or getting the ball) returns to standing.
 /// </summary>
-public class PlayerState_Defense : PlayerState
+public class PlayerState_Defense : PlayerState_Basic
 {
     public PlayerState_Defense(PlayerStateMachine owner, GameMatch match) : base(owner, match)
     {
@@ -187,11 +187,6 @@ public class PlayerState_Defense : PlayerState
             ? m_player.GetDirToOther(m_player.m_defenseTarget) : m_player.dirToBasket * -IM.Number.one;
         IM.Vector3 dir = m_player.moveDirection;
         m_player.MoveTowards(face, m_player.m_attributes.turningSpeed, fDeltaTime, dir * m_player.m_attributes.initDefenseSpeed);
-    }
-
-    public override bool IsCommandValid(Command command)
-    {
-        return true;
     }
 }
 
