@@ -25,6 +25,8 @@ public class Client
     bool m_handlersRegistered;
     bool m_resultSent;
     uint m_sentDir;
+    // The music's volume in the hall, kept while the match's view sets the match's own.
+    float m_hallMusicVolume;
 
     public UIManager mUIManager
     {
@@ -81,6 +83,7 @@ public class Client
         YouMeVoiceMgr voice = Singleton<YouMeVoiceMgr>.Instance;
         string accountId = Singleton<MainPlayer>.Instance.AccountID;
         voice.JoinChannelSingleMode(accountId, voice.GetVoiceRoomId(data.room_id, match.m_homeTeam.InTeam(accountId), data.league_type, data.match_type));
+        m_hallMusicVolume = Singleton<AudioManager>.Instance.m_BgmChannel.volume;
         mCurMatchView = Singleton<GameMatchFactory>.Instance.CreateMatchView(match);
         if (mCurMatchView != null)
         {
@@ -194,6 +197,10 @@ public class Client
         Singleton<TurnController>.Instance.End();
         if (match != null && !match.destroyed)
             match.OnDestroy();
+        if (match != null)
+        {
+            Singleton<AudioManager>.Instance.m_BgmChannel.volume = m_hallMusicVolume;
+        }
         MatchMsgCenter.match = null;
         // A match left before its end leaves its voice channel here (the end's view leaves it otherwise).
         if (match != null && !match.over)

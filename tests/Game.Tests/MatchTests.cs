@@ -114,6 +114,7 @@ namespace Game.Tests
             Server server = LogIn("player2");
             try
             {
+                float hallMusic = AudioManager.Instance.m_BgmChannel.volume;
                 GameMatch match = StartMatch(server, "MT_NORMAL", "5", "career");
                 WaitFor(() => match.m_stateMachine.m_curState != null && match.m_stateMachine.m_curState.m_eState == MatchState.State.ePlaying, 1000);
                 MatchMsgCenter.OptionExitMatch();
@@ -121,6 +122,8 @@ namespace Game.Tests
                 Assert.Equal(ExitMatchType.EMT_OPTION, server.lastExit.exit_type);
                 Assert.Equal(LeagueType.LT_CAREER, server.lastExit.league_type);
                 Assert.True(match.destroyed);
+                // The music is back at the hall's volume (the match's view set its own).
+                Assert.Equal(hallMusic, AudioManager.Instance.m_BgmChannel.volume);
             }
             finally
             {
