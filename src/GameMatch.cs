@@ -223,6 +223,7 @@ public abstract class GameMatch : GameScene.IListener
         tracer = config.tracer;
         tracer.match = this;
         tracer.SetDetailData(config.matchData);
+        tracer.SetVersion(EngineFramework.svnVersion);
 
         m_random = config.random;
 		m_config = config;

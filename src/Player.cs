@@ -241,6 +241,16 @@ public class Player
                 m_finalAttrs[symbol] = 0;
         }
         _baseAttrs = new Dictionary<string, uint>(m_finalAttrs);
+        if (match.tracer.enabled)
+        {
+            RoleAttrs traced = new RoleAttrs() { id = m_id };
+            AttrNameConfig names = MonoSingleton<ConfigManager>.Instance.GetConfig<AttrNameConfig>();
+            foreach (var pair in m_finalAttrs)
+            {
+                traced.attrs.Add(new KeyValueData() { id = names.GetAttrData(pair.Key).id, value = pair.Value });
+            }
+            match.tracer.AddRoleAttr(traced);
+        }
         m_attributes = _BuildAttributes(m_finalAttrs["speed"]);
         mMovements.Clear();
         mMovements.Add(new PlayerMovement(m_attributes.initWithOutRunSpeed));

@@ -160,7 +160,7 @@ namespace Game.Tests
             }
         }
 
-        static List<MatchTraceEntry> Trace(uint seed)
+        static MatchTraceData Trace(uint seed)
         {
             GameMatch match = MatchRuleTests.NewMatch(1, seed, true);
             TurnController turns = Singleton<TurnController>.Instance;
@@ -179,24 +179,29 @@ namespace Game.Tests
                 foreach (ZipEntry entry in zip)
                 {
                     using (Stream s = zip.GetInputStream(entry))
-                        return ProtoBuf.Serializer.Deserialize<MatchTraceData>(s).trace_data;
+                        return ProtoBuf.Serializer.Deserialize<MatchTraceData>(s);
                 }
             }
             return null;
         }
 
-        static List<string> Values(List<MatchTraceEntry> entries)
+        static List<string> Values(MatchTraceData trace)
         {
-            return entries.ConvertAll(e => e.frame_and_type + ":" + string.Join(",", e.values));
+            return trace.trace_data.ConvertAll(e => e.frame_and_type + ":" + string.Join(",", e.values));
         }
 
         [Fact]
         public void TheSameSeedGivesTheSameTraceAndAnotherSeedAnother()
         {
-            List<string> first = Values(Trace(11));
+            MatchTraceData trace = Trace(11);
+            List<string> first = Values(trace);
             Assert.Contains(first, e => (int.Parse(e.Split(':')[0]) & 0xFFFF) == (int)TraceType.RandomValue);
             Assert.Equal(first, Values(Trace(11)));
             Assert.NotEqual(first, Values(Trace(12)));
+            // The trace tells the client's version and each role's attributes as the match computed them.
+            Assert.Equal(EngineFramework.svnVersion, trace.version);
+            Assert.Equal(6, trace.attr_data.Count);
+            Assert.All(trace.attr_data, role => Assert.Contains(role.attrs, a => a.id == 1));
         }
     }
 }
