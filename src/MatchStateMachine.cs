@@ -98,6 +98,7 @@ public class MatchStateMachine : IEnumerable<MatchState>
     public MatchState m_curState { get; private set; }
     MatchState[] m_states = new MatchState[(int)MatchState.State.eMax];
     List<IListener> m_listeners = new List<IListener>();
+    List<int> m_priorities = new List<int>();
 
     public MatchStateMachine(GameMatch match)
     {
@@ -160,15 +161,31 @@ public class MatchStateMachine : IEnumerable<MatchState>
             m_curState.GameUpdate(fDeltaTime);
     }
 
-    public void AddListener(IListener listener, int priority = 0)
+    // Lower priorities hear a change first, equal ones in the order they listened; a listener that
+    // gives none (a view) hears it after the match's own.
+    public void AddListener(IListener listener, int priority = ListenerPriority.View)
     {
-        if (!m_listeners.Contains(listener))
-            m_listeners.Add(listener);
+        if (m_listeners.Contains(listener))
+        {
+            return;
+        }
+        int i = 0;
+        while (i < m_listeners.Count && m_priorities[i] <= priority)
+        {
+            ++i;
+        }
+        m_listeners.Insert(i, listener);
+        m_priorities.Insert(i, priority);
     }
 
     public void RemoveListener(IListener listener)
     {
-        m_listeners.Remove(listener);
+        int i = m_listeners.IndexOf(listener);
+        if (i >= 0)
+        {
+            m_listeners.RemoveAt(i);
+            m_priorities.RemoveAt(i);
+        }
     }
 
     public IEnumerator<MatchState> GetEnumerator()

@@ -123,6 +123,9 @@ namespace Game.Tests
                 UnityPlayer.Execute("key J");
                 // Scored: the rival's lines, then the defense (K) against his crossover.
                 MatchTests.WaitFor(() => match.mGuideStep == 5 && client.pause, 300);
+                // The shot's tip went with the goal: the match steps on before its view hears the state.
+                string shotTip = CommonFunction.GetConstString("MATCH_GUIDE_TIP_OffenseGuide");
+                Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType(typeof(UILabel)), l => ((UILabel)l).text == shotTip);
                 UnityPlayer.Execute(dialog);
                 MatchTests.WaitFor(() => match.mGuideStep == 6 && client.pause, 300);
                 UnityPlayer.Execute(dialog);
