@@ -59,8 +59,7 @@ public class BallSupply
         }
         foreach (bool special in kinds)
         {
-            UBasketball ball = m_match.mCurScene.CreateBall(false);
-            ball.m_special = special;
+            UBasketball ball = m_match.mCurScene.CreateBall(false, special);
             // Waiting balls lie in a row beside the court.
             ball.SetInitPos(new IM.Vector3(RACK_X, UBasketball.BALL_RADIUS, IM.Number.one + RACK_GAP * waiting.Count));
             waiting.Add(ball);

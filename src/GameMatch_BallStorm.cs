@@ -42,11 +42,17 @@ public abstract class GameMatch_BallStorm : GameMatch
     // The mode's own watch over the ball in play, every turn of play.
     protected abstract void UpdateBall();
 
-    // The ball in play is done with; the next one comes after BALL_OVER_TIME.
+    // The ball in play is done with; the next one comes after BALL_OVER_TIME, and until then no one
+    // takes it up again (the conveyor gives a ball for each the ball taker takes).
     protected void BallOver()
     {
         m_ballOver = true;
         m_ballOverTime = BALL_OVER_TIME;
+        foreach (Player player in playerMgr)
+        {
+            player.m_enablePickupDetector = false;
+            player.m_enableAction = false;
+        }
     }
 
     // The points raised by the combo bonus of the match type (0.1 = 10% more), in whole percent,

@@ -67,14 +67,16 @@ public class GameScene
         m_listenerOrders.RemoveAt(i);
     }
 
-    // A new ball, placed at the center of the court (held high when 'inAir'). It takes the lowest id
-    // no ball in play has (the views keep one slot per id, up to the match's ball count).
-    public UBasketball CreateBall(bool inAir)
+    // A new ball, placed at the center of the court (held high when 'inAir'), special or not before
+    // its listeners hear of it. It takes the lowest id no ball in play has (the views keep one slot
+    // per id, up to the match's ball count).
+    public UBasketball CreateBall(bool inAir, bool special = false)
     {
         uint id = 0;
         while (balls.Exists(b => b.m_id == id && !removeBalls.Contains(b)))
             ++id;
         UBasketball ball = new UBasketball(this, id);
+        ball.m_special = special;
         ball.SetInitPos(inAir ? mGround.mCenter + IM.Vector3.up * 3 : mGround.mCenter);
         balls.Add(ball);
         for (int i = 0; i < m_listeners.Count; ++i)

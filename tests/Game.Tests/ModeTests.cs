@@ -226,10 +226,32 @@ namespace Game.Tests
             match.mCurScene.mBasket.OnGoal(ball);
         }
 
+        // The balls the conveyor shows as the view keeps it: each ball of the kind it is made, one off
+        // for each the NPC takes.
+        class Conveyor : GameScene.IListener, Player.IListener
+        {
+            public List<bool> special;
+            public Player taker;
+            public void OnBallCreated(UBasketball ball) { special.Add(ball.m_special); }
+            public void OnBallDestroyed(UBasketball ball) { }
+            public void OnGrabBall(UBasketball ball, bool bCatch) { if (ball.m_owner == taker) special.RemoveAt(0); }
+            public void OnStatisticsUpdated(PlayerStatistics.StatType type, PlayerStatistics playerStatistics) { }
+            public void OnInsufficientStamina() { }
+            public void OnDropBall(UBasketball ball) { }
+            public void OnPositioned() { }
+            public void OnRotated() { }
+            public void OnScaled() { }
+            public void OnBuffStateChanged(SkillBuff buff) { }
+            public void OnEvent(Player.EventType type, Player player) { }
+        }
+
         [Fact]
         public void BlockStormBlocksScoreMoreInARunAndWithASpecialBallAndTheNpcsBasketsScoreNothing()
         {
             GameMatch_BlockStorm match = (GameMatch_BlockStorm)NewMatch(5, 1);
+            Conveyor conveyor = new Conveyor() { special = match.mCurScene.balls.ConvertAll(b => b.m_special), taker = match.npc };
+            match.mCurScene.AddListener(conveyor);
+            match.npc.AddListener(conveyor);
             PlayTo(match, MatchState.State.ePlaying, 100);
             Assert.Same(match.npc, match.mCurScene.mBall.m_owner);
             Assert.False(match.m_gameTime.m_game24CountEnable);
@@ -239,6 +261,8 @@ namespace Game.Tests
                 match.mCurScene.mBall.m_special = i == 2;
                 Event(match.defender, PlayerActionEventHandler.AnimEvent.eBlock, match.npc);
                 Assert.Equal(scores[i], match.m_homeScore);
+                // The blocked ball lies at the NPC's feet: no one takes it up before the next comes.
+                match.npc.DropBall();
                 PlayTo(match, MatchState.State.eBegin, 30);
                 PlayTo(match, MatchState.State.ePlaying, 30);
                 Assert.Same(match.npc, match.mCurScene.mBall.m_owner);
@@ -256,6 +280,9 @@ namespace Game.Tests
             PlayTo(match, MatchState.State.ePlaying, 30);
             Assert.NotSame(ball, match.mCurScene.mBall);
             Assert.DoesNotContain(ball, match.mCurScene.balls);
+            // The conveyor shows the waiting balls, each of its kind.
+            Assert.Equal(match.mCurScene.balls.Skip(1).Select(b => b.m_special), conveyor.special);
+            Assert.Contains(true, conveyor.special);
 
             match.m_gameTime.remainingTime = new IM.Number(0, 100);
             PlayTo(match, MatchState.State.eOver, 300);
