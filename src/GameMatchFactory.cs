@@ -66,6 +66,10 @@ public class GameMatchFactory : Singleton<GameMatchFactory>
             case MatchType.MT_SPECALTRIN:
             case MatchType.MT_SKILLGUIDE:
                 gameMatch = new GameMatch_Practise(config);
+                if (((GameMatch_Practise)gameMatch).practise == null)
+                {
+                    return null;
+                }
                 break;
             case MatchType.MT_GAMEGUIDE1ON1:
                 gameMatch = new GameMatch_Guide1ON1(config);

@@ -17,7 +17,10 @@ public class GameMatch_Practise : GameMatch
     {
         practise = GameSystem.Instance.PractiseConfig.GetConfigByGameMode(config.gameModeID);
         if (practise == null)
+        {
             Debug.LogErrorFormat("No practise in game mode {0}", config.gameModeID);
+            return;
+        }
         practise_behaviour = PractiseBehaviour.Create(practise.behaviour);
         if (matchType == MatchType.MT_SKILLGUIDE)
         {

@@ -226,6 +226,16 @@ namespace Game.Tests
             match.mCurScene.mBasket.OnGoal(ball);
         }
 
+        [Fact]
+        public void APractiseOfAGameModeThePractiseTableLacksIsNotBuilt()
+        {
+            Engine.Start();
+            MatchDetailData data = new MatchDetailData() { match_type = MatchType.MT_SPECALTRIN, update_interval = 100, session_id = "s", room_id = "r" };
+            data.role_players.Add(new PlayerData() { acc_id = "1001", is_home_field = 1, name = "me" });
+            data.role_players[0].roles.Add(new RoleInfo() { acc_id = "1001", id = 1, index = 1 });
+            Assert.Null(Singleton<GameMatchFactory>.Instance.CreateMatch(data));
+        }
+
         // The balls the conveyor shows as the view keeps it: each ball of the kind it is made, one off
         // for each the NPC takes.
         class Conveyor : GameScene.IListener, Player.IListener
