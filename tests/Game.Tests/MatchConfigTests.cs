@@ -122,6 +122,8 @@ namespace Game.Tests
             FightingCapacityConfig config = Load<FightingCapacityConfig>();
             Assert.Equal(new IM.Number(1, 500), config.GetCapacityFactor(5, "rebound"));
             Assert.Equal(IM.Number.zero, config.GetCapacityFactor(5, "dunk"));
+            // Shooting weighs by the attributes' own symbols.
+            Assert.Equal(new IM.Number(0, 700), config.GetCapacityFactor(5, "shoot_far"));
             Assert.Equal(0, config.GetExpectedScoreDiff(new IM.Number(0, 900)));
             Assert.Equal(3, config.GetExpectedScoreDiff(new IM.Number(1, 300)));
             Assert.Equal(10, config.GetExpectedScoreDiff(new IM.Number(3)));
