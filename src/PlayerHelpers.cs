@@ -137,13 +137,16 @@ public class CatchHelper
         m_player = player;
     }
 
-    // Where the ball meets the hands in the catch clip (at its catch frame); the pass keeps its time.
+    // Where the ball meets the hands in the catch clip (at its catch frame), and whether the clip has
+    // that frame; the pass keeps its time.
     public bool GetCatchAnimBeginPos(string anim, out IM.Vector3 pos, out IM.Number passTimeChange)
     {
         AnimationManager.PlayInfo info = m_player.animMgr.GetPlayInfo(anim);
-        m_player.animMgr.GetWorldNodePos(SampleNode.Ball, info, m_player.animMgr.GetKeyFrameTime(anim, "OnCatch"), out pos);
+        IM.Number time;
+        bool found = info.animData.GetKeyFrameTime("OnCatch", out time);
+        m_player.animMgr.GetWorldNodePos(SampleNode.Ball, info, time, out pos);
         passTimeChange = IM.Number.zero;
-        return true;
+        return found;
     }
 
     public void Update(IM.Number deltaTime)
@@ -233,15 +236,6 @@ public class MoveHelper
             return IM.Vector3.zero;
         }
         return GameUtils.HorizonalNormalized(target, m_player.position);
-    }
-
-    // A speed that does not carry the player past his target within one frame.
-    public IM.Number CapSpeed(IM.Number speed, IM.Number deltaTime)
-    {
-        if (!moving || m_player.m_dir >= 0)
-            return speed;
-        IM.Number left = GameUtils.HorizonalDistance(target, m_player.position) / deltaTime;
-        return left < speed ? left : speed;
     }
 }
 

@@ -131,6 +131,7 @@ namespace Game.Tests
             Server server = LogIn("player2");
             try
             {
+                float hallMusic = AudioManager.Instance.m_BgmChannel.volume;
                 GameMatch match = StartMatch(server, "MT_NORMAL", "5", "career");
                 WaitFor(() => match.m_stateMachine.m_curState != null && match.m_stateMachine.m_curState.m_eState == MatchState.State.ePlaying, 1000);
                 MatchMsgCenter.OptionExitMatch();
@@ -138,6 +139,8 @@ namespace Game.Tests
                 Assert.Equal(ExitMatchType.EMT_OPTION, server.lastExit.exit_type);
                 Assert.Equal(LeagueType.LT_CAREER, server.lastExit.league_type);
                 Assert.True(match.destroyed);
+                // The music is back at the hall's volume (the match's view set its own).
+                Assert.Equal(hallMusic, AudioManager.Instance.m_BgmChannel.volume);
             }
             finally
             {
@@ -174,7 +177,7 @@ namespace Game.Tests
             }
         }
 
-        static List<MatchTraceEntry> Trace(uint seed)
+        static MatchTraceData Trace(uint seed)
         {
             GameMatch match = MatchRuleTests.NewMatch(1, seed, true);
             TurnController turns = Singleton<TurnController>.Instance;
@@ -193,24 +196,29 @@ namespace Game.Tests
                 foreach (ZipEntry entry in zip)
                 {
                     using (Stream s = zip.GetInputStream(entry))
-                        return ProtoBuf.Serializer.Deserialize<MatchTraceData>(s).trace_data;
+                        return ProtoBuf.Serializer.Deserialize<MatchTraceData>(s);
                 }
             }
             return null;
         }
 
-        static List<string> Values(List<MatchTraceEntry> entries)
+        static List<string> Values(MatchTraceData trace)
         {
-            return entries.ConvertAll(e => e.frame_and_type + ":" + string.Join(",", e.values));
+            return trace.trace_data.ConvertAll(e => e.frame_and_type + ":" + string.Join(",", e.values));
         }
 
         [Fact]
         public void TheSameSeedGivesTheSameTraceAndAnotherSeedAnother()
         {
-            List<string> first = Values(Trace(11));
+            MatchTraceData trace = Trace(11);
+            List<string> first = Values(trace);
             Assert.Contains(first, e => (int.Parse(e.Split(':')[0]) & 0xFFFF) == (int)TraceType.RandomValue);
             Assert.Equal(first, Values(Trace(11)));
             Assert.NotEqual(first, Values(Trace(12)));
+            // The trace tells the client's version and each role's attributes as the match computed them.
+            Assert.Equal(EngineFramework.svnVersion, trace.version);
+            Assert.Equal(6, trace.attr_data.Count);
+            Assert.All(trace.attr_data, role => Assert.Contains(role.attrs, a => a.id == 1));
         }
     }
 }

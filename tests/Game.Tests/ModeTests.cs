@@ -127,6 +127,9 @@ namespace Game.Tests
                 UnityPlayer.Execute("key J");
                 // Scored: the rival's lines, then the defense (K) against his crossover.
                 MatchTests.WaitFor(() => match.mGuideStep == 5 && client.pause, 300);
+                // The shot's tip went with the goal: the match steps on before its view hears the state.
+                string shotTip = CommonFunction.GetConstString("MATCH_GUIDE_TIP_OffenseGuide");
+                Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType(typeof(UILabel)), l => ((UILabel)l).text == shotTip);
                 UnityPlayer.Execute(dialog);
                 MatchTests.WaitFor(() => match.mGuideStep == 6 && client.pause, 300);
                 UnityPlayer.Execute(dialog);
@@ -228,9 +231,41 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void APractiseOfAGameModeThePractiseTableLacksIsNotBuilt()
+        {
+            Engine.Start();
+            MatchDetailData data = new MatchDetailData() { match_type = MatchType.MT_SPECALTRIN, update_interval = 100, session_id = "s", room_id = "r" };
+            data.role_players.Add(new PlayerData() { acc_id = "1001", is_home_field = 1, name = "me" });
+            data.role_players[0].roles.Add(new RoleInfo() { acc_id = "1001", id = 1, index = 1 });
+            Assert.Null(Singleton<GameMatchFactory>.Instance.CreateMatch(data));
+        }
+
+        // The balls the conveyor shows as the view keeps it: each ball of the kind it is made, one off
+        // for each the NPC takes.
+        class Conveyor : GameScene.IListener, Player.IListener
+        {
+            public List<bool> special;
+            public Player taker;
+            public void OnBallCreated(UBasketball ball) { special.Add(ball.m_special); }
+            public void OnBallDestroyed(UBasketball ball) { }
+            public void OnGrabBall(UBasketball ball, bool bCatch) { if (ball.m_owner == taker) special.RemoveAt(0); }
+            public void OnStatisticsUpdated(PlayerStatistics.StatType type, PlayerStatistics playerStatistics) { }
+            public void OnInsufficientStamina() { }
+            public void OnDropBall(UBasketball ball) { }
+            public void OnPositioned() { }
+            public void OnRotated() { }
+            public void OnScaled() { }
+            public void OnBuffStateChanged(SkillBuff buff) { }
+            public void OnEvent(Player.EventType type, Player player) { }
+        }
+
+        [Fact]
         public void BlockStormBlocksScoreMoreInARunAndWithASpecialBallAndTheNpcsBasketsScoreNothing()
         {
             GameMatch_BlockStorm match = (GameMatch_BlockStorm)NewMatch(5, 1);
+            Conveyor conveyor = new Conveyor() { special = match.mCurScene.balls.ConvertAll(b => b.m_special), taker = match.npc };
+            match.mCurScene.AddListener(conveyor);
+            match.npc.AddListener(conveyor);
             PlayTo(match, MatchState.State.ePlaying, 100);
             Assert.Same(match.npc, match.mCurScene.mBall.m_owner);
             Assert.False(match.m_gameTime.m_game24CountEnable);
@@ -240,6 +275,8 @@ namespace Game.Tests
                 match.mCurScene.mBall.m_special = i == 2;
                 Event(match.defender, PlayerActionEventHandler.AnimEvent.eBlock, match.npc);
                 Assert.Equal(scores[i], match.m_homeScore);
+                // The blocked ball lies at the NPC's feet: no one takes it up before the next comes.
+                match.npc.DropBall();
                 PlayTo(match, MatchState.State.eBegin, 30);
                 PlayTo(match, MatchState.State.ePlaying, 30);
                 Assert.Same(match.npc, match.mCurScene.mBall.m_owner);
@@ -257,6 +294,9 @@ namespace Game.Tests
             PlayTo(match, MatchState.State.ePlaying, 30);
             Assert.NotSame(ball, match.mCurScene.mBall);
             Assert.DoesNotContain(ball, match.mCurScene.balls);
+            // The conveyor shows the waiting balls, each of its kind.
+            Assert.Equal(match.mCurScene.balls.Skip(1).Select(b => b.m_special), conveyor.special);
+            Assert.Contains(true, conveyor.special);
 
             match.m_gameTime.remainingTime = new IM.Number(0, 100);
             PlayTo(match, MatchState.State.eOver, 300);
