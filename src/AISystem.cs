@@ -86,7 +86,9 @@ public class AIState
     {
         SkillInstance skill = m_player.m_skillSystem.GetValidSkillInMatch(cmd);
         if (skill == null)
+        {
             return false;
+        }
         m_player.m_toSkillInstance = skill;
         m_player.m_moveHelper.StopMove();
         return true;
@@ -139,7 +141,9 @@ public class AISystem
     void _OnMoveToTarget()
     {
         if (m_enable && m_player.m_aiMgr == this && m_player.operMode == Player.OperMode.AI && m_curState != null)
+        {
             m_curState.ArriveAtMoveTarget();
+        }
     }
 
     protected virtual void _BuildAIState()
@@ -155,10 +159,14 @@ public class AISystem
     {
         AIState next = m_arStateList[(int)type];
         if (next == null || next == m_curState)
+        {
             return;
+        }
         AIState last = m_curState;
         if (last != null)
+        {
             last.OnExit();
+        }
         m_curState = next;
         next.OnEnter(last);
     }
@@ -167,7 +175,9 @@ public class AISystem
     public void Reset()
     {
         if (m_curState != null)
+        {
             m_curState.OnExit();
+        }
         m_curState = null;
         m_player.m_moveHelper.StopMove();
         m_player.m_toSkillInstance = null;
@@ -177,11 +187,17 @@ public class AISystem
     public void Update(IM.Number fDeltaTime)
     {
         if (!m_enable)
+        {
             return;
+        }
         if (m_curState == null)
+        {
             SetTransaction(m_initialState);
+        }
         if (m_curState != null)
+        {
             m_curState.Update(fDeltaTime);
+        }
     }
 }
 
@@ -216,16 +232,26 @@ public class AISystem_Basic : AISystem
         GameMatch match = player.match;
         UBasketball ball = match.mCurScene.mBall;
         if (ball == null)
+        {
             return AIState.Type.eIdle;
+        }
         if (ball.m_owner == player)
+        {
             return AIState.Type.eOffense;
+        }
         bool free = ball.m_owner == null && ball.m_ballState != BallState.eUseBall_Pass && ball.m_ballState != BallState.eUseBall_Alleyoop;
         if (free && AI_TraceBall.IsChaser(player))
+        {
             return AIState.Type.eTraceBall;
+        }
         if (player.m_team.m_role == GameMatch.MatchRole.eOffense)
+        {
             return AIState.Type.ePositioning;
+        }
         if (player.m_team.m_role == GameMatch.MatchRole.eDefense)
+        {
             return AIState.Type.eDefense;
+        }
         return AIState.Type.eIdle;
     }
 }
@@ -286,20 +312,26 @@ public class AI_Offense : AIState
     public override void Update(IM.Number fDeltaTime)
     {
         if (MovedOn() || !IsPlayerIdle() || m_player.m_toSkillInstance != null)
+        {
             return;
+        }
         IM.Vector3 basket = m_match.mCurScene.mBasket.m_vShootTarget;
         basket.y = IM.Number.zero;
         if (m_match.m_ruler.m_toCheckBallTeam == m_player.m_team)
         {
             IM.Vector3 outDir = GameUtils.HorizonalNormalized(m_player.position, basket);
             if (outDir == IM.Vector3.zero)
+            {
                 outDir = IM.Vector3.forward;
+            }
             PlayerTryMoveToTarget(basket + outDir * CHECK_OUT);
             return;
         }
         m_thinkTime -= fDeltaTime;
         if (m_thinkTime > IM.Number.zero)
+        {
             return;
+        }
         m_thinkTime = m_match.m_random.Range(new IM.Number(0, 300), new IM.Number(0, 700));
         _Think(basket);
     }
@@ -313,7 +345,9 @@ public class AI_Offense : AIState
             {
                 m_player.m_passTarget = mate;
                 if (TryCommand(Command.Pass))
+                {
                     return;
+                }
             }
         }
         Area area = m_player.area;
@@ -324,7 +358,9 @@ public class AI_Offense : AIState
             // The better finisher of the two: a dunk when the player dunks as well as he lays up.
             bool dunk = m_player.m_finalAttrs["dunk_near"] >= m_player.m_finalAttrs["layup_near"] && random.value < new IM.Number(0, 700);
             if ((dunk && TryCommand(Command.Dunk)) || TryCommand(Command.Layup))
+            {
                 return;
+            }
         }
         // A good shooter takes his open shot from range more often.
         IM.Number shootChance = area == Area.eFar
@@ -333,16 +369,22 @@ public class AI_Offense : AIState
         if (late || (open && random.value < shootChance))
         {
             if (TryCommand(Command.Shoot))
+            {
                 return;
+            }
         }
         if (!open && m_player.m_team.GetMemberCount() > 1 && random.value < new IM.Number(0, 250))
         {
             m_player.m_passTarget = null;
             if (TryCommand(Command.Pass))
+            {
                 return;
+            }
         }
         if (!open && random.value < new IM.Number(0, 150) && TryCommand(Command.CrossOver))
+        {
             return;
+        }
         // Drive: a spot closer to the basket, a little to one side.
         IM.Vector3 toPlayer = GameUtils.HorizonalNormalized(m_player.position, basket);
         IM.Vector3 side = IM.Vector3.Cross(IM.Vector3.up, toPlayer) * random.Range(-new IM.Number(1, 500), new IM.Number(1, 500));
@@ -355,7 +397,9 @@ public class AI_Offense : AIState
         foreach (Player p in m_player.rivalTeam)
         {
             if (m_player.GetDistToOther(p) < OPEN_RANGE && m_player.m_AOD.GetStateByPlayer(p) != AOD.Zone.eEmpty)
+            {
                 return false;
+            }
         }
         return true;
     }
@@ -384,10 +428,14 @@ public class AI_Positioning : AIState
     public override void Update(IM.Number fDeltaTime)
     {
         if (MovedOn() || !IsPlayerIdle() || !MoveTargetReached())
+        {
             return;
+        }
         m_waitTime -= fDeltaTime;
         if (m_waitTime > IM.Number.zero)
+        {
             return;
+        }
         if (m_ball.m_owner != null && m_match.m_random.value < new IM.Number(0, 300) && TryCommand(Command.RequireBall))
         {
             m_waitTime = new IM.Number(2);
@@ -401,7 +449,9 @@ public class AI_Positioning : AIState
         List<RoadPathManager.Sector> sectors = m_match.m_RoadPathManager.m_sectors;
         m_waitTime = m_match.m_random.Range(new IM.Number(1), new IM.Number(2));
         if (sectors.Count == 0)
+        {
             return;
+        }
         for (int tries = 0; tries < 4; ++tries)
         {
             IM.Vector3 spot = sectors[m_match.m_random.Range(0, sectors.Count)].center;
@@ -409,7 +459,9 @@ public class AI_Positioning : AIState
             foreach (Player mate in m_player.m_team.GetTeamMates(m_player))
             {
                 if (GameUtils.HorizonalDistance(mate.position, spot) < SPACING)
+                {
                     crowded = true;
+                }
             }
             if (!crowded)
             {
@@ -452,29 +504,39 @@ public class AI_Defense : AIState
     public override void Update(IM.Number fDeltaTime)
     {
         if (MovedOn())
+        {
             return;
+        }
         Player target = m_player.m_defenseTarget;
         if (target == null)
         {
             List<Player> rivals = m_player.rivalTeam.GetSortedPlayersByDistance(m_player);
             if (rivals.Count == 0)
+            {
                 return;
+            }
             target = rivals[0];
         }
         m_player.m_moveType = MoveType.eMT_Defense;
         if (!IsPlayerIdle() || m_player.m_toSkillInstance != null)
+        {
             return;
+        }
         IM.Number dist = m_player.GetDistToOther(target);
         PlayerState.State targetState = target.m_StateMachine.m_curState.m_eState;
         bool shooting = targetState == PlayerState.State.ePrepareToShoot || targetState == PlayerState.State.eShoot
             || targetState == PlayerState.State.eLayup || targetState == PlayerState.State.eDunk;
         if (!shooting)
+        {
             m_blockedShooter = null;
+        }
         if (shooting && m_blockedShooter != target && dist <= BLOCK_RANGE)
         {
             m_blockedShooter = target;
             if (m_match.m_random.value < IM.Number.half && TryCommand(Command.Block))
+            {
                 return;
+            }
         }
         if (target.m_bWithBall && dist <= STEAL_RANGE && m_match.m_random.value < new IM.Number(0, 40))
         {
@@ -486,7 +548,9 @@ public class AI_Defense : AIState
         IM.Vector3 toBasket = GameUtils.HorizonalNormalized(basket, target.position);
         IM.Vector3 spot = target.position + toBasket * (target.m_bWithBall ? GAP_ON_BALL : GAP_OFF_BALL);
         if (GameUtils.HorizonalDistance(spot, m_player.position) > new IM.Number(0, 400))
+        {
             PlayerTryMoveToTarget(spot);
+        }
     }
 }
 
@@ -514,7 +578,9 @@ public class AI_TraceBall : AIState
         {
             IM.Number d = GameUtils.HorizonalDistance(ball.position, mate.position);
             if (d < mine || (d == mine && mate.index < player.index))
+            {
                 return false;
+            }
         }
         return true;
     }
@@ -527,7 +593,9 @@ public class AI_TraceBall : AIState
     public override void Update(IM.Number fDeltaTime)
     {
         if (MovedOn() || !IsPlayerIdle() || m_player.m_toSkillInstance != null)
+        {
             return;
+        }
         UBasketball ball = m_ball;
         IM.Vector3 basket = m_match.mCurScene.mBasket.m_vShootTarget;
         basket.y = IM.Number.zero;
@@ -535,17 +603,23 @@ public class AI_TraceBall : AIState
         {
             IM.Vector3 side = GameUtils.HorizonalNormalized(m_player.position, basket);
             if (side == IM.Vector3.zero)
+            {
                 side = IM.Vector3.forward;
+            }
             PlayerTryMoveToTarget(basket + side * REBOUND_SPOT);
             return;
         }
         if (ball.m_ballState == BallState.eRebound && ball.m_picker == null
             && ReboundHelper.InReboundRange(m_player) && TryCommand(Command.Rebound))
+        {
             return;
+        }
         IM.Vector3 land;
         ball.GetPositionInAir(ball.m_fTime + new IM.Number(0, 300), out land);
         if (ball.m_ballState == BallState.eLoseBall && ball.curVel == IM.Vector3.zero)
+        {
             land = ball.position;
+        }
         PlayerTryMoveToTarget(land);
     }
 }
@@ -572,7 +646,9 @@ public class AI_Steal : AIState
     public override void Update(IM.Number fDeltaTime)
     {
         if (m_started && (m_player.m_toSkillInstance != null || m_player.m_StateMachine.m_curState.m_eState == PlayerState.State.eSteal))
+        {
             return;
+        }
         m_system.SetTransaction(AISystem_Basic.Decide(m_player));
     }
 }
@@ -606,7 +682,9 @@ public class AI_Command : AIState
             return;
         }
         if (m_player.m_toSkillInstance != null || m_player.m_StateMachine.m_curState is PlayerState_Skill)
+        {
             return;
+        }
         m_system.SetTransaction(AISystem_Basic.Decide(m_player));
     }
 }

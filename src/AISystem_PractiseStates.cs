@@ -24,7 +24,9 @@ public class AI_PractiseLayupDunk_Defense : AIState
     {
         Player target = m_player.m_defenseTarget;
         if (target == null || !IsPlayerIdle())
+        {
             return;
+        }
         PlayerState.State state = target.m_StateMachine.m_curState.m_eState;
         if ((state == PlayerState.State.eLayup || state == PlayerState.State.eDunk) && m_player.GetDistToOther(target) <= BLOCK_RANGE)
         {
@@ -34,9 +36,13 @@ public class AI_PractiseLayupDunk_Defense : AIState
         IM.Vector3 toBasket = GameUtils.HorizonalNormalized(m_match.mCurScene.mBasket.m_vShootTarget, target.position);
         IM.Vector3 spot = target.position + toBasket * GAP;
         if (GameUtils.HorizonalDistance(spot, m_player.position) > new IM.Number(0, 400))
+        {
             PlayerTryMoveToTarget(spot);
+        }
         else
+        {
             m_player.m_moveHelper.StopMove(MoveType.eMT_Defense);
+        }
     }
 }
 
@@ -60,11 +66,17 @@ public class AI_PractisePass_Idle : AIState
     {
         UBasketball ball = m_ball;
         if (m_player.m_bWithBall)
+        {
             m_system.SetTransaction(Type.ePractisePass_Pass);
+        }
         else if (ball.m_owner == null && (ball.m_ballState == BallState.eLoseBall || ball.m_ballState == BallState.eRebound))
+        {
             m_system.SetTransaction(Type.ePractisePass_TraceBall);
+        }
         else if (ball.m_owner != null && ball.m_owner.m_team == m_player.m_team)
+        {
             m_system.SetTransaction(Type.ePractisePass_Positioning);
+        }
     }
 }
 
@@ -92,7 +104,9 @@ public class AI_PractisePass_Positioning : AIState
     public override void Update(IM.Number fDeltaTime)
     {
         if (m_ball.m_owner == null || m_ball.m_owner.m_team != m_player.m_team || m_player.m_bWithBall)
+        {
             m_system.SetTransaction(Type.ePractisePass_Idle);
+        }
     }
 
     public override void ArriveAtMoveTarget()
@@ -115,7 +129,9 @@ public class AI_PractisePass_RequireBall : AIState
     {
         Player mate = m_ball.m_owner;
         if (mate != null)
+        {
             m_player.FaceTo(mate.position);
+        }
         TryCommand(Command.RequireBall);
     }
 
@@ -124,7 +140,9 @@ public class AI_PractisePass_RequireBall : AIState
         UBasketball ball = m_ball;
         bool coming = ball.m_ballState == BallState.eUseBall_Pass && ball.m_catcher == m_player;
         if (m_player.m_bWithBall || (!coming && (ball.m_owner == null || ball.m_owner.m_team != m_player.m_team)))
+        {
             m_system.SetTransaction(Type.ePractisePass_Idle);
+        }
     }
 
     public override void OnExit()
@@ -175,6 +193,8 @@ public class AI_PractisePass_Pass : AIState
     public override void Update(IM.Number fDeltaTime)
     {
         if (!m_player.m_bWithBall || m_player.m_toSkillInstance == null && m_player.m_StateMachine.m_curState.m_eState != PlayerState.State.ePass)
+        {
             m_system.SetTransaction(Type.ePractisePass_Idle);
+        }
     }
 }

@@ -49,7 +49,9 @@ public class AnimationManager
         AnimationSampleManager samples = MonoSingleton<ConfigManager>.Instance.GetConfig<AnimationSampleManager>();
         AnimationSampleManager.AnimData data = samples.GetAnimData(name);
         if (data == null && name.EndsWith(GlobalConst.MIXING_TAG))
+        {
             data = samples.GetAnimData(name.Substring(0, name.Length - GlobalConst.MIXING_TAG.Length));
+        }
         if (data == null)
         {
             Debug.LogErrorFormat("No animation sample: {0}", name);
@@ -74,7 +76,9 @@ public class AnimationManager
     {
         PlayInfo info = _Start(name, restart);
         foreach (IView view in m_views)
+        {
             view.Play(name);
+        }
         return info;
     }
 
@@ -84,7 +88,9 @@ public class AnimationManager
         string last = curPlayInfo.name;
         PlayInfo info = _Start(name, restart);
         foreach (IView view in m_views)
+        {
             view.CrossFade(last, name, IM.Number.zero);
+        }
         return info;
     }
 
@@ -92,7 +98,9 @@ public class AnimationManager
     {
         PlayInfo info = GetPlayInfo(name);
         if (restart || info != curPlayInfo)
+        {
             info.time = IM.Number.zero;
+        }
         curPlayInfo = info;
         return info;
     }
@@ -101,7 +109,9 @@ public class AnimationManager
     public void AddListener(IView view, int priority)
     {
         if (!m_views.Contains(view))
+        {
             m_views.Add(view);
+        }
     }
 
     public void RemoveListener(IView view)
@@ -134,7 +144,9 @@ public class AnimationManager
         IM.Vector3 dir = info.rootMotion.dirMove;
         dir.y = IM.Number.zero;
         if (dir == IM.Vector3.zero)
+        {
             dir = m_player.forward;
+        }
         local = local * info.rootMotion.scale;
         return IM.Quaternion.AngleAxis(IM.Vector3.FromToAngle(IM.Vector3.forward, dir), IM.Vector3.up) * local;
     }
@@ -154,7 +166,9 @@ public class AnimationManager
         info.time += deltaTime;
         IM.Vector3 to = info.animData.GetNodePos(SampleNode.Root, info.time);
         if (from != to)
+        {
             m_player.position += _ToWorld(info, to - from);
+        }
     }
 }
 
@@ -216,7 +230,9 @@ public class PlayerAnimAttribute
     {
         AnimAttr attr;
         if (m_attrs.TryGetValue(action, out attr))
+        {
             return attr;
+        }
         AnimationSampleManager.AnimData data = AnimationManager.GetAnimData(action);
         IM.Number frameRate = m_animMgr.GetFrameRate(action);
         attr = new AnimAttr() { name = action };
@@ -240,7 +256,9 @@ public class PlayerAnimAttribute
         }
         IM.Number dunk, put;
         if (data.GetKeyFrameTime("OnDunk", out dunk) && data.GetKeyFrameTime("OnPutBall", out put))
+        {
             attr.dunkOffSet = (dunk - put) * frameRate;
+        }
         m_attrs[action] = attr;
         return attr;
     }

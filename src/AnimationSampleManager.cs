@@ -35,9 +35,13 @@ public class AnimationSampleManager : ConfigBase
         {
             List<Vector3> samples;
             if (!nodes.TryGetValue(node, out samples) || samples.Count == 0)
+            {
                 return Vector3.zero;
+            }
             if (samples.Count == 1 || duration <= 0)
+            {
                 return samples[0];
+            }
 
             Number at = Math.Clamp(time / duration) * (samples.Count - 1);
             int i = System.Math.Min(at.floor, samples.Count - 2);
@@ -86,7 +90,9 @@ public class AnimationSampleManager : ConfigBase
                 string[] kv = item.Split(':');
                 int frame = 0;
                 if (kv.Length > 1)
+                {
                     int.TryParse(kv[1], out frame);
+                }
                 data.keyFrames[kv[0]] = data.frameRate > 0 ? (Number)frame / data.frameRate : Number.zero;
             }
             data.nodes[SampleNode.Root] = ReadSamples(row.Str("root"));
@@ -99,7 +105,9 @@ public class AnimationSampleManager : ConfigBase
     {
         List<Vector3> samples = new List<Vector3>();
         foreach (string item in text.Split(new char[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries))
+        {
             samples.Add(TabRow.ParseVector3(item));
+        }
         return samples;
     }
 }

@@ -31,7 +31,9 @@ public class AttrDataConfig : ConfigBase
             string[] kv = item.Split(':');
             uint value = 0;
             if (kv.Length > 1)
+            {
                 uint.TryParse(kv[1], out value);
+            }
             data.attrs[kv[0]] = value;
         }
         return data;
@@ -44,7 +46,9 @@ public class AttrDataConfig : ConfigBase
         {
             uint roleId = row.UInt("role_id");
             if (!roleAttrs.ContainsKey(roleId))
+            {
                 roleAttrs.Add(roleId, new RoleAttrData());
+            }
             roleAttrs[roleId].roleAttrs.Add(ReadAttrData(row));
         }
     }

@@ -17,6 +17,8 @@ public class AwardPackDataConfig : ConfigBase
     {
         awardPacks.Clear();
         foreach (TabRow row in TabRow.Read(name, text))
+        {
             awardPacks[row.UInt("id")] = row.UIntMap("awards");
+        }
     }
 }

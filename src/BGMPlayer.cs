@@ -48,19 +48,27 @@ public class BGMPlayer
     public void Update()
     {
         if (!m_playing || m_tracks.Count == 0)
+        {
             return;
+        }
         AudioChannel channel = Singleton<AudioManager>.Instance.m_BgmChannel;
         if (channel == null || channel.sources.Exists(src => src.isPlaying))
+        {
             return;
+        }
         m_wait -= Time.unscaledDeltaTime;
         if (m_wait <= 0)
+        {
             PlayNext();
+        }
     }
 
     private void PlayNext()
     {
         if (m_tracks.Count == 0)
+        {
             return;
+        }
         m_index = m_sequence == PlaySequence.eRandom ? Random.Range(0, m_tracks.Count) : (m_index + 1) % m_tracks.Count;
         Track track = m_tracks[m_index];
         m_wait = track.interval;

@@ -33,7 +33,9 @@ public class BadgeAttrConfig : ConfigBase
             data.id = row.UInt("id");
             data.level = row.UInt("level");
             foreach (var spec in row.UIntMap("spec_attr"))
+            {
                 data.specAttr = spec;
+            }
             data.addAttr = row.UIntMap("add_attr");
             configs[data.id] = data;
         }

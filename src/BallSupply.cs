@@ -30,7 +30,9 @@ public class BallSupply
         {
             MassBallRefreshInfo info = config.GetRefreshInfo(i);
             if (info.special + info.normal > most)
+            {
                 most = info.special + info.normal;
+            }
         }
         match.m_maxBallCount = most + 1;
     }
@@ -39,17 +41,25 @@ public class BallSupply
     {
         MassBallRefreshConfig config = MonoSingleton<ConfigManager>.Instance.GetConfig<MassBallRefreshConfig>();
         if (config.GetRefreshInfoCount() == 0)
+        {
             return;
+        }
         MassBallRefreshInfo info = config.GetRefreshInfo(m_row % config.GetRefreshInfoCount());
         bool due = m_match.m_gameTime.elapsedTime >= m_nextTime;
         if (waiting.Count > 0 && !(due && waiting.Count + info.special + info.normal < m_match.m_maxBallCount))
+        {
             return;
+        }
 
         List<bool> kinds = new List<bool>();
         for (uint i = 0; i < info.special; ++i)
+        {
             kinds.Add(true);
+        }
         for (uint i = 0; i < info.normal; ++i)
+        {
             kinds.Add(false);
+        }
         for (int i = kinds.Count - 1; i > 0; --i)
         {
             int j = m_match.m_random.Range(0, i + 1);
@@ -78,7 +88,9 @@ public class BallSupply
         GameScene scene = m_match.mCurScene;
         UBasketball used = scene.mBall;
         if (used != null && used.m_owner != null)
+        {
             used.m_owner.DropBall();
+        }
         Update();
         UBasketball ball = waiting[0];
         waiting.RemoveAt(0);

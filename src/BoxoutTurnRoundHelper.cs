@@ -11,10 +11,14 @@ public static class BoxoutTurnRoundHelper
     {
         UBasketball ball = player.match.mCurScene.mBall;
         if (ball == null || ball.m_ballState != BallState.eRebound || ball.m_owner != null)
+        {
             return false;
+        }
         IM.Vector3 toOpponent = player.GetDirToOther(opponent);
         if (IM.Vector3.Dot(-player.forward, toOpponent) < COS45)
+        {
             return false;
+        }
         return GameUtils.HorizonalDistance(ball.position, player.position) < BALL_RANGE;
     }
 }

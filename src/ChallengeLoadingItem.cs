@@ -64,18 +64,24 @@ public class ChallengeLoadingItem : MonoBehaviour
         UISprite dan = transform.FindChild("Dan").GetComponent<UISprite>();
         dan.gameObject.SetActive(grade != null);
         if (grade != null)
+        {
             dan.spriteName = string.Format("{0}_{1}", teammate ? "dan" : "dan_rival", grade.section);
+        }
     }
 
     void Update()
     {
         if (m_shown)
+        {
             return;
+        }
         m_shown = true;
         transform.FindChild("Progress").GetComponent<UIProgressBar>().value = m_progress / 100f;
         Label("Percent").text = (int)m_progress + "%";
         if (onProgressOver != null)
+        {
             onProgressOver(index);
+        }
     }
 
     private UILabel Label(string path)

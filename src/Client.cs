@@ -37,7 +37,9 @@ public class Client
     public void RegisterHandlers(NetworkManager nm)
     {
         if (m_handlersRegistered)
+        {
             return;
+        }
         m_handlersRegistered = true;
         nm.m_platMsgHandler.RegisterHandler(MsgID.NotifyGameStartID, MatchMsgCenter.GameStartHandler);
         nm.m_platMsgHandler.RegisterHandler(MsgID.ExitGameRespID, MatchMsgCenter.ExitGameRespHandler);
@@ -98,7 +100,9 @@ public class Client
     {
         NetworkManager nm = GameSystem.Instance.mNetworkManager;
         if (nm != null)
+        {
             RegisterHandlers(nm);
+        }
         mInputManager.Update();
         GameMatch match = mCurMatch;
         if (match != null && match.running && !match.over && nm != null && nm.m_gameConn != null)
@@ -115,15 +119,23 @@ public class Client
             }
         }
         if (!pause)
+        {
             Singleton<TurnController>.Instance.Update();
+        }
         Singleton<MatchReplayer>.Instance.Update();
         if (nm != null && nm.m_gameConn is VirtualNetworkConnSimple)
+        {
             VirtualGameServer.Instance.Update(deltaTime);
+        }
         // The view follows the match once it has loaded.
         if (mCurMatchView != null && curClientState == State.gaming)
+        {
             mCurMatchView.Update(deltaTime);
+        }
         if (match == null)
+        {
             return;
+        }
         // The match is over: the result goes out once, and the answer takes the player back.
         MatchStateOver over = match.m_stateMachine != null ? match.m_stateMachine.m_curState as MatchStateOver : null;
         if (over != null && over.endingPlaying && !m_resultSent)
@@ -132,31 +144,41 @@ public class Client
             VirtualGameServer.Instance.Stop();
             // The match view's over state sends the result; a match with no view sends it here.
             if (mCurMatchView == null && !MatchMsgCenter.matchResultSent)
+            {
                 MatchMsgCenter.SendMatchResult();
+            }
             MatchMsgCenter.WaitExitGame();
         }
         if (MatchMsgCenter.serverResponsed && OverView() == null)
+        {
             BackToHall();
+        }
     }
 
     // The view's over state while it shows the ending; the client goes back to the hall when it is done.
     MatchStateViewOver OverView()
     {
         if (mCurMatchView == null || mCurMatch == null || mCurMatch.m_stateMachine.m_curState.m_eState != MatchState.State.eOver)
+        {
             return null;
+        }
         return (MatchStateViewOver)mCurMatchView.matchStateView[MatchState.State.eOver];
     }
 
     public void LateUpdate(float deltaTime)
     {
         if (mCurMatchView != null && curClientState == State.gaming)
+        {
             mCurMatchView.LateUpdate(deltaTime);
+        }
         // After the frame's coroutines, so the view has shown the result the server sent (and the
         // tutorial its closing line, which moves the over screen on).
         MatchStateViewOver over = OverView();
         GameMatch_Guide1ON1 guide = mCurMatch as GameMatch_Guide1ON1;
         if (MatchMsgCenter.serverResponsed && over != null && over.m_done && (guide == null || !guide.enableGuide || over.m_canMoveNext))
+        {
             BackToHall();
+        }
     }
 
     // Signed in: the player is in the game proper, in the hall.
@@ -171,7 +193,9 @@ public class Client
     {
         GameMatch match = mCurMatch;
         if (match == null)
+        {
             return;
+        }
         ExitGameResp resp = MatchMsgCenter.exitGameResp;
         if (resp != null)
         {
@@ -191,12 +215,16 @@ public class Client
         GameMatch match = mCurMatch;
         mCurMatch = null;
         if (mCurMatchView != null)
+        {
             mCurMatchView.Destroy();
+        }
         mCurMatchView = null;
         VirtualGameServer.Instance.Stop();
         Singleton<TurnController>.Instance.End();
         if (match != null && !match.destroyed)
+        {
             match.OnDestroy();
+        }
         if (match != null)
         {
             Singleton<AudioManager>.Instance.m_BgmChannel.volume = m_hallMusicVolume;
@@ -204,9 +232,13 @@ public class Client
         MatchMsgCenter.match = null;
         // A match left before its end leaves its voice channel here (the end's view leaves it otherwise).
         if (match != null && !match.over)
+        {
             Singleton<YouMeVoiceMgr>.Instance.LeaveChannelAll();
+        }
         curClientState = State.none;
         if (GameSystem.Instance.mNetworkManager != null)
+        {
             GameSystem.Instance.mNetworkManager.CloseGameServerConn();
+        }
     }
 }

@@ -22,7 +22,9 @@ public class CommonConfig : ConfigBase
         {
             string key = row.Str("name");
             if (!values.ContainsKey(key))
+            {
                 values.Add(key, row.Str("value"));
+            }
         }
     }
 
@@ -33,7 +35,9 @@ public class CommonConfig : ConfigBase
     {
         string value;
         if (!values.TryGetValue(key, out value))
+        {
             Debug.LogErrorFormat("No common config: {0}", key);
+        }
         return value;
     }
 

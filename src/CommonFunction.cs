@@ -26,7 +26,10 @@ public static class CommonFunction
     // A row is switched off when it is an XML comment or its "switch" element holds "#".
     public static bool IsCommented(XmlNode node)
     {
-        if (node.NodeType == XmlNodeType.Comment) return true;
+        if (node.NodeType == XmlNodeType.Comment)
+        {
+            return true;
+        }
         XmlNode sw = node.SelectSingleNode("switch");
         return sw != null && sw.InnerText == "#";
     }
@@ -40,7 +43,10 @@ public static class CommonFunction
     public static long ConvertStrTimeInt(string time)
     {
         DateTime t;
-        if (!DateTime.TryParse(time, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeLocal, out t)) return 0;
+        if (!DateTime.TryParse(time, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeLocal, out t))
+        {
+            return 0;
+        }
         return new DateTimeOffset(t).ToUnixTimeSeconds();
     }
 

@@ -20,7 +20,9 @@ public class ConstStringConfig : ConfigBase
         {
             string key = row.Str("name");
             if (!strings.ContainsKey(key))
+            {
                 strings.Add(key, row.Str("info"));
+            }
         }
     }
 

@@ -29,7 +29,9 @@ public class ConveyorBall : MonoBehaviour
     public static void DestroyFront()
     {
         if (s_balls.Count == 0)
+        {
             return;
+        }
         NGUITools.Destroy(s_balls[0].gameObject);
         s_balls.RemoveAt(0);
         Lay();
@@ -40,7 +42,9 @@ public class ConveyorBall : MonoBehaviour
         foreach (ConveyorBall ball in s_balls)
         {
             if (ball != null)
+            {
                 NGUITools.Destroy(ball.gameObject);
+            }
         }
         s_balls.Clear();
     }
@@ -48,6 +52,8 @@ public class ConveyorBall : MonoBehaviour
     private static void Lay()
     {
         for (int i = 0; i < s_balls.Count; ++i)
+        {
             s_balls[i].transform.localPosition = firstBall.transform.localPosition + new Vector3(GAP * i, 0f, 0f);
+        }
     }
 }

@@ -17,6 +17,8 @@ public class DebugConfig : ConfigBase
     {
         values.Clear();
         foreach (TabRow row in TabRow.Read(name, text))
+        {
             values[row.Str("name")] = row.Str("value");
+        }
     }
 }

@@ -18,7 +18,9 @@ public class Debugger
         {
             messages.Add(string.Format(format, args));
             if (messages.Count > 100)
+            {
                 messages.RemoveAt(0);
+            }
         }
     }
 

@@ -22,7 +22,9 @@ public class EquipmentConfig : ConfigBase
         EquipmentLvDataConfig lvConfig;
         EquipmentBaseDataConfig config = null;
         if (configs.TryGetValue(id, out lvConfig))
+        {
             lvConfig.lvData.TryGetValue(level, out config);
+        }
         return config;
     }
 

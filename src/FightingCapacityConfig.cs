@@ -26,7 +26,9 @@ public class FightingCapacityConfig : ConfigBase
         Dictionary<string, IM.Number> bySymbol;
         IM.Number factor;
         if (factors.TryGetValue(position, out bySymbol) && bySymbol.TryGetValue(symbol, out factor))
+        {
             return factor;
+        }
         return IM.Number.zero;
     }
 
@@ -39,7 +41,9 @@ public class FightingCapacityConfig : ConfigBase
         foreach (var item in scoreDiffs)
         {
             if (item.Key <= rate)
+            {
                 diff = item.Value;
+            }
         }
         return diff;
     }
@@ -53,7 +57,9 @@ public class FightingCapacityConfig : ConfigBase
         foreach (var item in enhanceFactors)
         {
             if (item.Key <= lack)
+            {
                 factor = item.Value;
+            }
         }
         return factor;
     }
@@ -65,7 +71,9 @@ public class FightingCapacityConfig : ConfigBase
         {
             int position = row.Int("position");
             if (!factors.ContainsKey(position))
+            {
                 factors.Add(position, new Dictionary<string, IM.Number>());
+            }
             factors[position][row.Str("symbol")] = row.Number("factor");
         }
     }
@@ -74,7 +82,9 @@ public class FightingCapacityConfig : ConfigBase
     {
         scoreDiffs.Clear();
         foreach (TabRow row in TabRow.Read("FightingCapacityDiff", text))
+        {
             scoreDiffs.Add(new KeyValuePair<IM.Number, int>(row.Number("rate"), row.Int("score_diff")));
+        }
         scoreDiffs.Sort((a, b) => a.Key.raw.CompareTo(b.Key.raw));
     }
 
@@ -82,7 +92,9 @@ public class FightingCapacityConfig : ConfigBase
     {
         enhanceFactors.Clear();
         foreach (TabRow row in TabRow.Read("FightingCapacityEnhance", text))
+        {
             enhanceFactors.Add(new KeyValuePair<int, IM.Number>(row.Int("lack"), row.Number("factor")));
+        }
         enhanceFactors.Sort((a, b) => a.Key.CompareTo(b.Key));
     }
 }

@@ -35,6 +35,8 @@ public class GameMatchConfig : ConfigBase
     static void AddMembers(List<GameMatch.Config.TeamMember> list, List<uint> ids, Team.Side side, int firstPos)
     {
         for (int i = 0; i < ids.Count; ++i)
+        {
             list.Add(new GameMatch.Config.TeamMember { team = side, id = ids[i].ToString(), pos = firstPos + i });
+        }
     }
 }

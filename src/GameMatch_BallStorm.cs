@@ -28,14 +28,18 @@ public abstract class GameMatch_BallStorm : GameMatch
     {
         base.GameUpdate(deltaTime);
         if (m_stateMachine == null || m_stateMachine.m_curState.m_eState != MatchState.State.ePlaying)
+        {
             return;
+        }
         m_supply.Update();
         UpdateBall();
         if (m_ballOver)
         {
             m_ballOverTime -= deltaTime;
             if (m_ballOverTime <= IM.Number.zero)
+            {
                 m_stateMachine.SetState(MatchState.State.eBegin);
+            }
         }
     }
 

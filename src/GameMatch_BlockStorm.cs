@@ -48,9 +48,13 @@ public class GameMatch_BlockStorm : GameMatch_BallStorm, PlayerActionEventHandle
         get
         {
             if (m_homeScore >= threeStarScore)
+            {
                 return 3;
+            }
             if (m_homeScore >= twoStarScore)
+            {
                 return 2;
+            }
             return m_homeScore >= oneStarScore ? 1 : 0;
         }
     }
@@ -82,23 +86,31 @@ public class GameMatch_BlockStorm : GameMatch_BallStorm, PlayerActionEventHandle
     {
         UBasketball ball = mCurScene.mBall;
         if (!m_ballOver && ball.m_owner != null && ball.m_owner.m_team == m_homeTeam)
+        {
             EndBall("taken");
+        }
     }
 
     void EndBall(string how)
     {
         if (m_ballOver)
+        {
             return;
+        }
         BallOver();
         if (how != "blocked")
+        {
             myCombo = 0;
+        }
         Debug.LogFormat("Block storm: ball {0}, blocks in a row {1}, score {2}, stars {3}", how, myCombo, m_homeScore, starNum);
     }
 
     public void OnEvent(PlayerActionEventHandler.AnimEvent animEvent, Player sender, object context)
     {
         if (animEvent != PlayerActionEventHandler.AnimEvent.eBlock || m_ballOver)
+        {
             return;
+        }
         ++myCombo;
         m_homeScore += ComboScore(this, BLOCK_SCORE * (mCurScene.mBall.m_special ? 2 : 1), myCombo);
         EndBall("blocked");
@@ -113,13 +125,17 @@ public class GameMatch_BlockStorm : GameMatch_BallStorm, PlayerActionEventHandle
     protected override void OnGoal(UBasket basket, UBasketball ball)
     {
         if (m_stateMachine.m_curState.m_eState == MatchState.State.ePlaying)
+        {
             EndBall("scored");
+        }
     }
 
     protected override void OnNoGoal(UBasket basket, UBasketball ball)
     {
         base.OnNoGoal(basket, ball);
         if (m_stateMachine.m_curState.m_eState == MatchState.State.ePlaying)
+        {
             EndBall("missed");
+        }
     }
 }

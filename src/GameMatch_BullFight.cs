@@ -18,9 +18,13 @@ public class GameMatch_BullFight : GameMatch, MatchStateMachine.IListener
     public GameMatch_BullFight(Config config) : base(config)
     {
         if (gameMode != null && gameMode.winScore > 0)
+        {
             WIN_SCORE = (int)gameMode.winScore;
+        }
         else
+        {
             Debug.LogErrorFormat("Game mode {0} has no win score", config.gameModeID);
+        }
     }
 
     protected override void OnGameBegin(GameBeginResp resp)
@@ -44,7 +48,9 @@ public class GameMatch_BullFight : GameMatch, MatchStateMachine.IListener
         get
         {
             if (m_homeScore >= WIN_SCORE)
+            {
                 return m_homeTeam;
+            }
             return m_awayScore >= WIN_SCORE ? m_awayTeam : null;
         }
     }
@@ -61,12 +67,16 @@ public class GameMatch_BullFight : GameMatch, MatchStateMachine.IListener
             }
             Debug.LogFormat("Bull fight: change ball, {0} attacks", m_offenseTeam.m_side);
             if (onStartPositioning != null)
+            {
                 onStartPositioning();
+            }
         }
         else if (state.m_eState == MatchState.State.ePlaying && lastState != null && lastState.m_eState == MatchState.State.eBegin)
         {
             if (onEndPositioning != null)
+            {
                 onEndPositioning();
+            }
         }
     }
 

@@ -53,7 +53,9 @@ public class GameMatch_GrabPoint : GameMatch
     public void AddListener(IListener listener, int priority = 0)
     {
         if (!m_pointListeners.Contains(listener))
+        {
             m_pointListeners.Add(listener);
+        }
     }
 
     public void RemoveListener(IListener listener)
@@ -75,12 +77,16 @@ public class GameMatch_GrabPoint : GameMatch
     {
         base.GameUpdate(deltaTime);
         if (m_stateMachine == null || m_stateMachine.m_curState.m_eState != MatchState.State.ePlaying)
+        {
             return;
+        }
         if (!hasPoint)
         {
             m_pointWait -= deltaTime;
             if (m_pointWait <= IM.Number.zero)
+            {
                 CreatePoint(GenerateIn3PTPosition());
+            }
             return;
         }
         foreach (Player player in playerMgr)
@@ -100,20 +106,28 @@ public class GameMatch_GrabPoint : GameMatch
         pointPosition = position;
         Debug.LogFormat("Grab point: a point at ({0}, {1})", position.x, position.z);
         foreach (IListener listener in m_pointListeners.ToArray())
+        {
             listener.OnCreatePoint(position);
+        }
     }
 
     public void GrabPoint(ROLE_TYPE roleType)
     {
         if (roleType == ROLE_TYPE.HOME_ROLE)
+        {
             ++homeNum;
+        }
         else
+        {
             ++awayNum;
+        }
         hasPoint = false;
         m_pointWait = POINT_INTERVAL;
         Debug.LogFormat("Grab point: taken by {0}, points held {1}:{2}", roleType, homeNum, awayNum);
         foreach (IListener listener in m_pointListeners.ToArray())
+        {
             listener.OnGrabPoint(roleType);
+        }
     }
 
     // A basket scores one more for each point the shooting side holds.
@@ -127,16 +141,26 @@ public class GameMatch_GrabPoint : GameMatch
         bool playing = m_stateMachine.m_curState.m_eState == MatchState.State.ePlaying;
         base.OnGoal(basket, ball);
         if (!playing)
+        {
             return;
+        }
         ROLE_TYPE roleType = m_offenseTeam == m_homeTeam ? ROLE_TYPE.HOME_ROLE : ROLE_TYPE.AWAY_ROLE;
         if ((roleType == ROLE_TYPE.HOME_ROLE ? homeNum : awayNum) == 0)
+        {
             return;
+        }
         if (roleType == ROLE_TYPE.HOME_ROLE)
+        {
             homeNum = 0;
+        }
         else
+        {
             awayNum = 0;
+        }
         Debug.LogFormat("Grab point: {0} used its points, points held {1}:{2}", roleType, homeNum, awayNum);
         foreach (IListener listener in m_pointListeners.ToArray())
+        {
             listener.OnResetPoint(roleType);
+        }
     }
 }

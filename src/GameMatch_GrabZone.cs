@@ -64,29 +64,43 @@ public class GameMatch_GrabZone : GameMatch
     {
         int owner = side == Team.Side.eHome ? 1 : 2;
         if (zoneOwners[zone] == owner)
+        {
             return;
+        }
         zoneOwners[zone] = owner;
         int home = 0, away = 0;
         for (int i = 1; i <= ZONE_COUNT; ++i)
         {
             if (zoneOwners[i] == 1)
+            {
                 ++home;
+            }
             else if (zoneOwners[i] == 2)
+            {
                 ++away;
+            }
         }
         if (m_homeScore != home)
+        {
             m_homeScore = home;
+        }
         if (m_awayScore != away)
+        {
             m_awayScore = away;
+        }
         Debug.LogFormat("Zone {0} taken by {1}, zones held {2}:{3}", zone, side, home, away);
         if (m_onTakeOwnership != null)
+        {
             m_onTakeOwnership(zone, owner);
+        }
     }
 
     protected override void OnGoal(UBasket basket, UBasketball ball)
     {
         if (m_stateMachine.m_curState.m_eState == MatchState.State.ePlaying && ball.m_actor != null)
+        {
             TakeZone(GetZone(ball.m_isDunk ? ball.m_actor.position : m_shotPos), ball.m_actor.m_team.m_side);
+        }
         base.OnGoal(basket, ball);
     }
 

@@ -30,7 +30,9 @@ public class GameMatch_MassBall : GameMatch
     public override void OnReady()
     {
         if (m_supply.waiting.Contains(mCurScene.mBall))
+        {
             m_supply.PutInPlay();
+        }
         base.OnReady();
     }
 
@@ -48,7 +50,9 @@ public class GameMatch_MassBall : GameMatch
     {
         base.GameUpdate(deltaTime);
         if (m_stateMachine != null && m_stateMachine.m_curState.m_eState == MatchState.State.ePlaying)
+        {
             m_supply.Update();
+        }
     }
 
     public override int GetScore(int score)
@@ -63,7 +67,9 @@ public class GameMatch_MassBall : GameMatch
         {
             m_ballUsed = true;
             if (ball.m_special)
+            {
                 Debug.LogFormat("Mass ball: a special ball scores double");
+            }
         }
         base.OnGoal(basket, ball);
     }

@@ -53,7 +53,9 @@ public class GameMatch_Practise : GameMatch
         (attack == m_homeTeam ? m_awayTeam : m_homeTeam).m_role = MatchRole.eDefense;
         UBasketball ball = mCurScene.mBall;
         if (ball.m_owner != null)
+        {
             ball.m_owner.DropBall();
+        }
         ball.Reset();
         Player mainRole = practise_behaviour.mainRole;
         Player holder = attack == m_homeTeam ? mainRole : attack.GetInitialBallHolder();
@@ -66,7 +68,9 @@ public class GameMatch_Practise : GameMatch
     {
         base.GameUpdate(deltaTime);
         if (running && !over && m_stateMachine != null)
+        {
             practise_behaviour.Update(deltaTime);
+        }
     }
 
     public override void GameLateUpdate(IM.Number deltaTime)
@@ -76,7 +80,9 @@ public class GameMatch_Practise : GameMatch
         // sends nothing for a practise); the server's answer takes the player back.
         MatchStateOver state = m_stateMachine.m_curState as MatchStateOver;
         if (state != null && state.endingPlaying && MatchMsgCenter.match == this && !MatchMsgCenter.matchResultSent)
+        {
             MatchMsgCenter.SendMatchResult();
+        }
     }
 
     public override bool EnableGoalState()
@@ -87,7 +93,9 @@ public class GameMatch_Practise : GameMatch
     protected override void OnGoal(UBasket basket, UBasketball ball)
     {
         if (m_stateMachine.m_curState.m_eState == MatchState.State.ePlaying)
+        {
             practise_behaviour.OnGoal(ball);
+        }
         base.OnGoal(basket, ball);
     }
 
@@ -95,7 +103,9 @@ public class GameMatch_Practise : GameMatch
     {
         base.OnNoGoal(basket, ball);
         if (m_stateMachine.m_curState.m_eState == MatchState.State.ePlaying)
+        {
             practise_behaviour.OnNoGoal(ball);
+        }
     }
 
     public override bool EnableSwitchRole()
@@ -116,7 +126,9 @@ public class GameMatch_Practise : GameMatch
     public override void MatchTimeUp()
     {
         if (practise_behaviour.over)
+        {
             return;
+        }
         practise_behaviour.OnTimeUp();
     }
 }

@@ -41,7 +41,9 @@ public class GameMatch_ReboundStorm : GameMatch_BallStorm, PlayerActionEventHand
         rebounder.m_defenseTarget = rival;
         rival.m_defenseTarget = rebounder;
         foreach (Player player in playerMgr)
+        {
             player.eventHandler.AddListener(this, 0);
+        }
         m_gameTime.m_gameMatchCountEnable = true;
         m_gameTime.m_game24CountEnable = false;
         m_stateMachine.SetState(MatchState.State.eShowRule);
@@ -55,7 +57,9 @@ public class GameMatch_ReboundStorm : GameMatch_BallStorm, PlayerActionEventHand
         rebounder.position = beginPos.offenses_transform[1].position;
         rebounder.m_defenseTarget.position = beginPos.defenses_transform[1].position;
         foreach (Player player in playerMgr)
+        {
             player.FaceTo(mCurScene.mBasket.m_vShootTarget);
+        }
     }
 
     public override void InitBallHolder()
@@ -83,9 +87,13 @@ public class GameMatch_ReboundStorm : GameMatch_BallStorm, PlayerActionEventHand
     public void OnEvent(PlayerActionEventHandler.AnimEvent animEvent, Player sender, object context)
     {
         if (animEvent != PlayerActionEventHandler.AnimEvent.eRebound && animEvent != PlayerActionEventHandler.AnimEvent.ePickupBall)
+        {
             return;
+        }
         if (m_ballOver || m_stateMachine.m_curState.m_eState != MatchState.State.ePlaying)
+        {
             return;
+        }
         // The shooter's own ball before it went up is no rebound.
         UBasketball ball = mCurScene.mBall;
         if (sender == m_shooter)
@@ -122,6 +130,8 @@ public class GameMatch_ReboundStorm : GameMatch_BallStorm, PlayerActionEventHand
     protected override void OnGoal(UBasket basket, UBasketball ball)
     {
         if (!m_ballOver && m_stateMachine.m_curState.m_eState == MatchState.State.ePlaying)
+        {
             EndBall("scored");
+        }
     }
 }

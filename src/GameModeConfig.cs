@@ -69,7 +69,9 @@ public class GameModeConfig : ConfigBase
                 {
                     List<uint> ids = new List<uint>();
                     foreach (string id in pool.Split('&'))
+                    {
                         ids.Add(uint.Parse(id));
+                    }
                     mode.unmappedNPC.Add(ids);
                 }
             }

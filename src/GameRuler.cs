@@ -23,7 +23,9 @@ public class GameRuler
     public void Update(IM.Number deltaTime)
     {
         if (m_match.m_stateMachine.m_curState == null || m_match.m_stateMachine.m_curState.m_eState != MatchState.State.ePlaying)
+        {
             return;
+        }
         UBasketball ball = m_match.mCurScene.mBall;
         Player owner = ball != null ? ball.m_owner : null;
         if (owner != null && owner != m_lastOwner)
@@ -47,7 +49,9 @@ public class GameRuler
             }
         }
         if (owner != null)
+        {
             m_lastOwner = owner;
+        }
         if (m_toCheckBallTeam != null && owner != null && owner.m_team == m_toCheckBallTeam
             && !m_match.mCurScene.mGround.In3PointRange(owner.position.xz))
         {
@@ -81,13 +85,17 @@ public class GameRuler
     {
         UBasketball ball = m_match.mCurScene.mBall;
         if (ball == null || ball.m_owner == null || m_match.m_defenseTeam == null)
+        {
             return;
+        }
         Player holder = ball.m_owner;
         foreach (Player def in m_match.m_defenseTeam)
         {
             IM.Number dist = holder.GetDistToOther(def);
             if (dist < BEGIN_GAP)
+            {
                 def.position = holder.position + holder.GetDirToOther(def) * BEGIN_GAP;
+            }
         }
     }
 }

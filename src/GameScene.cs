@@ -50,10 +50,14 @@ public class GameScene
     public void AddListener(IListener listener, uint order)
     {
         if (m_listeners.Contains(listener))
+        {
             return;
+        }
         int i = 0;
         while (i < m_listeners.Count && m_listenerOrders[i] <= order)
+        {
             ++i;
+        }
         m_listeners.Insert(i, listener);
         m_listenerOrders.Insert(i, order);
     }
@@ -62,7 +66,9 @@ public class GameScene
     {
         int i = m_listeners.IndexOf(listener);
         if (i < 0)
+        {
             return;
+        }
         m_listeners.RemoveAt(i);
         m_listenerOrders.RemoveAt(i);
     }
@@ -74,13 +80,17 @@ public class GameScene
     {
         uint id = 0;
         while (balls.Exists(b => b.m_id == id && !removeBalls.Contains(b)))
+        {
             ++id;
+        }
         UBasketball ball = new UBasketball(this, id);
         ball.m_special = special;
         ball.SetInitPos(inAir ? mGround.mCenter + IM.Vector3.up * 3 : mGround.mCenter);
         balls.Add(ball);
         for (int i = 0; i < m_listeners.Count; ++i)
+        {
             m_listeners[i].OnBallCreated(ball);
+        }
         return ball;
     }
 
@@ -88,7 +98,9 @@ public class GameScene
     {
         removeBalls.Add(ball);
         for (int i = 0; i < m_listeners.Count; ++i)
+        {
             m_listeners[i].OnBallDestroyed(ball);
+        }
     }
 }
 
@@ -123,7 +135,9 @@ public class Ground
     public bool In3PointRange(IM.Vector2 pos)
     {
         if (pos.y >= m_cornerZ)
+        {
             return IM.Math.Abs(pos.x) < CORNER_X;
+        }
         IM.Number dx = pos.x;
         IM.Number dz = pos.y - BASKET_Z;
         return dx * dx + dz * dz < ARC_RADIUS * ARC_RADIUS;
@@ -133,7 +147,9 @@ public class Ground
     public bool In3PointRange(IM.Vector2 pos, IM.Number margin)
     {
         if (pos.y >= m_cornerZ)
+        {
             return IM.Math.Abs(pos.x) < CORNER_X - margin;
+        }
         IM.Number dx = pos.x;
         IM.Number dz = pos.y - BASKET_Z;
         IM.Number radius = ARC_RADIUS - margin;
@@ -161,7 +177,9 @@ public class Ground
         pos.x = IM.Math.Clamp(pos.x, -HALF_WIDTH, HALF_WIDTH);
         pos.z = IM.Math.Clamp(pos.z, IM.Number.zero, LENGTH);
         if (pos.y < IM.Number.zero)
+        {
             pos.y = IM.Number.zero;
+        }
         return pos;
     }
 }
@@ -229,7 +247,9 @@ public class UBasket
     public void AddListener(IListener listener)
     {
         if (!m_listeners.Contains(listener))
+        {
             m_listeners.Add(listener);
+        }
     }
 
     public void RemoveListener(IListener listener)
@@ -252,9 +272,13 @@ public class UBasket
         m_state = BasketState.eGoal;
         m_ball = ball;
         if (onGoal != null)
+        {
             onGoal(this, ball);
+        }
         for (int i = 0; i < m_listeners.Count; ++i)
+        {
             m_listeners[i].OnGoal(this, ball);
+        }
     }
 
     public void OnNoGoal(UBasketball ball, bool dunk)
@@ -262,17 +286,25 @@ public class UBasket
         m_state = dunk ? BasketState.eDunkNoGoal : BasketState.eShootNoGoal;
         m_ball = ball;
         if (onNoGoal != null)
+        {
             onNoGoal(this, ball);
+        }
         for (int i = 0; i < m_listeners.Count; ++i)
+        {
             m_listeners[i].OnNoGoal(this, ball);
+        }
     }
 
     public void OnRimCollision(UBasketball ball)
     {
         if (onRimCollision != null)
+        {
             onRimCollision(this, ball);
+        }
         for (int i = 0; i < m_listeners.Count; ++i)
+        {
             m_listeners[i].OnRimCollision(this, ball);
+        }
     }
 }
 
@@ -417,7 +449,9 @@ public class UBasketball
     public void AddListener(IListener listener)
     {
         if (!m_listeners.Contains(listener))
+        {
             m_listeners.Add(listener);
+        }
     }
 
     public void RemoveListener(IListener listener)
@@ -464,14 +498,18 @@ public class UBasketball
         ShootSolution.SShootCurve curve = ShootSolution.SShootCurve.m_default;
         ShootSolution s = m_shootSolution;
         if (s == null)
+        {
             return curve;
+        }
         IM.Number g = GRAVITY.y * IM.Number.half;
         curve.fX_b = s.m_vFinVel.x; curve.fX_c = s.m_vFinPos.x;
         curve.fY_a = g; curve.fY_b = s.m_vFinVel.y; curve.fY_c = s.m_vFinPos.y;
         curve.fZ_b = s.m_vFinVel.z; curve.fZ_c = s.m_vFinPos.z;
         curve.fTime = g < IM.Number.zero ? -s.m_vFinVel.y / g : IM.Number.zero;
         if (curve.fTime < IM.Number.zero)
+        {
             curve.fTime = IM.Number.zero;
+        }
         curve.fEndPos = curve.GetPosition(curve.fTime);
         m_shootParaCurve = curve;
         return curve;
@@ -480,7 +518,9 @@ public class UBasketball
     void _Notify(Action<IListener> call)
     {
         for (int i = 0; i < m_listeners.Count; ++i)
+        {
             call(m_listeners[i]);
+        }
     }
 
     // Back to no one's ball, lying still.
@@ -528,7 +568,9 @@ public class UBasketball
             curVel = IM.Vector3.zero;
             _FollowOwner();
             if (onGrab != null)
+            {
                 onGrab(this);
+            }
             _Notify(l => l.OnGrab());
             _Notify(l => l.OnOwnerChanged(prev, owner, bCatch));
         }
@@ -570,7 +612,9 @@ public class UBasketball
         IM.Number dist = (m_passTargetPos - initPos).magnitude;
         _passTime = dist / m_passSpeed;
         if (_passTime < new IM.Number(0, 200))
+        {
             _passTime = new IM.Number(0, 200);
+        }
         m_fTime = IM.Number.zero;
         _Notify(l => l.OnPass());
     }
@@ -598,7 +642,9 @@ public class UBasketball
         _shotOffset = _position - start;
         _Notify(l => l.OnShootSolutionAssigned());
         if (onShoot != null)
+        {
             onShoot(this);
+        }
         _Notify(l => l.OnShoot());
     }
 
@@ -645,7 +691,9 @@ public class UBasketball
     {
         IM.Vector3 away = GameUtils.HorizonalNormalized(_position, scene.mBasket.m_vShootTarget);
         if (away == IM.Vector3.zero)
+        {
             away = IM.Vector3.forward;
+        }
         m_shootSolution = null;
         _StartFreeFlight(_position, away * new IM.Number(3) + IM.Vector3.up * 2, BallState.eLoseBall);
         _Notify(l => l.OnBlock(blocker));
@@ -663,7 +711,9 @@ public class UBasketball
     {
         _StartFreeFlight(pos, vel, BallState.eRebound);
         if (onRebound != null)
+        {
             onRebound(this);
+        }
         _Notify(l => l.OnRebound());
     }
 
@@ -689,7 +739,9 @@ public class UBasketball
         if (m_ballState == BallState.eUseBall_Shoot && m_shootSolution != null)
         {
             if (m_shootSolution.GetPosition(time, out pos))
+            {
                 return;
+            }
             time -= m_shootSolution.m_fTime;
             pos = m_shootSolution.m_vFinPos + m_shootSolution.m_vFinVel * time + GRAVITY * (IM.Number.half * time * time);
             return;
@@ -703,7 +755,9 @@ public class UBasketball
         {
             case BallState.eUseBall:
                 if (m_owner != null)
+                {
                     _FollowOwner();
+                }
                 break;
             case BallState.eUseBall_Pass:
             case BallState.eUseBall_Alleyoop:
@@ -723,10 +777,14 @@ public class UBasketball
     {
         m_fTime += deltaTime;
         if (m_catcher != null && m_catcher.m_StateMachine.m_curState.m_eState != PlayerState.State.eCatch)
+        {
             m_passTargetPos = m_catcher.position + IM.Vector3.up * HAND_HEIGHT;
+        }
         IM.Number k = _passTime > IM.Number.zero ? m_fTime / _passTime : IM.Number.one;
         if (k > IM.Number.one)
+        {
             k = IM.Number.one;
+        }
         IM.Vector3 pos = initPos + (m_passTargetPos - initPos) * k;
         pos.y += PASS_ARC * 4 * k * (IM.Number.one - k);
         _position = pos;
@@ -748,7 +806,9 @@ public class UBasketball
         bool inFlight = solution.GetPosition(m_fTime, out pos);
         IM.Number closeTime = solution.m_ShootCurveList.Count > 0 ? solution.m_ShootCurveList[0].GetfTime() * IM.Number.half : IM.Number.zero;
         if (m_fTime < closeTime)
+        {
             pos += _shotOffset * (IM.Number.one - m_fTime / closeTime);
+        }
         _position = pos;
 
         int index = inFlight ? _CurveIndex(solution, m_fTime) : solution.m_ShootCurveList.Count;
@@ -757,7 +817,9 @@ public class UBasketball
             // The ball leaves a curve where it meets the rim (a clean make only drops through).
             ++_curveIndex;
             if (_curveIndex == 1 && solution.m_ShootCurveList.Count == 1 && solution.m_bSuccess)
+            {
                 break;
+            }
             IM.Vector3 at = _position - scene.mBasket.m_rim.center;
             scene.mBasket.OnRimCollision(this);
             _Notify(l => l.OnRimCollision(at));
@@ -769,7 +831,9 @@ public class UBasketball
             }
         }
         if (inFlight || _shotEnded)
+        {
             return;
+        }
         _shotEnded = true;
         if (solution.m_bSuccess)
         {
@@ -790,7 +854,9 @@ public class UBasketball
         {
             IM.Number t = solution.m_ShootCurveList[i].GetfTime();
             if (time <= t)
+            {
                 return i;
+            }
             time -= t;
         }
         return solution.m_ShootCurveList.Count;
@@ -799,7 +865,9 @@ public class UBasketball
     void _UpdateFree(IM.Number deltaTime)
     {
         if (curVel == IM.Vector3.zero && _position.y <= m_ballRadius)
+        {
             return;
+        }
         m_fTime += deltaTime;
         IM.Vector3 pos;
         GetPositionInAir(m_fTime, out pos);
@@ -810,9 +878,13 @@ public class UBasketball
         {
             IM.Vector3 back = curVel;
             if (inside.x != pos.x)
+            {
                 back.x = -back.x * BOUNCE;
+            }
             if (inside.z != pos.z)
+            {
                 back.z = -back.z * BOUNCE;
+            }
             inside.y = pos.y;
             _StartFreeFlight(inside, back, m_ballState);
             return;
@@ -833,7 +905,9 @@ public class UBasketball
         BallState state = BallState.eLoseBall;
         bool wasRebound = m_ballState == BallState.eRebound;
         if (vel.magnitude < STOP_SPEED)
+        {
             vel = IM.Vector3.zero;
+        }
         m_ballState = state;
         initPos = pos;
         initVel = vel;
@@ -842,11 +916,17 @@ public class UBasketball
         m_fTime = IM.Number.zero;
         m_picker = null;
         if (onHitGround != null)
+        {
             onHitGround(this);
+        }
         _Notify(l => l.OnHitGround(bounces));
         if (wasRebound)
+        {
             _Notify(l => l.OnLoseBall());
+        }
         if (vel == IM.Vector3.zero)
+        {
             _Notify(l => l.OnLoseBallStop());
+        }
     }
 }

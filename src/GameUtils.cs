@@ -30,14 +30,20 @@ public static class GameUtils
     public static Transform FindChildRecursive(Transform parent, string name)
     {
         if (parent == null)
+        {
             return null;
+        }
         if (parent.name == name)
+        {
             return parent;
+        }
         for (int i = 0; i < parent.childCount; ++i)
         {
             Transform found = FindChildRecursive(parent.GetChild(i), name);
             if (found != null)
+            {
                 return found;
+            }
         }
         return null;
     }
@@ -61,13 +67,19 @@ public static class GameUtils
         public void Update(IM.Number deltaTime)
         {
             if (stop)
+            {
                 return;
+            }
             _elapsed += deltaTime;
             if (_elapsed < _interval)
+            {
                 return;
+            }
             _elapsed -= _interval;
             if (_count > 0 && --_count == 0)
+            {
                 stop = true;
+            }
             _action();
         }
     }
@@ -94,14 +106,18 @@ public static class GameUtils
     public static void SetRenderQueue(GameObject go, int queue)
     {
         foreach (Renderer r in go.GetComponentsInChildren<Renderer>(true))
+        {
             r.material.renderQueue = queue;
+        }
     }
 
     public static void SetLayerRecursive(Transform t, int layer)
     {
         t.gameObject.layer = layer;
         foreach (Transform child in t)
+        {
             SetLayerRecursive(child, layer);
+        }
     }
 
     // Draws the object with the characters' toon shader.
@@ -109,14 +125,18 @@ public static class GameUtils
     {
         Shader toon = Shader.Find("Toon/Advanced Outline");
         foreach (Renderer r in go.GetComponentsInChildren<Renderer>(true))
+        {
             r.material.shader = toon;
+        }
     }
 
     // The object's animations are not played while it is off screen.
     public static void AdjustAnimationCullingType(GameObject go)
     {
         foreach (Animation a in go.GetComponentsInChildren<Animation>(true))
+        {
             a.cullingType = AnimationCullingType.BasedOnRenderers;
+        }
     }
 
     // Debug lines of the sectors around center: the directions (degrees) out to each radius.
@@ -127,7 +147,9 @@ public static class GameUtils
         {
             Vector3 ray = Quaternion.AngleAxis(dir, Vector3.up) * Vector3.forward;
             foreach (float r in radius)
+            {
                 Debug.DrawLine(center, center + ray * r, color);
+            }
         }
     }
 
@@ -149,10 +171,14 @@ public static class GameUtils
         public void Update(float deltaTime)
         {
             if (_count <= 0)
+            {
                 return;
+            }
             _elapsed += deltaTime;
             if (_elapsed < _time)
+            {
                 return;
+            }
             _elapsed -= _time;
             --_count;
             _action();

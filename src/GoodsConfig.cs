@@ -75,7 +75,9 @@ public class GoodsConfig : ConfigBase
             data.addn_attr[tier] = row.UIntMap("addn_attr");
             data.multi_attr[tier] = row.UIntMap("multi_attr");
             foreach (uint goodsId in row.UInts("goods_ids"))
+            {
                 suitByGoods[goodsId] = data;
+            }
         }
     }
 }

@@ -32,7 +32,9 @@ public class GuideConfig : ConfigBase
         foreach (var config in configs)
         {
             if (config.first_step <= stepId && stepId <= config.end_step)
+            {
                 return modules[config.id];
+            }
         }
         return null;
     }

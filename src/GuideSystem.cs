@@ -14,7 +14,9 @@ public class GuideSystem : Singleton<GuideSystem>
     public void ShowTip(uint step)
     {
         if (m_tip == null)
+        {
             m_tip = UIManager.Instance.CreateUI("GuideTip_2").AddMissingComponent<GuideTip>();
+        }
         m_tip.tip = CommonFunction.GetConstString("GUIDE_TIP_" + step);
         m_tip.Show();
     }

@@ -77,7 +77,9 @@ public class HedgingConfig : ConfigBase
         Dictionary<string, string> names;
         string value;
         if (values.TryGetValue(type, out names) && names.TryGetValue(name, out value))
+        {
             return value;
+        }
         Debug.LogErrorFormat("Hedging has no {0} {1}", type, name);
         return "0";
     }
@@ -101,7 +103,9 @@ public class HedgingConfig : ConfigBase
         {
             string type = row.Str("type");
             if (!values.ContainsKey(type))
+            {
                 values.Add(type, new Dictionary<string, string>());
+            }
             values[type][row.Str("name")] = row.Str("value");
         }
     }
@@ -118,7 +122,9 @@ public class HedgingConfig : ConfigBase
         {
             HedgeFactor factor = ReadFactor(row);
             if (!multHedges.ContainsKey(factor.id))
+            {
                 multHedges.Add(factor.id, new List<HedgeFactor>());
+            }
             multHedges[factor.id].Add(factor);
         }
     }

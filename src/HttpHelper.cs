@@ -23,7 +23,10 @@ public class HttpHelper
         {
             get
             {
-                if (!task.IsCompleted || !task.IsFaulted) return null;
+                if (!task.IsCompleted || !task.IsFaulted)
+                {
+                    return null;
+                }
                 return task.Exception.GetBaseException().Message;
             }
         }

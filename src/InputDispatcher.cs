@@ -33,12 +33,18 @@ public class InputDispatcher
     public static EDirection GetMoveDirection(IM.Vector3 forward, IM.Vector3 dir)
     {
         if (dir == IM.Vector3.zero)
+        {
             return EDirection.eNone;
+        }
         IM.Number angle = IM.Vector3.Angle(forward, dir);
         if (angle <= 45)
+        {
             return EDirection.eForward;
+        }
         if (angle >= 135)
+        {
             return EDirection.eBack;
+        }
         return IM.Vector3.Cross(forward, dir).y < IM.Number.zero ? EDirection.eLeft : EDirection.eRight;
     }
 
@@ -50,13 +56,17 @@ public class InputDispatcher
         if (command == Command.TouchScreen)
         {
             if (onScreenTouched != null)
+            {
                 onScreenTouched();
+            }
             return;
         }
         if (command == Command.EndShowRule)
         {
             if (onEndShowRule != null)
+            {
                 onEndShowRule();
+            }
             return;
         }
         if (!m_enable)
@@ -66,12 +76,16 @@ public class InputDispatcher
         }
         m_player.m_dir = dir == 0 ? -1 : (int)dir - 1;
         if (command == Command.None)
+        {
             return;
+        }
         if (command == Command.Switch)
         {
             GameMatch_Normal normal = m_match as GameMatch_Normal;
             if (normal != null)
+            {
                 normal.OnSwitch(m_player);
+            }
             return;
         }
         if (!m_player.m_enableAction || !m_match.IsCommandValid(command))
@@ -132,7 +146,9 @@ public class InputManager
     public void AddListener(IListener listener)
     {
         if (!m_listeners.Contains(listener))
+        {
             m_listeners.Add(listener);
+        }
     }
 
     public void RemoveListener(IListener listener)
@@ -146,16 +162,33 @@ public class InputManager
 
     public void Update()
     {
-        if (Input.GetKeyDown(KeyCode.W)) direction = 1;
-        if (Input.GetKeyDown(KeyCode.D)) direction = 91;
-        if (Input.GetKeyDown(KeyCode.S)) direction = 181;
-        if (Input.GetKeyDown(KeyCode.A)) direction = 271;
-        if (Input.GetKeyDown(KeyCode.X)) direction = 0;
+        if (Input.GetKeyDown(KeyCode.W))
+        {
+            direction = 1;
+        }
+        if (Input.GetKeyDown(KeyCode.D))
+        {
+            direction = 91;
+        }
+        if (Input.GetKeyDown(KeyCode.S))
+        {
+            direction = 181;
+        }
+        if (Input.GetKeyDown(KeyCode.A))
+        {
+            direction = 271;
+        }
+        if (Input.GetKeyDown(KeyCode.X))
+        {
+            direction = 0;
+        }
         buttonDown = -1;
         for (int i = 0; i < BUTTONS.Length; ++i)
         {
             if (Input.GetKeyDown(BUTTONS[i]))
+            {
                 buttonDown = i;
+            }
         }
         switchDown = Input.GetKeyDown(KeyCode.Tab);
         if (Input.GetKeyDown(KeyCode.Space) || Input.GetMouseButtonDown(0))
@@ -187,7 +220,9 @@ public class InputReader
     public void Update(InputManager input, Player mainRole)
     {
         if (!enabled || input == null)
+        {
             return;
+        }
         dir = input.direction;
         // One command a frame: a touch and the rules' OK in the same frame go up one after the other.
         if (screenTouched)
@@ -201,9 +236,13 @@ public class InputReader
             endShowRule = false;
         }
         else if (input.switchDown)
+        {
             cmd = (uint)Command.Switch;
+        }
         else if (input.buttonDown >= 0 && mainRole != null)
+        {
             cmd = (uint)_Resolve(input.buttonDown, mainRole);
+        }
     }
 
     // Hands over the command (once) and the direction for a turn.
@@ -226,14 +265,20 @@ public class InputReader
     {
         List<KeySetting> settings = MonoSingleton<ConfigManager>.Instance.GetConfig<KeySettingConfig>().KeySettings;
         if (settings == null || button >= settings.Count)
+        {
             return Command.None;
+        }
         KeySetting setting = settings[button];
         foreach (Command c in setting.cmds)
         {
             if (setting.filters.Contains(c))
+            {
                 continue;
+            }
             if (player.m_skillSystem.GetValidSkillInMatch(c) != null)
+            {
                 return c;
+            }
         }
         return setting.cmds.Count > 0 ? setting.cmds[0] : Command.None;
     }

@@ -43,7 +43,9 @@ public class LotteryConfig : ConfigBase
             data.consume_num_multi = row.UInt("consume_num_multi");
             data.discount_num_multi = row.UInt("discount_num_multi");
             if (!snatchTreasures.ContainsKey(data.type))
+            {
                 snatchTreasures.Add(data.type, new List<SnatchTreasureData>());
+            }
             snatchTreasures[data.type].Add(data);
         }
     }

@@ -69,9 +69,13 @@ public class MainPlayer : Singleton<MainPlayer>
     public void SetPractiseCompleted(uint id, bool completed)
     {
         if (completed)
+        {
             _completedPractises.Add(id);
+        }
         else
+        {
             _completedPractises.Remove(id);
+        }
     }
 
     public bool IsPractiseCompleted(uint id)
@@ -93,8 +97,12 @@ public class MainPlayer : Singleton<MainPlayer>
     public void SetFirstPractiseCompleted(uint id, bool completed)
     {
         if (completed)
+        {
             _firstCompletedPractises.Add(id);
+        }
         else
+        {
             _firstCompletedPractises.Remove(id);
+        }
     }
 }

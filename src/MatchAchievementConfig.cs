@@ -24,7 +24,9 @@ public class MatchAchievementConfig : ConfigBase
         foreach (MatchAchievement item in achievements)
         {
             if (item.type == type && item.value <= value && (best == null || item.level > best.level))
+            {
                 best = item;
+            }
         }
         return best;
     }

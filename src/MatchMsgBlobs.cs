@@ -40,7 +40,9 @@ public class MatchMsgBlobs : MonoBehaviour
     {
         Blob blob = m_blobs.FindLast(b => b.playerId == (uint)player.index);
         if (blob != null)
+        {
             Remove(blob);
+        }
     }
 
     void Update()
@@ -48,7 +50,9 @@ public class MatchMsgBlobs : MonoBehaviour
         for (int i = m_blobs.Count - 1; i >= 0; --i)
         {
             if (Time.time >= m_blobs[i].endTime)
+            {
                 Remove(m_blobs[i]);
+            }
         }
     }
 
@@ -62,6 +66,8 @@ public class MatchMsgBlobs : MonoBehaviour
     private void Reposition()
     {
         for (int i = 0; i < m_blobs.Count; ++i)
+        {
             m_blobs[i].go.transform.localPosition = new Vector3(0, -GAP * (m_blobs.Count - 1 - i), 0);
+        }
     }
 }

@@ -45,9 +45,13 @@ public class MatchPointsConfig : ConfigBase
                 IM.Quaternion.AngleAxis(row.Number("angle"), IM.Vector3.up));
             bool offense = row.Str("side") == "offense";
             if (row.Str("kind") == "tipoff")
+            {
                 (offense ? TipOffPos.offenses_transform : TipOffPos.defenses_transform).Add(transform);
+            }
             else
+            {
                 (offense ? BeginPos.offenses_transform : BeginPos.defenses_transform).Add(transform);
+            }
         }
     }
 }

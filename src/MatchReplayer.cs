@@ -40,6 +40,8 @@ public class MatchReplayer
     public void Update()
     {
         if (Replaying && m_match != null && m_match.running && Singleton<TurnController>.Instance.pendingCount == 0)
+        {
             OnReplayEnd();
+        }
     }
 }

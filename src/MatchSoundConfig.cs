@@ -25,7 +25,9 @@ public class MatchSoundConfig : ConfigBase
             sound.soundEvent = row.Int("sound_event");
             sound.priority = row.UInt("priority");
             foreach (uint type in row.UInts("match_types"))
+            {
                 sound.matchTypes.Add((MatchType)type);
+            }
             sound.sounds = ReadItems(row.Strs("sounds"));
             sound.narrator_sounds = ReadItems(row.Strs("narrator_sounds"));
             matchSounds[sound.soundEvent] = sound;
@@ -40,7 +42,9 @@ public class MatchSoundConfig : ConfigBase
             string[] parts = cell.Split(':');
             MatchSound.Item item = new MatchSound.Item { soundId = parts[0] };
             if (parts.Length > 1)
+            {
                 IM.Number.TryParse(parts[1], out item.fLag);
+            }
             items.Add(item);
         }
         return items;

@@ -21,11 +21,17 @@ public class MatchSoundPlayer : Singleton<MatchSoundPlayer>
         foreach (MatchSound sound in MonoSingleton<ConfigManager>.Instance.GetConfig<MatchSoundConfig>().matchSounds.Values)
         {
             if (!InCurrentMatch(sound))
+            {
                 continue;
+            }
             foreach (MatchSound.Item item in sound.sounds)
+            {
                 GetClip(item.soundId);
+            }
             foreach (MatchSound.Item item in sound.narrator_sounds)
+            {
                 GetClip(item.soundId);
+            }
             yield return null;
         }
     }
@@ -63,7 +69,9 @@ public class MatchSoundPlayer : Singleton<MatchSoundPlayer>
             // A line does not talk over one of higher priority still playing.
             bool talking = Singleton<AudioManager>.Instance.m_narratorChannel.sources.Exists(src => src.isPlaying);
             if (talking && !overlapNarrator && sound.priority < m_narratorPriority)
+            {
                 return;
+            }
             Singleton<AudioManager>.Instance.StopSound((uint)eAudioChannel.Channel_Narrator);
             m_narratorPriority = sound.priority;
             Play(sound.narrator_sounds[Random.Range(0, sound.narrator_sounds.Count)], (uint)eAudioChannel.Channel_Narrator);

@@ -59,14 +59,18 @@ public class MatchState : PlayerActionEventHandler.IListener
         {
             Player player = playerMgr.GetPlayerByIndex(i);
             if (player.m_catchHelper != null)
+            {
                 player.m_catchHelper.enabled = false;
+            }
             player.m_enablePickupDetector = false;
             player.m_enableMovement = false;
             player.m_enableAction = false;
             player.m_toSkillInstance = null;
             player.m_dir = -1;
             if (player.m_aiMgr != null)
+            {
                 player.m_aiMgr.Reset();
+            }
         }
     }
 
@@ -138,27 +142,35 @@ public class MatchStateMachine : IEnumerable<MatchState>
             return false;
         }
         if (state == m_curState)
+        {
             return false;
+        }
         MatchState lastState = m_curState;
         if (lastState != null)
         {
             lastState.OnExit();
             for (int i = 0; i < m_listeners.Count; ++i)
+            {
                 m_listeners[i].OnExitState(lastState);
+            }
         }
         Debug.LogFormat("Match state: {0}  {1}:{2}  time {3}", eState, m_match.m_homeScore, m_match.m_awayScore,
             m_match.m_gameTime != null ? m_match.m_gameTime.remainingTime : IM.Number.zero);
         m_curState = state;
         state.OnEnter(lastState);
         for (int i = 0; i < m_listeners.Count; ++i)
+        {
             m_listeners[i].OnEnterState(lastState, state);
+        }
         return true;
     }
 
     public void GameUpdate(IM.Number fDeltaTime)
     {
         if (m_curState != null)
+        {
             m_curState.GameUpdate(fDeltaTime);
+        }
     }
 
     // Lower priorities hear a change first, equal ones in the order they listened; a listener that

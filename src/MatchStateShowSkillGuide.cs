@@ -17,7 +17,9 @@ public class MatchStateShowSkillGuide : MatchState
         foreach (Player player in m_match.playerMgr)
         {
             if (player.m_inputDispatcher != null)
+            {
                 player.m_inputDispatcher.onScreenTouched += Over;
+            }
         }
         UnityEngine.Debug.Log("Skill guide shown");
     }
@@ -27,7 +29,9 @@ public class MatchStateShowSkillGuide : MatchState
         foreach (Player player in m_match.playerMgr)
         {
             if (player.m_inputDispatcher != null)
+            {
                 player.m_inputDispatcher.onScreenTouched -= Over;
+            }
         }
     }
 
@@ -41,7 +45,9 @@ public class MatchStateShowSkillGuide : MatchState
     {
         MatchStateBeginGuide begin = m_stateMachine.GetState(State.eBegin) as MatchStateBeginGuide;
         if (begin != null)
+        {
             begin.forwardToShowSkillGuide = false;
+        }
         m_stateMachine.SetState(State.eBegin);
     }
 }

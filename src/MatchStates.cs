@@ -22,7 +22,9 @@ public class MatchStatePlayerCloseUp : MatchState
             Player player = playerMgr.GetPlayerByIndex(i);
             player.m_StateMachine.SetState(PlayerState.State.eStand);
             if (player.m_inputDispatcher != null)
+            {
                 player.m_inputDispatcher.onScreenTouched += Next;
+            }
         }
         m_match.SetCloseupPos();
         m_match.m_gameTime.m_gameMatchCountStop = true;
@@ -34,7 +36,9 @@ public class MatchStatePlayerCloseUp : MatchState
     {
         _time += fDeltaTime;
         if (_time >= DURATION)
+        {
             Next();
+        }
     }
 
     public override bool IsCommandValid(Command command)
@@ -49,7 +53,9 @@ public class MatchStatePlayerCloseUp : MatchState
         {
             Player player = playerMgr.GetPlayerByIndex(i);
             if (player.m_inputDispatcher != null)
+            {
                 player.m_inputDispatcher.onScreenTouched -= Next;
+            }
         }
     }
 
@@ -89,7 +95,9 @@ public class MatchStateTipOff : MatchState
 
         UBasketball ball = m_match.mCurScene.mBall;
         if (ball.m_owner != null)
+        {
             ball.m_owner.DropBall();
+        }
         ball.Reset();
         Player home = m_match.m_homeTeam.GetMember(0);
         Player away = m_match.m_awayTeam.GetMember(0);
@@ -106,7 +114,9 @@ public class MatchStateTipOff : MatchState
     public override void GameUpdate(IM.Number fDeltaTime)
     {
         if (countDownTime <= IM.Number.zero)
+        {
             return;
+        }
         countDownTime -= fDeltaTime;
         // The toss goes up as long before the end as the ball takes to come back to the hands.
         if (!m_tossed && countDownTime <= TOSS_SPEED * 2 / -UBasketball.GRAVITY.y)
@@ -115,9 +125,13 @@ public class MatchStateTipOff : MatchState
             m_match.mCurScene.mBall.OnTipoff(IM.Vector3.up * TOSS_SPEED);
         }
         if (countDownTime > IM.Number.zero)
+        {
             return;
+        }
         if (onCounterDone != null)
+        {
             onCounterDone();
+        }
         Jump();
     }
 
@@ -141,7 +155,9 @@ public class MatchStateTipOff : MatchState
         // The jump takes the place of any rebound the players reached for while the ball was up.
         PlayerManager playerMgr = m_match.playerMgr;
         for (int i = 0; i < playerMgr.GetPlayerCount(); ++i)
+        {
             playerMgr.GetPlayerByIndex(i).m_toSkillInstance = null;
+        }
         UBasketball ball = m_match.mCurScene.mBall;
         winner.GrabBall(ball);
         winner.m_StateMachine.SetState(PlayerState.State.eHold);
@@ -191,7 +207,9 @@ public class MatchStateBegin : MatchState
         _time += fDeltaTime;
         m_match.ConstrainMovementOnBegin(_time);
         if (_time >= DURATION)
+        {
             m_stateMachine.SetState(State.ePlaying);
+        }
     }
 
     public override bool IsCommandValid(Command command)
@@ -218,14 +236,18 @@ public class MatchStatePlaying : MatchState
         {
             Player player = playerMgr.GetPlayerByIndex(i);
             if (player.m_catchHelper != null)
+            {
                 player.m_catchHelper.enabled = true;
+            }
             player.m_enablePickupDetector = true;
             player.m_enableMovement = true;
             player.m_enableAction = true;
         }
         m_match.m_gameTime.m_gameMatchCountStop = false;
         if (!m_match.m_gameTime.m_b24TimeUp)
+        {
             m_match.m_gameTime.m_count24TimeStop = false;
+        }
     }
 
     public override void GameUpdate(IM.Number fDeltaTime)
@@ -233,7 +255,9 @@ public class MatchStatePlaying : MatchState
         UBasketball ball = m_match.mCurScene.mBall;
         bool shotInAir = ball != null && (ball.m_ballState == BallState.eUseBall_Shoot || ball.m_ballState == BallState.eOnBasket);
         if (shotInAir)
+        {
             return;
+        }
         if (m_match.m_gameTime.m_bTimeUp)
         {
             m_match.MatchTimeUp();
@@ -270,11 +294,17 @@ public class MatchStateGoal : MatchState
         int score = m_match.GetScore(ball.m_pt);
         Team.Side side = m_match.m_offenseTeam.m_side;
         if (side == Team.Side.eHome)
+        {
             m_match.m_homeScore += score;
+        }
         else
+        {
             m_match.m_awayScore += score;
+        }
         if (m_match.m_gameTime.m_bTimeUp)
+        {
             m_match.NotifyOnCriticalShoot(true);
+        }
 
         m_match.m_gameTime.m_gameMatchCountStop = true;
         m_match.m_gameTime.m_count24TimeStop = true;
@@ -288,13 +318,21 @@ public class MatchStateGoal : MatchState
     {
         _time += fDeltaTime;
         if (_time < DURATION)
+        {
             return;
+        }
         if (m_match.m_gameTime.m_bOverTime)
+        {
             m_match.TryEnterOver();
+        }
         else if (m_match.m_gameTime.m_bTimeUp)
+        {
             m_match.MatchTimeUp();
+        }
         else
+        {
             m_stateMachine.SetState(State.eBegin);
+        }
     }
 
     public override bool IsCommandValid(Command command)
@@ -307,7 +345,9 @@ public class MatchStateGoal : MatchState
         readyForPlay = false;
         m_match.InitPlayerStatus();
         if (m_match.EnableSwitchRole())
+        {
             m_match.m_ruler.SwitchRole();
+        }
     }
 }
 
@@ -337,7 +377,9 @@ public class MatchStateFoul : MatchState
     {
         _time += fDeltaTime;
         if (_time < DURATION)
+        {
             return;
+        }
         if (m_match.m_gameTime.m_bTimeUp)
         {
             m_match.MatchTimeUp();

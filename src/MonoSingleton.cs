@@ -9,7 +9,10 @@ public class MonoSingleton<T> : MonoBehaviour where T : MonoSingleton<T>
     {
         get
         {
-            if (_instance == null) _instance = FindObjectOfType<T>();
+            if (_instance == null)
+            {
+                _instance = FindObjectOfType<T>();
+            }
             if (_instance == null)
             {
                 GameObject go = new GameObject(typeof(T).Name);
@@ -22,13 +25,19 @@ public class MonoSingleton<T> : MonoBehaviour where T : MonoSingleton<T>
 
     protected virtual void Awake()
     {
-        if (_instance == null) _instance = (T)this;
+        if (_instance == null)
+        {
+            _instance = (T)this;
+        }
     }
 
     // Removes the singleton and its object; the next Instance makes a new one.
     public virtual void Destroy()
     {
-        if (_instance == this) _instance = null;
+        if (_instance == this)
+        {
+            _instance = null;
+        }
         Object.Destroy(gameObject);
     }
 }

@@ -63,7 +63,9 @@ public class NPCDataConfig : ConfigBase
     {
         AttrData data;
         if (!attrDatas.TryGetValue(id, out data))
+        {
             return null;
+        }
         AttrData copy = new AttrData();
         copy.attrs = new Dictionary<string, uint>(data.attrs);
         copy.bias = data.bias;

@@ -44,9 +44,13 @@ public class ObjectPoolManager : Singleton<ObjectPoolManager>
     {
         Stack<GameObject> pool = Pool(path);
         while (pool.Count > 0 && pool.Peek() == null)
+        {
             pool.Pop();
+        }
         if (pool.Count == 0)
+        {
             Fill(path, Math.Max(1, count));
+        }
         GameObject go = pool.Pop();
         go.transform.SetParent(null, false);
         go.SetActive(active);
@@ -59,7 +63,9 @@ public class ObjectPoolManager : Singleton<ObjectPoolManager>
     public void Release(GameObject go, string key, PoolLifeTime lifeTime)
     {
         if (go == null)
+        {
             return;
+        }
         if (string.IsNullOrEmpty(key) && !m_paths.TryGetValue(go, out key))
         {
             UnityEngine.Object.Destroy(go);
@@ -68,7 +74,9 @@ public class ObjectPoolManager : Singleton<ObjectPoolManager>
         go.SetActive(false);
         go.transform.SetParent(Root().transform, false);
         if (!Pool(key).Contains(go))
+        {
             Pool(key).Push(go);
+        }
     }
 
     /// <summary>
@@ -80,7 +88,9 @@ public class ObjectPoolManager : Singleton<ObjectPoolManager>
         {
             Fill(item.Key, item.Value);
             if (done != null)
+            {
                 done(item.Key, Pool(item.Key).Peek());
+            }
         }
     }
 
@@ -110,7 +120,9 @@ public class ObjectPoolManager : Singleton<ObjectPoolManager>
     private GameObject Root()
     {
         if (m_root == null)
+        {
             m_root = new GameObject("ObjectPool");
+        }
         return m_root;
     }
 }

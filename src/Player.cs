@@ -164,7 +164,9 @@ public class Player
         {
             value.y = IM.Number.zero;
             if (value != IM.Vector3.zero)
+            {
                 _forward = value.normalized;
+            }
         }
     }
 
@@ -200,11 +202,17 @@ public class Player
         {
             IM.Number dist = GameUtils.HorizonalDistance(match.mCurScene.mBasket.m_vShootTarget, _position);
             if (dist < SPECIAL_RANGE)
+            {
                 return Area.eSpecial;
+            }
             if (dist < NEAR_RANGE)
+            {
                 return Area.eNear;
+            }
             if (match.mCurScene.mGround.In3PointRange(_position.xz))
+            {
                 return Area.eMiddle;
+            }
             return Area.eFar;
         }
     }
@@ -233,12 +241,16 @@ public class Player
         if (m_attrData != null)
         {
             foreach (var pair in m_attrData.attrs)
+            {
                 m_finalAttrs[pair.Key] = pair.Value;
+            }
         }
         foreach (string symbol in MATCH_ATTRS)
         {
             if (!m_finalAttrs.ContainsKey(symbol))
+            {
                 m_finalAttrs[symbol] = 0;
+            }
         }
         _baseAttrs = new Dictionary<string, uint>(m_finalAttrs);
         if (match.tracer.enabled)
@@ -259,7 +271,9 @@ public class Player
         {
             var npc = MonoSingleton<ConfigManager>.Instance.GetConfig<NPCDataConfig>().GetConfigData(m_roleInfo.id);
             if (npc != null)
+            {
                 m_position = (PositionType)npc.position;
+            }
         }
         else
         {
@@ -295,7 +309,9 @@ public class Player
         m_blockable = new Blockable();
         m_stamina = new Stamina();
         if (!isNPC)
+        {
             m_inputDispatcher = new InputDispatcher(match, this);
+        }
         m_aiMgr = match.CreateAISystem(this);
         isBuilt = true;
     }
@@ -333,9 +349,13 @@ public class Player
         if (m_enableMovement)
         {
             if (m_dir >= 0)
+            {
                 _moveDirection = InputDispatcher.GetMoveDirection(m_dir);
+            }
             else
+            {
                 _moveDirection = m_moveHelper.GetMoveDirection();
+            }
         }
         m_catchHelper.Update(deltaTime);
         m_StateMachine.Update(deltaTime);
@@ -349,21 +369,33 @@ public class Player
     void _UpdatePickup()
     {
         if (!m_enablePickupDetector || m_bWithBall)
+        {
             return;
+        }
         PlayerState.State state = m_StateMachine.m_curState.m_eState;
         if (state != PlayerState.State.eStand && state != PlayerState.State.eRun && state != PlayerState.State.eDefense)
+        {
             return;
+        }
         UBasketball ball = match.mCurScene.mBall;
         if (ball == null || ball.m_owner != null || ball.m_picker != null)
+        {
             return;
+        }
         if (ball.m_ballState != BallState.eLoseBall && ball.m_ballState != BallState.eRebound)
+        {
             return;
+        }
         if (ball.position.y > PICKUP_HEIGHT || GameUtils.HorizonalDistance(ball.position, _position) > PICKUP_RANGE)
+        {
             return;
+        }
         bool rebound = ball.m_ballState == BallState.eRebound;
         GrabBall(ball);
         if (rebound)
+        {
             ++mStatistics.success_rebound_times;
+        }
         eventHandler.NotifyOnEvent(PlayerActionEventHandler.AnimEvent.ePickupBall, this, ball);
         m_StateMachine.SetState(PlayerState.State.eHold);
     }
@@ -375,7 +407,9 @@ public class Player
         foreach (Player p in rivalTeam)
         {
             if (GetDistToOther(p) <= AOD.VALID_RANGE + dist && IM.Vector3.Angle(GetDirToOther(p), dirToBasket) <= 60 + angle)
+            {
                 return true;
+            }
         }
         return false;
     }
@@ -407,9 +441,13 @@ public class Player
             IM.Number angle = IM.Vector3.AngleRad(_forward, dir);
             IM.Number step = turningSpeed * deltaTime;
             if (angle <= step || angle == IM.Number.zero)
+            {
                 forward = dir;
+            }
             else
+            {
                 forward = IM.Vector3.Slerp(_forward, dir, step / angle);
+            }
         }
         _position += velocity * deltaTime;
     }
@@ -427,35 +465,51 @@ public class Player
     public void GrabBall(UBasketball ball, bool bCatch)
     {
         if (ball.m_owner == this)
+        {
             return;
+        }
         if (ball.m_owner != null)
+        {
             ball.m_owner.DropBall();
+        }
         m_bWithBall = true;
         m_bMovedWithBall = false;
         m_bToCatch = false;
         m_moveType = MoveType.eMT_Stand;
         if (m_eHandWithBall == HandWithBall.eNone)
+        {
             m_eHandWithBall = HandWithBall.eRight;
+        }
         ball.SetOwner(this);
         match.tracer.Log(TraceType.BallOwner, index, bCatch ? 1 : 0);
         // The ruler hears of the new owner at once (a ball to check out is known in the same step).
         if (match.m_ruler != null)
+        {
             match.m_ruler.Update(IM.Number.zero);
+        }
         for (int i = 0; i < _listeners.Count; ++i)
+        {
             _listeners[i].OnGrabBall(ball, bCatch);
+        }
     }
 
     public void DropBall()
     {
         if (!m_bWithBall)
+        {
             return;
+        }
         m_bWithBall = false;
         UBasketball ball = match.mCurScene.mBall;
         // Listeners hear of the drop while the ball is still his.
         for (int i = 0; i < _listeners.Count; ++i)
+        {
             _listeners[i].OnDropBall(ball);
+        }
         if (ball != null && ball.m_owner == this)
+        {
             ball.SetOwner(null);
+        }
     }
 
     public SkillSpec GetSkillSpecialAttribute(SkillSpecParam param)
@@ -468,7 +522,9 @@ public class Player
     {
         SkillSpec spec = null;
         if (skill != null && skill.skill.specs.TryGetValue((uint)param, out spec))
+        {
             return spec;
+        }
         return new SkillSpec() { paramId = (uint)param, paramOp = SkillSpecParamOp.eAdd, value = IM.Number.zero };
     }
 
@@ -481,7 +537,9 @@ public class Player
     {
         SkillSpec spec = _GetTalentSpec(param);
         if (spec == null)
+        {
             return value;
+        }
         IM.Number result = spec.paramOp == SkillSpecParamOp.eMulti
             ? (IM.Number)value * (IM.Number.one + spec.value / new IM.Number(100))
             : (IM.Number)value + spec.value;
@@ -492,9 +550,13 @@ public class Player
     {
         SkillSpec spec = _GetTalentSpec(param);
         if (spec == null)
+        {
             return value;
+        }
         if (spec.paramOp == SkillSpecParamOp.eMulti)
+        {
             return value * (IM.PrecNumber)(IM.Number.one + spec.value / new IM.Number(100));
+        }
         return value + (IM.PrecNumber)(spec.value / new IM.Number(100));
     }
 
@@ -502,7 +564,9 @@ public class Player
     {
         SkillSpec spec;
         if (_talentDisabled || _talentSpecs == null || !_talentSpecs.TryGetValue((uint)param, out spec))
+        {
             return null;
+        }
         return spec;
     }
 
@@ -516,7 +580,9 @@ public class Player
     public void DisableTalent(TalentCondition condition)
     {
         if ((_talentDisableCondition & (int)condition) != 0)
+        {
             _talentDisabled = true;
+        }
     }
 
     Dictionary<string, uint> _baseAttrs;
@@ -525,14 +591,18 @@ public class Player
     public void EnhanceAttr(IM.Number factor)
     {
         foreach (var pair in _baseAttrs)
+        {
             m_finalAttrs[pair.Key] = (uint)((IM.Number)pair.Value * (IM.Number.one + factor)).floor;
+        }
     }
 
     // Listeners are told in the order they listened; priority is the views' (they listen last).
     public void AddListener(IListener listener, int priority = 0)
     {
         if (!_listeners.Contains(listener))
+        {
             _listeners.Add(listener);
+        }
     }
 
     public void RemoveListener(IListener listener)
@@ -543,7 +613,9 @@ public class Player
     public void NotifyOnStatisticsUpdated(PlayerStatistics.StatType type)
     {
         for (int i = 0; i < _listeners.Count; ++i)
+        {
             _listeners[i].OnStatisticsUpdated(type, mStatistics);
+        }
     }
 
     public override string ToString()

@@ -58,9 +58,13 @@ public class PlayerStatistics
         else
         {
             if (_shootArea == Area.eMiddle)
+            {
                 ++mid_score;
+            }
             else
+            {
                 ++near_score;
+            }
             total_score += 2;
         }
         ++continueGoal;
@@ -74,7 +78,9 @@ public class PlayerStatistics
         foreach (uint v in new uint[] { total_score, success_rebound_times, secondary_attack, success_steal_times, success_block_times })
         {
             if (v >= 10)
+            {
                 ++n;
+            }
         }
         return n >= 2;
     }
@@ -152,15 +158,23 @@ public class CatchHelper
     public void Update(IM.Number deltaTime)
     {
         if (!enabled || m_player.m_bWithBall)
+        {
             return;
+        }
         UBasketball ball = m_player.match.mCurScene.mBall;
         if (ball == null || ball.m_catcher != m_player)
+        {
             return;
+        }
         if (ball.m_ballState != BallState.eUseBall_Pass && ball.m_ballState != BallState.eUseBall_Alleyoop)
+        {
             return;
+        }
         PlayerState.State state = m_player.m_StateMachine.m_curState.m_eState;
         if (state == PlayerState.State.eCatch || !m_player.m_StateMachine.m_curState.IsCommandValid(Command.Pass))
+        {
             return;
+        }
 
         IM.Vector3 from = GameUtils.HorizonalNormalized(ball.position, m_player.position);
         bool right = IM.Vector3.Cross(m_player.forward, from).y > IM.Number.zero;
@@ -173,11 +187,17 @@ public class CatchHelper
         {
             IM.Number angle = IM.Vector3.Angle(m_player.forward, from);
             if (angle <= (IM.Number)45)
+            {
                 catchAnimType = AnimType.N_TYPE_0;
+            }
             else if (angle <= (IM.Number)135)
+            {
                 catchAnimType = right ? AnimType.N_TYPE_1 : AnimType.N_TYPE_2;
+            }
             else
+            {
                 catchAnimType = right ? AnimType.N_TYPE_4 : AnimType.N_TYPE_3;
+            }
         }
         string action = m_player.m_StateMachine.GetState(PlayerState.State.eCatch).m_mapAnimType[catchAnimType];
         IM.Number catchTime = m_player.GetAnimKeyFrameTime(PlayerState.State.eCatch, action, "OnCatch");
@@ -227,12 +247,16 @@ public class MoveHelper
     public IM.Vector3 GetMoveDirection()
     {
         if (!moving)
+        {
             return IM.Vector3.zero;
+        }
         if (GameUtils.HorizonalDistance(target, m_player.position) <= ARRIVE_RANGE)
         {
             moving = false;
             if (onMoveToTarget != null)
+            {
                 onMoveToTarget();
+            }
             return IM.Vector3.zero;
         }
         return GameUtils.HorizonalNormalized(target, m_player.position);
@@ -297,7 +321,9 @@ public class BuffSystem
         {
             m_buffs[i].remaining -= deltaTime;
             if (m_buffs[i].remaining <= IM.Number.zero)
+            {
                 m_buffs.RemoveAt(i);
+            }
         }
     }
 
@@ -306,7 +332,9 @@ public class BuffSystem
     {
         int i = m_buffs.FindIndex(b => b.name == name);
         if (i < 0)
+        {
             return false;
+        }
         m_buffs.RemoveAt(i);
         return true;
     }
@@ -315,7 +343,9 @@ public class BuffSystem
     public IM.PrecNumber ApplyTalentBuff(SkillBuff.BName name, SkillSpecParam param, IM.PrecNumber value)
     {
         if (!ApplyTalentBuff(name))
+        {
             return value;
+        }
         return m_player.ApplyTalent(param, value);
     }
 }
@@ -361,7 +391,9 @@ public class AOD
                 {
                     Zone z = GetStateByPlayer(p);
                     if (z > zone)
+                    {
                         zone = z;
+                    }
                 }
             }
             return zone;
@@ -371,10 +403,14 @@ public class AOD
     public Zone GetStateByPlayer(Player other)
     {
         if (other == m_player || other.m_team == m_player.m_team)
+        {
             return Zone.eInvalid;
+        }
         IM.Number dist = m_player.GetDistToOther(other);
         if (dist > VALID_RANGE || IM.Vector3.Dot(m_player.GetDirToOther(other), m_player.dirToBasket) < COS60)
+        {
             return Zone.eEmpty;
+        }
         return dist <= BEST_RANGE ? Zone.eBest : Zone.eValid;
     }
 }
@@ -496,7 +532,9 @@ public class PlayerActionEventHandler
     {
         int i = 0;
         while (i < _listeners.Count && _listeners[i].priority <= priority)
+        {
             ++i;
+        }
         _listeners.Insert(i, new Entry() { priority = priority, listener = listener });
     }
 
@@ -508,6 +546,8 @@ public class PlayerActionEventHandler
     public void NotifyOnEvent(AnimEvent animEvent, Player sender, object context)
     {
         for (int i = 0; i < _listeners.Count; ++i)
+        {
             _listeners[i].listener.OnEvent(animEvent, sender, context);
+        }
     }
 }

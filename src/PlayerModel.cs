@@ -56,7 +56,9 @@ public class PlayerModel : SparkEffect.ISparkTarget
     {
         m_matOrig.SetFloat("_Grey", grey ? 1f : 0f);
         if (m_renderer.material != m_matOrig)
+        {
             m_renderer.material.SetFloat("_Grey", grey ? 1f : 0f);
+        }
     }
 
     /// <summary>
@@ -66,9 +68,13 @@ public class PlayerModel : SparkEffect.ISparkTarget
     {
         Material mat = new Material(m_matOrig);
         if (outline)
+        {
             mat.SetColor("_ColorFactor", color);
+        }
         else
+        {
             mat.color = color;
+        }
         m_renderer.material = mat;
     }
 
@@ -90,7 +96,9 @@ public class PlayerModel : SparkEffect.ISparkTarget
     {
         Animation animation = gameObject.GetComponent<Animation>();
         if (animation == null)
+        {
             animation = gameObject.AddComponent<Animation>();
+        }
         foreach (string name in clips)
         {
             AnimationClip clip = Loader.CLoaderHelper.Instance.LoadAsset<AnimationClip>("Animation/" + name, ResourceTag.Match);

@@ -98,7 +98,9 @@ public class PlayerState
     {
         m_time += fDeltaTime;
         if (m_actionDone || string.IsNullOrEmpty(m_curAction))
+        {
             return;
+        }
         if (m_time >= _GetActionDoneTime(m_curAction, null))
         {
             m_actionDone = true;
@@ -215,17 +217,25 @@ public class PlayerState_Skill : PlayerState
             case RotateTo.eBall: target = GameUtils.HorizonalNormalized(m_ball.position, m_player.position); break;
             case RotateTo.eDefenseTarget:
                 if (m_player.m_defenseTarget == null)
+                {
                     return;
+                }
                 target = m_player.GetDirToOther(m_player.m_defenseTarget);
                 break;
             default: return;
         }
         if (target == IM.Vector3.zero)
+        {
             return;
+        }
         if (m_rotateType == RotateType.eImmediately)
+        {
             m_player.forward = target;
+        }
         else
+        {
             m_player.MoveTowards(target, m_turningSpeed, fDeltaTime, IM.Vector3.zero);
+        }
     }
 
     protected override void _OnActionDone()
@@ -324,17 +334,25 @@ public class PlayerStateMachine
     public bool SetState(PlayerState state, bool bForceEnter = false)
     {
         if (state == m_curState && !bForceEnter)
+        {
             return false;
+        }
         PlayerState lastState = m_curState;
         for (int i = 0; i < m_listeners.Count; ++i)
+        {
             m_listeners[i].PreEnterState(lastState, state);
+        }
         lastState.OnExit();
         for (int i = 0; i < m_listeners.Count; ++i)
+        {
             m_listeners[i].OnExitState(lastState);
+        }
         m_curState = state;
         state.OnEnter(lastState);
         for (int i = 0; i < m_listeners.Count; ++i)
+        {
             m_listeners[i].OnEnterState(lastState, state);
+        }
         m_owner.eventHandler.NotifyOnEvent(PlayerActionEventHandler.AnimEvent.eEnterState, m_owner, state);
         return true;
     }
@@ -348,7 +366,9 @@ public class PlayerStateMachine
     public void Update(IM.Number fDeltaTime)
     {
         if (m_owner.m_toSkillInstance != null)
+        {
             TryExecSkill(m_owner.m_toSkillInstance);
+        }
         m_curState.Update(fDeltaTime);
     }
 
@@ -358,24 +378,34 @@ public class PlayerStateMachine
     public bool TryExecSkill(SkillInstance skill)
     {
         if (skill == null || !m_owner.m_enableAction)
+        {
             return false;
+        }
         Command cmd = (Command)skill.skill.type;
         MatchState matchState = m_match.m_stateMachine.m_curState;
         if (!m_curState.IsCommandValid(cmd) || (matchState != null && !matchState.IsCommandValid(cmd)))
+        {
             return false;
+        }
         PlayerState target = _GetSkillState(skill);
         if (target == null)
+        {
             return false;
+        }
         SetState(target, true);
         if (m_owner.m_toSkillInstance == skill)
+        {
             m_owner.m_toSkillInstance = null;
+        }
         return true;
     }
 
     PlayerState _GetSkillState(SkillInstance skill)
     {
         if (skill.skill.action_type == (uint)SkillActionType.ActionType.PutbackDunk)
+        {
             return m_states[(int)PlayerState.State.eFollowingDunk];
+        }
         switch ((Command)skill.skill.type)
         {
             case Command.Shoot:
@@ -400,19 +430,25 @@ public class PlayerStateMachine
     public void NotifyOnActionDone()
     {
         for (int i = 0; i < m_listeners.Count; ++i)
+        {
             m_listeners[i].OnActionDone();
+        }
     }
 
     public void NotifyOnCollided(Player other)
     {
         for (int i = 0; i < m_listeners.Count; ++i)
+        {
             m_listeners[i].OnCollided(other);
+        }
     }
 
     public void AddListener(IListener listener, int priority = 0)
     {
         if (!m_listeners.Contains(listener))
+        {
             m_listeners.Add(listener);
+        }
     }
 
     public void RemoveListener(IListener listener)

@@ -22,7 +22,9 @@ public class PlayerState_None : PlayerState
     {
         base.Update(fDeltaTime);
         if (m_player.m_enableMovement)
+        {
             m_stateMachine.SetState(m_player.m_bWithBall ? State.eHold : State.eStand);
+        }
     }
 }
 
@@ -68,11 +70,17 @@ public class PlayerState_Stand : PlayerState_Basic
             return;
         }
         if (!m_player.m_enableMovement)
+        {
             return;
+        }
         if (m_player.m_moveType == MoveType.eMT_Defense)
+        {
             m_stateMachine.SetState(State.eDefense);
+        }
         else if (m_player.moveDirection != IM.Vector3.zero)
+        {
             m_stateMachine.SetState(State.eRun);
+        }
     }
 }
 
@@ -102,7 +110,9 @@ public class PlayerState_Hold : PlayerState_Basic
             return;
         }
         if (m_player.m_enableMovement && m_player.moveDirection != IM.Vector3.zero)
+        {
             m_stateMachine.SetState(State.eRun);
+        }
     }
 }
 
@@ -182,7 +192,9 @@ public class PlayerState_Defense : PlayerState_Basic
             return;
         }
         if (!m_player.m_enableMovement)
+        {
             return;
+        }
         IM.Vector3 face = m_player.m_defenseTarget != null
             ? m_player.GetDirToOther(m_player.m_defenseTarget) : m_player.dirToBasket * -IM.Number.one;
         IM.Vector3 dir = m_player.moveDirection;
@@ -331,7 +343,9 @@ public class PlayerState_Shoot : PlayerState_Skill
         {
             m_released = true;
             if (m_player.m_bWithBall)
+            {
                 ShootHelper.Release(m_player, m_skillArea, ShootSolution.Type.Shoot, m_curExecSkill);
+            }
         }
     }
 
@@ -391,7 +405,9 @@ public class PlayerState_Layup : PlayerState_Skill
             m_released = true;
             m_player.animMgr.GetRootMotion(m_curAction).scale = IM.Vector3.one;
             if (m_player.m_bWithBall)
+            {
                 ShootHelper.Release(m_player, m_skillArea, ShootSolution.Type.Layup, m_curExecSkill);
+            }
         }
     }
 
@@ -401,7 +417,9 @@ public class PlayerState_Layup : PlayerState_Skill
         m_player.m_blockable.blockable = false;
         m_match.playerMgr.IsolateCollision(m_player, false);
         if (!string.IsNullOrEmpty(m_curAction))
+        {
             m_player.animMgr.GetRootMotion(m_curAction).scale = IM.Vector3.one;
+        }
     }
 }
 
@@ -452,11 +470,15 @@ public class PlayerState_Dunk : PlayerState_Skill, IStateDunk
         base.Update(fDeltaTime);
         m_player.m_blockable.Update(m_time);
         if (m_done || m_time < m_eventTime)
+        {
             return;
+        }
         m_done = true;
         m_player.animMgr.GetRootMotion(m_curAction).scale = IM.Vector3.one;
         if (!m_player.m_bWithBall)
+        {
             return;
+        }
         UBasketball ball = m_ball;
         ball.OnBeginDunk(m_player);
         bool success = m_match.m_random.precValue < m_dunkRate;
@@ -478,9 +500,13 @@ public class PlayerState_Dunk : PlayerState_Skill, IStateDunk
         Debug.LogFormat("Dunk: {0} from {1}, rate {2}", m_player.m_name, m_skillArea, m_dunkRate);
         ball.OnDunk(success, vel, m_basket.m_vShootTarget, m_player);
         if (m_skillArea == Area.eNear || m_skillArea == Area.eSpecial)
+        {
             m_player.DisableTalent(success ? TalentCondition.NearDunkGoal : TalentCondition.NearDunk);
+        }
         else if (m_skillArea == Area.eMiddle)
+        {
             m_player.DisableTalent(success ? TalentCondition.MiddleDunkGoal : TalentCondition.MiddleDunk);
+        }
     }
 
     public override void OnExit()
@@ -489,7 +515,9 @@ public class PlayerState_Dunk : PlayerState_Skill, IStateDunk
         m_player.m_blockable.blockable = false;
         m_match.playerMgr.IsolateCollision(m_player, false);
         if (!string.IsNullOrEmpty(m_curAction))
+        {
             m_player.animMgr.GetRootMotion(m_curAction).scale = IM.Vector3.one;
+        }
     }
 }
 
@@ -522,7 +550,9 @@ public class PlayerState_Rebound : PlayerState_Skill
         m_forceToLose = false;
         m_eventHandled = false;
         if (m_success)
+        {
             m_ball.m_picker = m_player;
+        }
         m_player.animMgr.Play(m_curAction, true);
     }
 
@@ -538,11 +568,15 @@ public class PlayerState_Rebound : PlayerState_Skill
     {
         base.Update(fDeltaTime);
         if (m_eventHandled || m_time < m_eventTime)
+        {
             return;
+        }
         m_eventHandled = true;
         UBasketball ball = m_ball;
         if (!m_success || ball.m_picker != m_player || ball.m_owner != null)
+        {
             return;
+        }
         m_player.GrabBall(ball);
         ++m_player.mStatistics.success_rebound_times;
         m_player.mStatistics.SkillUsageSuccess(m_curExecSkill.skill.id, true);
@@ -553,7 +587,9 @@ public class PlayerState_Rebound : PlayerState_Skill
     {
         base.OnExit();
         if (m_ball != null && m_ball.m_picker == m_player && m_ball.m_owner == null)
+        {
             m_ball.m_picker = null;
+        }
     }
 }
 
@@ -595,7 +631,9 @@ public class PlayerState_Block : PlayerState_Skill
             }
         }
         if (m_target != null)
+        {
             m_player.FaceTo(m_target.position);
+        }
         m_eventTime = m_player.GetAnimKeyFrameTime(m_eState, m_curAction, "OnBlock");
         m_eventHandled = false;
         m_player.animMgr.Play(m_curAction, true);
@@ -605,22 +643,30 @@ public class PlayerState_Block : PlayerState_Skill
     {
         base.Update(fDeltaTime);
         if (m_eventHandled || m_time < m_eventTime)
+        {
             return;
+        }
         m_eventHandled = true;
         if (m_target == null || !m_target.m_blockable.blockable || m_player.GetDistToOther(m_target) > BLOCK_RANGE)
+        {
             return;
+        }
         IM.Number blockAttr = (int)m_player.m_finalAttrs["block"];
         IM.Number shootAttr = (int)m_target.m_finalAttrs["anti_disturb"];
         IM.Number rate = m_match.AdjustBlockRate(m_target, m_player, ShootHelper.blockHedging.Calc(blockAttr, shootAttr));
         bool success = m_match.m_random.value < rate;
         m_player.mStatistics.SkillUsageSuccess(m_curExecSkill.skill.id, success);
         if (!success)
+        {
             return;
+        }
         UBasketball ball = m_ball;
         m_success = true;
         ballPosOnBlock = ball.position;
         if (m_target.m_bWithBall)
+        {
             m_target.DropBall();
+        }
         ball.OnBlock(m_player);
         ++m_player.mStatistics.success_block_times;
         PlayerState_Blocked blocked = m_target.m_StateMachine.GetState(State.eBlocked) as PlayerState_Blocked;
@@ -659,23 +705,31 @@ public class PlayerState_Steal : PlayerState_Skill
     {
         base.Update(fDeltaTime);
         if (m_eventHandled || m_time < m_eventTime)
+        {
             return;
+        }
         m_eventHandled = true;
         UBasketball ball = m_ball;
         Player owner = ball.m_owner;
         if (owner == null || owner.m_team == m_player.m_team || !StealHelper.StealAngleFilter(ball, m_player, m_curExecSkill))
+        {
             return;
+        }
         bool front = IM.Vector3.Angle(owner.GetDirToOther(m_player), owner.forward) <= IM.Number.Create(90);
         SkillSpec range = Player.GetSkillSpecialAttribute(front ? SkillSpecParam.eSteal_dist : SkillSpecParam.eSteal_back_dist, m_curExecSkill);
         if (m_player.GetDistToOther(owner) > range.value)
+        {
             return;
+        }
         IM.Number stealAttr = (int)m_player.m_finalAttrs["steal"];
         IM.Number keepAttr = (int)owner.m_finalAttrs["anti_steal"];
         IM.Number rate = m_match.AdjustStealRate(m_player, owner, ShootHelper.stealHedging.Calc(stealAttr, keepAttr));
         bool success = m_match.m_random.value < rate;
         m_player.mStatistics.SkillUsageSuccess(m_curExecSkill.skill.id, success);
         if (!success)
+        {
             return;
+        }
         owner.DropBall();
         m_player.GrabBall(ball);
         ++m_player.mStatistics.success_steal_times;
@@ -720,16 +774,22 @@ public class PlayerState_CrossOver : PlayerState_Skill
     {
         base.Update(fDeltaTime);
         if (m_eventHandled || m_time < m_eventTime)
+        {
             return;
+        }
         m_eventHandled = true;
         Player defender = null;
         foreach (Player p in m_player.rivalTeam)
         {
             if (p.m_defenseTarget == m_player && m_player.GetDistToOther(p) < CROSS_RANGE)
+            {
                 defender = p;
+            }
         }
         if (defender == null)
+        {
             return;
+        }
         IM.Number crossAttr = (int)m_player.m_finalAttrs["cross"];
         IM.Number defAttr = (int)defender.m_finalAttrs["anti_cross"];
         IM.Number rate = m_match.AdjustCrossRate(m_player, defender, ShootHelper.crossHedging.Calc(crossAttr, defAttr));
@@ -739,16 +799,22 @@ public class PlayerState_CrossOver : PlayerState_Skill
         defender.m_StateMachine.SetState(cross, true);
         m_player.mStatistics.SkillUsageSuccess(m_curExecSkill.skill.id, cross.beaten);
         if (cross.beaten)
+        {
             m_player.m_buffSystem.AddBuff(SkillBuff.BName.CrossOver);
+        }
         else
+        {
             m_player.animMgr.GetRootMotion(m_curAction).scale = IM.Vector3.zero;
+        }
     }
 
     public override void OnExit()
     {
         base.OnExit();
         if (!string.IsNullOrEmpty(m_curAction))
+        {
             m_player.animMgr.GetRootMotion(m_curAction).Reset();
+        }
     }
 }
 

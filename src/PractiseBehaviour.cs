@@ -99,13 +99,17 @@ public class PractiseBehaviour
     public virtual void OnGoal(UBasketball ball)
     {
         if (ball.m_actor != null && ball.m_actor.m_team == attackTeam)
+        {
             Attempt(true);
+        }
     }
 
     public virtual void OnNoGoal(UBasketball ball)
     {
         if (ball.m_actor != null && ball.m_actor.m_team == attackTeam)
+        {
             Attempt(false);
+        }
     }
 
     // The clock ran out: the tries left are failed.
@@ -114,7 +118,9 @@ public class PractiseBehaviour
         for (int i = 0; i < objectives.Length; ++i)
         {
             if (objectives[i] == ObjectiveState.Undone)
+            {
                 objectives[i] = ObjectiveState.Failed;
+            }
         }
         ShowSignal();
         Complete();
@@ -125,26 +131,36 @@ public class PractiseBehaviour
     {
         int i = System.Array.IndexOf(objectives, ObjectiveState.Undone);
         if (over || i < 0)
+        {
             return;
+        }
         objectives[i] = made ? ObjectiveState.Completed : ObjectiveState.Failed;
         if (made)
+        {
             ++num_complete;
+        }
         Debug.LogFormat("Practise try {0} of {1}: {2}, made {3}", i + 1, objectives.Length, objectives[i], num_complete);
         ShowSignal();
         if (i == objectives.Length - 1)
+        {
             Complete();
+        }
     }
 
     void ShowSignal()
     {
         if (matchView != null && EnablePractiseUI())
+        {
             matchView.SetSignal(objectives);
+        }
     }
 
     protected void Complete()
     {
         if (over)
+        {
             return;
+        }
         over = true;
         match.StartCoroutine(Step_Complete(num_complete >= practise.need));
     }
@@ -153,7 +169,9 @@ public class PractiseBehaviour
     {
         Debug.LogFormat("Practise {0}: {1}, made {2} of {3}", practise.ID, success ? "completed" : "failed", num_complete, objectives.Length);
         if (matchView != null && EnablePractiseUI())
+        {
             matchView.ShowIconTip(success);
+        }
         yield return new WaitMatchTime(match, COMPLETE_DELAY);
         match.GameOver();
     }

@@ -30,7 +30,9 @@ public class PractiseBehaviourBlock : PractiseBehaviour, PlayerActionEventHandle
     public override AISystem CreateAISystem(GameMatch match, Player player)
     {
         if (player.isNPC && player.m_team == match.m_awayTeam)
+        {
             return new AISystem_PractiseBlock(match, player, AIState.Type.ePractiseBlock_Idle);
+        }
         return base.CreateAISystem(match, player);
     }
 
@@ -47,7 +49,9 @@ public class PractiseBehaviourBlock : PractiseBehaviour, PlayerActionEventHandle
         mainRole.eventHandler.AddListener(this, 0);
         mainRole.m_inputDispatcher.onScreenTouched += OnTipRead;
         if (!in_tutorial)
+        {
             return;
+        }
         string tip = CommonFunction.GetConstString("PRACTISE_BLOCK_TIP");
         Debug.LogFormat("Block practise: {0}", tip);
         if (matchView != null)
@@ -60,29 +64,39 @@ public class PractiseBehaviourBlock : PractiseBehaviour, PlayerActionEventHandle
     void OnTipRead()
     {
         if (step != Step.Tip)
+        {
             return;
+        }
         step = Step.Run;
         Debug.Log("Block practise: he runs");
         if (matchView != null)
+        {
             matchView.HideGuideTip();
+        }
     }
 
     public void OnEvent(PlayerActionEventHandler.AnimEvent animEvent, Player sender, object context)
     {
         if (animEvent == PlayerActionEventHandler.AnimEvent.eBlock && !m_tryOver)
+        {
             EndTry(true);
+        }
     }
 
     public override void OnGoal(UBasketball ball)
     {
         if (!m_tryOver)
+        {
             EndTry(false);
+        }
     }
 
     public override void OnNoGoal(UBasketball ball)
     {
         if (!m_tryOver)
+        {
             EndTry(false);
+        }
     }
 
     void EndTry(bool blocked)
@@ -98,17 +112,23 @@ public class PractiseBehaviourBlock : PractiseBehaviour, PlayerActionEventHandle
     public override void Update(IM.Number deltaTime)
     {
         if (match.m_stateMachine.m_curState.m_eState != MatchState.State.ePlaying)
+        {
             return;
+        }
         if (!m_tryOver && mainRole.m_bWithBall)
         {
             m_tryOver = true;
             m_tryOverTime = TRY_OVER_TIME;
         }
         if (!m_tryOver)
+        {
             return;
+        }
         m_tryOverTime -= deltaTime;
         if (m_tryOverTime > IM.Number.zero || over)
+        {
             return;
+        }
         m_tryOver = false;
         match.m_stateMachine.SetState(MatchState.State.eBegin);
     }

@@ -19,7 +19,9 @@ public abstract class PractiseBehaviourGuide : PractiseBehaviour, PlayerActionEv
     public override AISystem CreateAISystem(GameMatch match, Player player)
     {
         if (!player.isNPC)
+        {
             return base.CreateAISystem(match, player);
+        }
         AISystem_PractiseGuide ai = new AISystem_PractiseGuide(match, player, AIState.Type.ePractiseGuide_Idle);
         ai.index = m_guideCount++;
         return ai;
@@ -58,39 +60,53 @@ public abstract class PractiseBehaviourGuide : PractiseBehaviour, PlayerActionEv
     public void OnEvent(PlayerActionEventHandler.AnimEvent animEvent, Player sender, object context)
     {
         if (sender == mainRole && "e" + curStep.complete == animEvent.ToString())
+        {
             StepDone();
+        }
     }
 
     public override void OnGoal(UBasketball ball)
     {
         base.OnGoal(ball);
         if (curStep.complete == "Goal" && ball.m_actor == mainRole)
+        {
             StepDone();
+        }
     }
 
     public override void Update(IM.Number deltaTime)
     {
         if (curStep != null && curStep.complete == "Hold" && mainRole.m_bWithBall)
+        {
             StepDone();
+        }
     }
 
     void StepDone()
     {
         if (m_stepDone)
+        {
             return;
+        }
         m_stepDone = true;
         ++num_complete;
         PractiseStep next = curStep.next != 0 ? GetStep(curStep.next) : null;
         if (next != null)
+        {
             EnterStep(next);
+        }
         else
+        {
             match.StartCoroutine(Step_Over());
+        }
     }
 
     protected virtual IEnumerator Step_Over()
     {
         if (onOver != null)
+        {
             onOver();
+        }
         yield return Step_Complete(true);
     }
 }

@@ -10,7 +10,9 @@ public class PractiseBehaviourLayupDunk : PractiseBehaviour, PlayerActionEventHa
     public override AISystem CreateAISystem(GameMatch match, Player player)
     {
         if (player.isNPC && player.m_team == match.m_awayTeam)
+        {
             return new AISystem_PractiseLayupDunk(match, player, AIState.Type.ePractiseLayupDunk_Defense);
+        }
         return base.CreateAISystem(match, player);
     }
 
@@ -18,7 +20,9 @@ public class PractiseBehaviourLayupDunk : PractiseBehaviour, PlayerActionEventHa
     {
         base.OnMatchSetted();
         foreach (Player player in match.m_awayTeam)
+        {
             player.eventHandler.AddListener(this, 0);
+        }
     }
 
     static bool IsLayupOrDunk(UBasketball ball)
@@ -29,18 +33,24 @@ public class PractiseBehaviourLayupDunk : PractiseBehaviour, PlayerActionEventHa
     public override void OnGoal(UBasketball ball)
     {
         if (ball.m_actor == mainRole && IsLayupOrDunk(ball))
+        {
             Attempt(true);
+        }
     }
 
     public override void OnNoGoal(UBasketball ball)
     {
         if (ball.m_actor == mainRole && IsLayupOrDunk(ball))
+        {
             Attempt(false);
+        }
     }
 
     public void OnEvent(PlayerActionEventHandler.AnimEvent animEvent, Player sender, object context)
     {
         if (animEvent == PlayerActionEventHandler.AnimEvent.eBlock && context == mainRole)
+        {
             Attempt(false);
+        }
     }
 }

@@ -10,7 +10,9 @@ public class PractiseBehaviourPass : PractiseBehaviour
     public override AISystem CreateAISystem(GameMatch match, Player player)
     {
         if (player.isNPC && player.m_team == match.m_homeTeam)
+        {
             return new AISystem_PractisePass(match, player, AIState.Type.ePractisePass_Idle);
+        }
         return base.CreateAISystem(match, player);
     }
 
@@ -23,12 +25,16 @@ public class PractiseBehaviourPass : PractiseBehaviour
     public override void OnGoal(UBasketball ball)
     {
         if (IsAssisted(ball))
+        {
             Attempt(true);
+        }
     }
 
     public override void OnNoGoal(UBasketball ball)
     {
         if (IsAssisted(ball))
+        {
             Attempt(false);
+        }
     }
 }

@@ -61,7 +61,9 @@ public class PractiseConfig : ConfigBase
         foreach (PractiseConfig item in configs.Values)
         {
             if (item.game_mode == gameModeId)
+            {
                 return item;
+            }
         }
         return null;
     }

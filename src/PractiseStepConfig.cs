@@ -85,7 +85,9 @@ public class PractiseStepConfig : ConfigBase
             step.tip = row.Str("tip");
             step.complete = row.Str("complete");
             foreach (string type in row.Strs("behaviours"))
+            {
                 step.behaviours.Add(new PractiseStepBehaviour { type = (PractiseStepBehaviourType)Enum.Parse(typeof(PractiseStepBehaviourType), type) });
+            }
             ruleSteps.Add(step);
         }
     }

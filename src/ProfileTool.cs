@@ -15,7 +15,9 @@ public static class ProfileTool
     public static void End()
     {
         if (s_open.Count == 0)
+        {
             return;
+        }
         var open = s_open.Pop();
         long spent = Stopwatch.GetTimestamp() - open.Value;
         long total;

@@ -64,7 +64,9 @@ public class PushConfig : ConfigBase
         for (int i = 0; i < 8; ++i, time = time.AddDays(1))
         {
             if (time > now && (data.weekdays.Count == 0 || data.weekdays.Contains((uint)time.DayOfWeek)))
+            {
                 break;
+            }
         }
         return time;
     }

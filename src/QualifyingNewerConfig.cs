@@ -28,7 +28,9 @@ public class QualifyingNewerConfig : ConfigBase
         foreach (var item in grades)
         {
             if (item.score <= score)
+            {
                 grade = item;
+            }
         }
         return grade;
     }

@@ -28,7 +28,9 @@ public class ReboundAttrConfig : ConfigBase
     {
         reboundAttrs.Clear();
         foreach (TabRow row in TabRow.Read(name, text))
+        {
             reboundAttrs.Add(new ReboundAttr { min_rebound = row.UInt("min_rebound"), height = row.Number("height"), dist = row.Number("dist") });
+        }
         reboundAttrs.Sort((a, b) => a.min_rebound.CompareTo(b.min_rebound));
     }
 }

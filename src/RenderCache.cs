@@ -8,6 +8,8 @@ public class RenderCache : Singleton<RenderCache>
     public void FreeTexture(Texture texture)
     {
         if (texture != null)
+        {
             Object.Destroy(texture);
+        }
     }
 }

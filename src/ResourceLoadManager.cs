@@ -109,7 +109,10 @@ public class ResourceLoadManager : Singleton<ResourceLoadManager>
         Object clip = GetResources(path, typeof(AudioClip), bCache, tag);
         if (clip == null)
         {
-            if (onFailed != null) onFailed(path);
+            if (onFailed != null)
+            {
+                onFailed(path);
+            }
         }
         else if (onLoaded != null)
         {
@@ -122,7 +125,10 @@ public class ResourceLoadManager : Singleton<ResourceLoadManager>
         GameObject prefab = LoadPrefab(path, bCache, tag);
         if (prefab == null)
         {
-            if (onFailed != null) onFailed(path);
+            if (onFailed != null)
+            {
+                onFailed(path);
+            }
         }
         else if (onLoaded != null)
         {
@@ -136,7 +142,10 @@ public class ResourceLoadManager : Singleton<ResourceLoadManager>
     public TextAsset GetConfigResource(string name, Action<string, Object> onLoaded)
     {
         TextAsset asset = CLoaderHelper.Instance.GetConfigByName(name, ResourceTag.etConfigRes);
-        if (onLoaded != null) onLoaded(name, asset);
+        if (onLoaded != null)
+        {
+            onLoaded(name, asset);
+        }
         return asset;
     }
 

@@ -54,7 +54,9 @@ public class RoadPathManager
         {
             List<IM.Number> angles = new List<IM.Number>();
             for (int s = 0; s <= m_slices; ++s)
+            {
                 angles.Add(180 - m_angle * IM.Number.half + m_angle * s / m_slices);
+            }
             return angles;
         }
     }
@@ -65,7 +67,9 @@ public class RoadPathManager
         {
             List<IM.Number> radii = new List<IM.Number>();
             for (int r = 0; r <= m_rings; ++r)
+            {
                 radii.Add(m_innerRadius + m_ringWidth * r);
+            }
             return radii;
         }
     }
@@ -73,7 +77,9 @@ public class RoadPathManager
     public void OnDebugDraw()
     {
         foreach (Sector sector in m_sectors)
+        {
             UnityEngine.Debug.DrawLine(sector.center, sector.center + IM.Vector3.up, UnityEngine.Color.yellow);
+        }
     }
 }
 

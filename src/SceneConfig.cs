@@ -38,13 +38,17 @@ public class SceneConfig : ConfigBase
             {
                 string[] parts = item.Split(':');
                 if (parts.Length < 2)
+                {
                     continue;
+                }
                 Scene.OpeningShow show = new Scene.OpeningShow();
                 show.id = parts[0];
                 uint.TryParse(parts[1], out uint duration);
                 show.duration = duration;
                 if (parts.Length > 2)
+                {
                     show.Anims.AddRange(parts[2].Split('&'));
+                }
                 scene.openingShows.Add(show);
             }
             foreach (string item in row.Strs("audiences"))

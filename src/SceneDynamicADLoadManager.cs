@@ -10,12 +10,16 @@ public class SceneDynamicADLoadManager : Singleton<SceneDynamicADLoadManager>
     {
         SceneDynamicADData data = MonoSingleton<ConfigManager>.Instance.GetConfig<SceneDynamicADConfig>().GetSceneDynamicADDataByScene(sceneName);
         if (data == null)
+        {
             return;
+        }
         foreach (SingleAD ad in data.ADs)
         {
             GameObject board = GameObject.Find(ad.node);
             if (!ad.flag || board == null)
+            {
                 continue;
+            }
             Texture texture = Loader.CLoaderHelper.Instance.LoadAsset<Texture>(ad.texture, ResourceTag.ScenePrefab);
             board.GetComponent<Renderer>().material.mainTexture = texture;
         }

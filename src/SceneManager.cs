@@ -54,7 +54,9 @@ public class SceneManager : MonoSingleton<SceneManager>
         if (!force && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == sceneName)
         {
             if (onChanged != null)
+            {
                 onChanged();
+            }
             return;
         }
 
@@ -99,10 +101,14 @@ public class SceneManager : MonoSingleton<SceneManager>
     {
         BGMData bgm = MonoSingleton<ConfigManager>.Instance.GetConfig<BGMConfig>().GetBGM(sceneName);
         if (bgm == null)
+        {
             return;
+        }
         AudioManager audio = Singleton<AudioManager>.Instance;
         if (audio.m_bgmPlayer != null)
+        {
             audio.m_bgmPlayer.Stop();
+        }
         audio.m_bgmPlayer = new BGMPlayer(BGMPlayer.PlaySequence.eNormal);
         BGMPlayer.Track track = new BGMPlayer.Track();
         track.name = bgm.Path;
@@ -113,15 +119,21 @@ public class SceneManager : MonoSingleton<SceneManager>
     private IEnumerator WaitForScene(string sceneName, Action onChanged)
     {
         while (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != sceneName || CurrentSceneState == LoadSceneState.Loading)
+        {
             yield return null;
+        }
         if (onChanged != null)
+        {
             onChanged();
+        }
     }
 
     private IEnumerator WaitForLoad(AsyncOp op)
     {
         while (!op.isDone)
+        {
             yield return null;
+        }
         CurrentSceneState = LoadSceneState.NotLoading;
     }
 }

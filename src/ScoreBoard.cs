@@ -27,7 +27,9 @@ public class ScoreBoard : MonoBehaviour
     public void Initialize()
     {
         foreach (UISprite digit in m_digits)
+        {
             NGUITools.Destroy(digit.gameObject);
+        }
         m_digits.Clear();
         for (int i = 0; i < digitCount; ++i)
         {

@@ -98,11 +98,15 @@ public class ShareConfig : ConfigBase
     {
         ShareBase data = GetShareBase(id);
         if (data == null)
+        {
             return null;
+        }
         uint[] ids = { data.id0, data.id1, data.id2, data.id3 };
         int index = (int)plat;
         if (index < 0 || index >= ids.Length)
+        {
             return null;
+        }
         ShareInfo info;
         shareInfos.TryGetValue(ids[index], out info);
         return info;
@@ -115,7 +119,9 @@ public class ShareConfig : ConfigBase
     {
         ShareBase data = GetShareBase(shareid);
         if (data == null || data.res_id == null || data.res_id.Length == 0)
+        {
             return null;
+        }
         ShareRes res;
         shareRes.TryGetValue(data.res_id[Random.Range(0, data.res_id.Length)], out res);
         return res;

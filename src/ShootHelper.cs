@@ -50,7 +50,9 @@ public static class ShootHelper
         IM.Number add = IM.Number.zero;
         SkillSideEffect sideEffect;
         if (skill != null && skill.skill.side_effects.TryGetValue((int)SkillSpecParam.ePrec_rate, out sideEffect))
+        {
             add = sideEffect.value;
+        }
         IM.PrecNumber rate = rateBase * (IM.Number.one - disturb) + (IM.PrecNumber)add;
         rate = IM.Math.Max(rate, IM.PrecNumber.zero);
         IM.PrecNumber adjusted = shooter.match.AdjustShootRate(shooter, rate);
@@ -75,7 +77,9 @@ public static class ShootHelper
         {
             AOD.Zone zone = shooter.m_AOD.GetStateByPlayer(p);
             if (zone == AOD.Zone.eEmpty || zone == AOD.Zone.eInvalid)
+            {
                 continue;
+            }
             uint a = p.m_finalAttrs["disturb"];
             uint b = shooter.m_finalAttrs["anti_disturb"];
             IM.Number disturb = hedging.Calc(a, b);
@@ -97,7 +101,9 @@ public static class ShootHelper
         shooter.DropBall();
         ball.OnShoot(shooter, solution, area, skill);
         if (skill != null)
+        {
             shooter.mStatistics.SkillUsageSuccess(skill.skill.id, solution.m_bSuccess);
+        }
         shooter.eventHandler.NotifyOnEvent(type == ShootSolution.Type.Layup ? PlayerActionEventHandler.AnimEvent.eLayup : PlayerActionEventHandler.AnimEvent.eShoot, shooter, contested);
         Debug.LogFormat("{0}: {1} from {2}, rate {3}", type, shooter.m_name, area, rate);
     }
@@ -114,10 +120,14 @@ public static class ShootHelper
         root.dirMove = player.dirToBasket;
         IM.Number toBasket = GameUtils.HorizonalDistance(player.match.mCurScene.mBasket.m_vShootTarget, player.position) - stopDist;
         if (toBasket < IM.Number.zero)
+        {
             toBasket = IM.Number.zero;
+        }
         IM.Number covered = info.animData.GetNodePos(SampleNode.Root, eventTime).z - info.animData.GetNodePos(SampleNode.Root, IM.Number.zero).z;
         if (covered <= IM.Number.zero)
+        {
             return;
+        }
         root.scale = new IM.Vector3(IM.Number.one, IM.Number.one, toBasket / covered);
     }
 }

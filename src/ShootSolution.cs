@@ -70,7 +70,9 @@ public class ShootSolution
         public Vector3 GetHighestPosition()
         {
             if (fY_a >= 0 || fY_b <= 0)
+            {
                 return GetPosition(Number.zero);
+            }
             return GetPosition(-fY_b / (2 * fY_a));
         }
 
@@ -143,7 +145,9 @@ public class ShootSolution
         {
             Number r0 = startOffset.magnitude;
             if (r0 == 0 || fTime == 0)
+            {
                 return Number.zero;
+            }
             Number turned = isVecReduce ? t - t * t / (4 * fTime) : t;
             return Vec / r0 * turned;
         }
@@ -244,7 +248,9 @@ public class ShootSolution
     {
         pos = m_vFinPos;
         if (time > m_fTime || m_ShootCurveList.Count == 0)
+        {
             return false;
+        }
 
         Number t = time;
         for (int i = 0; i < m_ShootCurveList.Count; ++i)
@@ -255,7 +261,9 @@ public class ShootSolution
             {
                 pos = curve.GetPosition(t);
                 if (i == 0 && length > 0)
+                {
                     pos += (m_vStartPos - m_vInitPos) * (1 - Math.Clamp(t / length));
+                }
                 return true;
             }
             t -= length;
@@ -282,7 +290,9 @@ public class ShootSolution
         solution.m_vInitVel = rot * m_vInitVel;
         solution.m_vFinVel = rot * m_vFinVel;
         for (int i = 0; i < solution.m_ShootCurveList.Count; ++i)
+        {
             solution.m_ShootCurveList[i] = m_ShootCurveList[i].Place(rot, offset);
+        }
         return solution;
     }
 }

@@ -57,14 +57,20 @@ public class ShootSolutionManager : ConfigBase
     public bool LoadShootSolutionSet(bool reload)
     {
         if (solutions != null && !reload)
+        {
             return solutions.Count > 0;
+        }
 
         solutions = new List<Entry>();
         string text = loader != null ? loader.LoadText(SOLUTION_FILE) : null;
         if (text != null)
+        {
             ReadSolutions(text);
+        }
         if (solutions.Count == 0)
+        {
             Debug.LogErrorFormat("No shoot solution in {0}", SOLUTION_FILE);
+        }
         return solutions.Count > 0;
     }
 
@@ -81,7 +87,9 @@ public class ShootSolutionManager : ConfigBase
         foreach (Number edge in sectorDists)
         {
             if (dist >= edge)
+            {
                 ++band;
+            }
         }
         Number angle = Math.Clamp(Math.Atan2(d.x, -d.z) + Math.PI / 2, Number.zero, Math.PI);
         int slice = System.Math.Min((int)(angle * sectorAngles / Math.PI), sectorAngles - 1);
@@ -100,11 +108,17 @@ public class ShootSolutionManager : ConfigBase
         int sector = CalcSectorIdx(rimCenter, pos);
         List<Entry> candidates = Nearest(sector, e => e.solution.m_bSuccess == success && e.type == type && (!success || e.solution.m_bCleanShot == clean));
         if (candidates.Count == 0)
+        {
             candidates = Nearest(sector, e => e.solution.m_bSuccess == success && e.type == type);
+        }
         if (candidates.Count == 0)
+        {
             candidates = Nearest(sector, e => e.solution.m_bSuccess == success && e.type == ShootSolution.Type.Shoot);
+        }
         if (candidates.Count == 0)
+        {
             return null;
+        }
 
         ShootSolution recorded = candidates[random.Range(0, candidates.Count)].solution;
         Quaternion rot = Quaternion.AngleAxis(Vector3.FromToAngle(recorded.m_vInitPos - recordedRimCenter, pos - rimCenter), Vector3.up);
@@ -120,7 +134,9 @@ public class ShootSolutionManager : ConfigBase
         LoadShootSolutionSet(false);
         List<Entry> list = solutions.FindAll(e => e.solution.m_bSuccess == success && e.sector == sector);
         if (list.Count == 0)
+        {
             return null;
+        }
         return list[index % list.Count].solution.Clone();
     }
 
@@ -135,7 +151,9 @@ public class ShootSolutionManager : ConfigBase
         foreach (Entry entry in solutions)
         {
             if (!match(entry))
+            {
                 continue;
+            }
             int other = entry.sector;
             int distance = System.Math.Abs(other / sectorAngles - sector / sectorAngles) * 1000 + System.Math.Abs(other % sectorAngles - sector % sectorAngles);
             if (distance < bestDistance)
@@ -144,7 +162,9 @@ public class ShootSolutionManager : ConfigBase
                 bestDistance = distance;
             }
             if (distance == bestDistance)
+            {
                 best.Add(entry);
+            }
         }
         return best;
     }
@@ -163,7 +183,9 @@ public class ShootSolutionManager : ConfigBase
                 case "sector_angles": sectorAngles = System.Math.Max(1, row.Int("value")); break;
                 case "sector_dists":
                     foreach (string edge in value.Split('&'))
+                    {
                         sectorDists.Add(Number.Parse(edge));
+                    }
                     break;
             }
         }
@@ -195,7 +217,9 @@ public class ShootSolutionManager : ConfigBase
                 {
                     Number top = ((ShootSolution.SShootCurve)curve).GetHighestPosition().y;
                     if (top > solution.m_fMaxHeight)
+                    {
                         solution.m_fMaxHeight = top;
+                    }
                 }
             }
             Entry entry = new Entry { solution = solution, sector = CalcSectorIdx(recordedRimCenter, solution.m_vInitPos) };
@@ -210,7 +234,9 @@ public class ShootSolutionManager : ConfigBase
         string[] cells = kind[1].Split(',');
         Number[] n = new Number[cells.Length];
         for (int i = 0; i < cells.Length; ++i)
+        {
             n[i] = Number.Parse(cells[i]);
+        }
 
         if (kind[0] == "C")
         {

@@ -11,9 +11,13 @@ public class ShootStrength
     public string GetShootTipsIcon()
     {
         if (strength >= PERFECT)
+        {
             return "gameInterface_tip_perfect";
+        }
         if (strength >= GOOD)
+        {
             return "gameInterface_tip_good";
+        }
         return "gameInterface_tip_shot";
     }
 }

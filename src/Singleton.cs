@@ -9,7 +9,10 @@ public class Singleton<T> where T : class
     {
         get
         {
-            if (_instance == null) _instance = (T)Activator.CreateInstance(typeof(T), true);
+            if (_instance == null)
+            {
+                _instance = (T)Activator.CreateInstance(typeof(T), true);
+            }
             return _instance;
         }
     }

@@ -140,7 +140,9 @@ public class SkillSystem
         foreach (SkillAttr attr in all.Values)
         {
             if (attr.basic || (player.m_attrData != null && player.m_attrData.skills.Contains(attr.id)))
+            {
                 m_skills.Add(new SkillInstance() { skill = attr, level = 1 });
+            }
         }
     }
 
@@ -167,9 +169,13 @@ public class SkillSystem
         foreach (SkillInstance skill in m_skills)
         {
             if (skill.skill.basic != basic)
+            {
                 continue;
+            }
             if (!byCommand.ContainsKey(skill.skill.type))
+            {
                 byCommand[skill.skill.type] = new List<SkillInstance>();
+            }
             byCommand[skill.skill.type].Add(skill);
         }
         return byCommand;
@@ -182,9 +188,13 @@ public class SkillSystem
             s_skills = new Dictionary<uint, SkillAttr>();
             TextAsset text = Resources.Load<TextAsset>("Config/Skill");
             if (text == null)
+            {
                 Debug.LogError("No skill table.");
+            }
             else
+            {
                 ReadSkills(text.text, s_skills);
+            }
         }
         return s_skills;
     }
@@ -251,16 +261,22 @@ public class SkillSystem
     public SkillInstance GetValidSkillInMatch(Command cmd, EDirection dir, SkillInput input)
     {
         if (!_IsCommandPossible(cmd))
+        {
             return null;
+        }
         uint area = 1u << (int)m_player.area;
         bool ballNearRim = _BallNearRim();
         foreach (SkillInstance inst in m_skills)
         {
             if (inst.skill.type != (uint)cmd || (inst.skill.areas != 0 && (inst.skill.areas & area) == 0))
+            {
                 continue;
+            }
             bool putback = inst.skill.action_type == (uint)SkillActionType.ActionType.PutbackDunk;
             if (cmd == Command.Dunk && putback != (!m_player.m_bWithBall && ballNearRim))
+            {
                 continue;
+            }
             inst.curInput.moveDir = dir;
             return inst;
         }
@@ -272,7 +288,9 @@ public class SkillSystem
         GameMatch match = m_player.match;
         UBasketball ball = match.mCurScene.mBall;
         if (ball == null)
+        {
             return false;
+        }
         bool withBall = m_player.m_bWithBall;
         bool checking = match.m_ruler.m_toCheckBallTeam == m_player.m_team;
         bool loose = ball.m_owner == null && ball.m_picker == null && ball.m_ballState == BallState.eRebound;
@@ -338,7 +356,9 @@ public class SkillSystem
     {
         uint add;
         if (m_curSkill != null && m_curSkill.skill.hedging.TryGetValue(symbol, out add))
+        {
             value += add;
+        }
     }
 
     // An action id may hold several forms of the clip, "a|b".

@@ -25,7 +25,9 @@ public class SkillUpConfig : ConfigBase
             config.consume = row.Str("consume");
             config.addn_attr = row.Str("addn_attr");
             if (!configs.ContainsKey(config.id))
+            {
                 configs.Add(config.id, new Dictionary<uint, telnorix.proto.config.SkillUpConfig>());
+            }
             configs[config.id][config.level] = config;
         }
     }

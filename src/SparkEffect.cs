@@ -35,7 +35,9 @@ public class SparkEffect
         m_flashesLeft = enable ? m_count : 0;
         m_time = 0;
         if (!enable && !m_freq)
+        {
             SetSpark(false);
+        }
     }
 
     public void EnableFreqSpark(bool enable)
@@ -43,22 +45,30 @@ public class SparkEffect
         m_freq = enable;
         m_time = 0;
         if (!enable && m_flashesLeft == 0)
+        {
             SetSpark(false);
+        }
     }
 
     public void Update(float deltaTime)
     {
         if (!m_freq && m_flashesLeft == 0 && !m_sparkOn)
+        {
             return;
+        }
         m_time -= deltaTime;
         if (m_time > 0)
+        {
             return;
+        }
         m_time = m_interval;
         if (m_sparkOn)
         {
             SetSpark(false);
             if (m_flashesLeft > 0)
+            {
                 --m_flashesLeft;
+            }
         }
         else if (m_freq || m_flashesLeft > 0)
         {
@@ -75,11 +85,17 @@ public class SparkEffect
     private void SetSpark(bool on)
     {
         if (m_sparkOn == on)
+        {
             return;
+        }
         m_sparkOn = on;
         if (on)
+        {
             m_target.SetSparkMaterial(m_material);
+        }
         else
+        {
             m_target.RestoreMaterial();
+        }
     }
 }

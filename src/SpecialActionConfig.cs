@@ -17,6 +17,8 @@ public class SpecialActionConfig : ConfigBase
     {
         specialActions.Clear();
         foreach (TabRow row in TabRow.Read(name, text))
+        {
             specialActions[row.UInt("id")] = row.Strs("actions");
+        }
     }
 }

@@ -49,6 +49,8 @@ public class StatisticsView : ViewBase
                 stat.success_rebound_times, stat.secondary_attack, stat.success_steal_times, stat.success_block_times);
         }
         if (show && _panel != null)
+        {
             _panel.SetActive(true);
+        }
     }
 }

@@ -22,7 +22,9 @@ public class StoreGoodsConfig : ConfigBase
     {
         List<telnorix.proto.config.StoreGoodsConfig> list;
         if (!configs.TryGetValue(storeId, out list) || grid < 1 || grid > list.Count)
+        {
             return null;
+        }
 
         var config = list[(int)grid - 1];
         StoreGoodsData data = new StoreGoodsData();
@@ -68,7 +70,9 @@ public class StoreGoodsConfig : ConfigBase
             config.forever_limit = row.UInt("forever_limit");
             config.start_date = row.Str("start_date");
             if (!configs.ContainsKey(config.store_id))
+            {
                 configs.Add(config.store_id, new List<telnorix.proto.config.StoreGoodsConfig>());
+            }
             configs[config.store_id].Add(config);
         }
     }

@@ -18,7 +18,9 @@ public class TLogDataStatistics
     public SecurityEndGame GenerateSecurityEndGame()
     {
         if (m_matchData == null || string.IsNullOrEmpty(m_accountId))
+        {
             return null;
+        }
         return new SecurityEndGame();
     }
 }

@@ -27,17 +27,23 @@ public class TabRow
         for (int i = 1; i < lines.Length; ++i)
         {
             if (string.IsNullOrEmpty(lines[i]))
+            {
                 continue;
+            }
 
             string[] values = lines[i].Split('\t');
             TabRow row = new TabRow();
             for (int j = 0; j < values.Length && j < keys.Length; ++j)
             {
                 if (keys[j] != string.Empty)
+                {
                     row.cells[keys[j]] = values[j];
+                }
             }
             if (row.Str("switch") != "#")
+            {
                 rows.Add(row);
+            }
         }
         return rows;
     }
@@ -83,9 +89,18 @@ public class TabRow
     {
         string[] parts = text.Split(',');
         IM.Vector3 v = IM.Vector3.zero;
-        if (parts.Length > 0) IM.Number.TryParse(parts[0], out v.x);
-        if (parts.Length > 1) IM.Number.TryParse(parts[1], out v.y);
-        if (parts.Length > 2) IM.Number.TryParse(parts[2], out v.z);
+        if (parts.Length > 0)
+        {
+            IM.Number.TryParse(parts[0], out v.x);
+        }
+        if (parts.Length > 1)
+        {
+            IM.Number.TryParse(parts[1], out v.y);
+        }
+        if (parts.Length > 2)
+        {
+            IM.Number.TryParse(parts[2], out v.z);
+        }
         return v;
     }
 
@@ -121,7 +136,9 @@ public class TabRow
             uint k, v = 0;
             uint.TryParse(kv[0], out k);
             if (kv.Length > 1)
+            {
                 uint.TryParse(kv[1], out v);
+            }
             map[k] = v;
         }
         return map;

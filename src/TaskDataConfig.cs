@@ -21,7 +21,9 @@ public class TaskDataConfig : ConfigBase
         {
             List<TaskConditionInfo> conditions = new List<TaskConditionInfo>();
             foreach (var condition in row.UIntMap("conditions"))
+            {
                 conditions.Add(new TaskConditionInfo { condition_id = condition.Key, condition_value = condition.Value });
+            }
             taskConditions[row.UInt("id")] = conditions;
         }
     }

@@ -32,7 +32,9 @@ public class Team : IEnumerable<Player>
             foreach (Player p in members)
             {
                 if (p.m_attrData != null)
+                {
                     sum += p.m_attrData.fightingCapacity;
+                }
             }
             return sum;
         }
@@ -159,18 +161,26 @@ public class PlayerManager : IEnumerable<Player>
         {
             Player a = m_players[i];
             if (a.collisionIsolated)
+            {
                 continue;
+            }
             for (int j = i + 1; j < m_players.Count; ++j)
             {
                 Player b = m_players[j];
                 if (b.collisionIsolated)
+                {
                     continue;
+                }
                 IM.Number dist = a.GetDistToOther(b);
                 if (dist >= minDist)
+                {
                     continue;
+                }
                 IM.Vector3 dir = a.GetDirToOther(b);
                 if (dir == IM.Vector3.zero)
+                {
                     dir = new IM.Vector3(1, 0, 0);
+                }
                 IM.Vector3 push = dir * ((minDist - dist) * IM.Number.half);
                 a.position -= push;
                 b.position += push;
@@ -188,7 +198,9 @@ public class PlayerManager : IEnumerable<Player>
         {
             if (king == null || p.mStatistics.total_score > king.mStatistics.total_score
                 || (p.mStatistics.total_score == king.mStatistics.total_score && p.mStatistics.success_rebound_times > king.mStatistics.success_rebound_times))
+            {
                 king = p;
+            }
         }
         return king;
     }

@@ -27,12 +27,16 @@ public class TrackPlayer
         m_curTrack = index < m_tracks.Count ? m_tracks[index] : null;
         m_play = m_curTrack != null;
         if (m_play)
+        {
             m_curTrack.Play();
+        }
     }
 
     public virtual void Update(float deltaTime)
     {
         if (m_play && !m_curTrack.playing)
+        {
             m_play = false;
+        }
     }
 }

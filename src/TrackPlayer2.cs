@@ -28,7 +28,9 @@ public class TrackPlayer2 : TrackPlayer
         foreach (Player player in m_matchView.match.playerMgr)
         {
             if (player != scorer.player && !teamMates.Contains(player))
+            {
                 m_matchView.GetPlayerView(player.index).Hide();
+            }
         }
         if (m_tracks.Count > 0)
         {
@@ -39,7 +41,9 @@ public class TrackPlayer2 : TrackPlayer
         m_next = m_tracks.Count;
         Play(type < m_tracks.Count ? (int)type : 0);
         if (!m_play)
+        {
             Finish();
+        }
     }
 
     public void Stop()
@@ -51,10 +55,14 @@ public class TrackPlayer2 : TrackPlayer
     public override void Update(float deltaTime)
     {
         if (!m_play)
+        {
             return;
+        }
         base.Update(deltaTime);
         if (!m_play)
+        {
             PlayNext();
+        }
     }
 
     private void PlayNext()
@@ -71,6 +79,8 @@ public class TrackPlayer2 : TrackPlayer
     {
         m_play = false;
         if (onFinish != null)
+        {
             onFinish();
+        }
     }
 }

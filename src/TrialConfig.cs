@@ -28,7 +28,9 @@ public class TrialConfig : ConfigBase
             data.link = row.UInts("link");
             data.award_id = row.UInt("award_id");
             if (row.Str("showProgress") != string.Empty)
+            {
                 data.showProgress = (short)row.Int("showProgress");
+            }
             trialDatas.Add(data);
         }
     }

@@ -78,7 +78,9 @@ public class TurnController : Singleton<TurnController>
     public void AddTurn(FrameInfo frame)
     {
         if ((int)frame.frameNum <= turnManager.curServerTurnID)
+        {
             return;
+        }
         turnManager.curServerTurnID = (int)frame.frameNum;
         turns.Add(frame);
         m_pending.Enqueue(frame);
@@ -87,13 +89,19 @@ public class TurnController : Singleton<TurnController>
     public void Update()
     {
         if (match == null || !match.running || match.destroyed)
+        {
             return;
+        }
         int count = forceNormalSpeed && playMode == PlayMode.Normal ? 1 : m_pending.Count;
         // A late client catches up: more than a few turns waiting are all played now.
         if (m_pending.Count > 3)
+        {
             count = m_pending.Count;
+        }
         for (int i = 0; i < count && m_pending.Count > 0; ++i)
+        {
             PlayTurn(m_pending.Dequeue());
+        }
     }
 
     public void PlayTurn(FrameInfo frame)
@@ -102,7 +110,9 @@ public class TurnController : Singleton<TurnController>
         match.Update(turn);
         match.tracer.FinishEntryList(turn.turnID);
         if (match.turnCheckInterval > 0 && turn.turnID % match.turnCheckInterval == 0)
+        {
             m_checkData[turn.turnID] = _MakeCheckData();
+        }
     }
 
     public static TurnInfo ToTurnInfo(FrameInfo frame)
@@ -110,9 +120,13 @@ public class TurnController : Singleton<TurnController>
         TurnInfo turn = new TurnInfo();
         turn.turnID = (int)frame.frameNum;
         foreach (PlayerInput input in frame.inputs)
+        {
             turn.inputs.Add(new TurnInfo.Input() { dir = input.dir, cmd = input.cmd });
+        }
         foreach (ClientState state in frame.client_states)
+        {
             turn.client_states.Add(new TurnInfo.ClientState() { state = state.state, index = state.index });
+        }
         return turn;
     }
 
@@ -130,7 +144,9 @@ public class TurnController : Singleton<TurnController>
             });
         }
         foreach (UBasketball ball in match.mCurScene.balls)
+        {
             data.ballDatas.Add(new BallData() { index = ball.m_id, position = ball.position });
+        }
         return data;
     }
 
@@ -144,10 +160,14 @@ public class TurnController : Singleton<TurnController>
     public string SaveTraceData()
     {
         if (match == null)
+        {
             return null;
+        }
         string path = match.tracer.Save();
         if (path != null)
+        {
             Debug.LogFormat("Match trace saved: {0}", path);
+        }
         return path;
     }
 }

@@ -34,7 +34,9 @@ public class UCamCtrl_FollowPath : MonoBehaviour
     void LateUpdate()
     {
         if (!m_playing)
+        {
             return;
+        }
         m_elapsed += Time.deltaTime;
         float t = m_time > 0 ? Mathf.Clamp01(m_elapsed / m_time) : 1f;
         if (m_nodes.Count > 0)
@@ -45,12 +47,16 @@ public class UCamCtrl_FollowPath : MonoBehaviour
             transform.position = Vector3.Lerp(m_nodes[i], m_nodes[j], at - i);
         }
         if (m_lookAt != null)
+        {
             transform.LookAt(m_lookAt);
+        }
         if (t >= 1f)
         {
             m_playing = false;
             if (m_onFinish != null)
+            {
                 m_onFinish();
+            }
         }
     }
 }

@@ -70,7 +70,9 @@ public class UCamCtrl_MatchNew : MonoBehaviour
     {
         Vector3 look, pos;
         if (!Target(out look, out pos))
+        {
             return;
+        }
         float speed = m_UseSwitchSpeed ? SWITCH_SPEED : m_moveSpeed;
         transform.position = m_PositionImmediately ? pos : Vector3.MoveTowards(transform.position, pos, speed * Time.deltaTime);
         m_Staying = transform.position == pos;

@@ -25,7 +25,9 @@ public class UCamCtrl_SkillAction : MonoBehaviour
     void LateUpdate()
     {
         if (m_animation.IsPlaying(m_clip))
+        {
             return;
+        }
         m_cam.enabled = true;
         enabled = false;
     }

@@ -26,14 +26,24 @@ public class UEffectSelfDestroy : MonoBehaviour
     {
         m_time += Time.deltaTime;
         if (m_time < lifeTime)
+        {
             return;
+        }
         if (onFinish != null)
+        {
             onFinish(gameObject);
+        }
         if (matchView != null)
+        {
             matchView.ReleaseObject(gameObject, gameObject.name);
+        }
         else if (ReleaseToPool)
+        {
             ObjectPoolManager.Instance.Release(gameObject, gameObject.name, ObjectPoolManager.PoolLifeTime.Free);
+        }
         else
+        {
             Destroy(gameObject);
+        }
     }
 }

@@ -23,13 +23,17 @@ public class UI3DTouchTool : MonoBehaviour
     void Update()
     {
         if (!_pressed || _touched || Input.touchCount == 0)
+        {
             return;
+        }
         Touch touch = Input.GetTouch(0);
         if (touch.maximumPossiblePressure > 0f && touch.pressure >= touch.maximumPossiblePressure * HARD_PRESS)
         {
             _touched = true;
             if (On3DTouch != null)
+            {
                 On3DTouch();
+            }
         }
     }
 }

@@ -16,6 +16,8 @@ public class UICurveAnimator : MonoBehaviour
         m_time += Time.deltaTime;
         transform.localPosition += Vector3.up * (RISE * Time.deltaTime / TIME);
         if (m_time >= TIME)
+        {
             Destroy(mRoot != null ? mRoot : gameObject);
+        }
     }
 }

@@ -11,14 +11,18 @@ public class UIFinishEvent : MonoBehaviour
     {
         Animation animation = GetComponent<Animation>();
         if (animation != null)
+        {
             animation.Play();
+        }
     }
 
     void Update()
     {
         Animation animation = GetComponent<Animation>();
         if (onFinish == null || (animation != null && animation.isPlaying))
+        {
             return;
+        }
         EventDelegate.Callback finish = onFinish;
         onFinish = null;
         finish();

@@ -83,7 +83,9 @@ public class UIManager : Singleton<UIManager>
         if (m_uiMask == null)
         {
             if (!show)
+            {
                 return;
+            }
             m_uiMask = NGUITools.AddChild(m_uiRootBasePanel);
             m_uiMask.name = "Mask";
             m_uiMask.AddComponent<BoxCollider>();

@@ -165,7 +165,9 @@ public class UIMatch : MonoBehaviour, IMatchUI
     public void HightlightTime(bool highlight, GameObject effectPrefab)
     {
         if (highlight && m_timeHighlight == null)
+        {
             m_timeHighlight = CommonFunction.InstantiateObject(effectPrefab, timerBoard.transform);
+        }
         else if (!highlight && m_timeHighlight != null)
         {
             NGUITools.Destroy(m_timeHighlight);
@@ -184,7 +186,9 @@ public class UIMatch : MonoBehaviour, IMatchUI
         if (m_msgs[i] == null)
         {
             if (!show)
+            {
                 return;
+            }
             m_msgs[i] = matchView.TryGetObject(MSG_PATHS[i]);
             ObjectPoolManager.ResetParent(m_msgs[i].transform, mCenterAnchor, Vector3.zero, Vector3.one);
         }
@@ -211,15 +215,23 @@ public class UIMatch : MonoBehaviour, IMatchUI
         for (int i = 0; i < m_msgs.Length; ++i)
         {
             if (m_msgs[i] != null)
+            {
                 matchView.ReleaseObject(m_msgs[i], MSG_PATHS[i]);
+            }
             m_msgs[i] = null;
         }
         if (m_leftScoreBoard != null)
+        {
             matchView.ReleaseObject(m_leftScoreBoard.gameObject, SCORE_BOARD);
+        }
         if (m_rightScoreBoard != null)
+        {
             matchView.ReleaseObject(m_rightScoreBoard.gameObject, SCORE_BOARD);
+        }
         if (m_timerBoard != null)
+        {
             matchView.ReleaseObject(m_timerBoard.gameObject, TIMER_BOARD);
+        }
         m_leftScoreBoard = m_rightScoreBoard = null;
         m_timerBoard = null;
     }

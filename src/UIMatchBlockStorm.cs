@@ -37,7 +37,9 @@ public class UIMatchBlockStorm : UIMatch
         {
             m_starNum = value;
             for (int i = 1; i <= 3; ++i)
+            {
                 transform.FindChild("Top/Stars/" + i).GetComponent<UISprite>().spriteName = i <= value ? "gameInterface_star" : "gameInterface_star_gray";
+            }
         }
     }
 }

@@ -16,7 +16,9 @@ public class UIMatchRule : MonoBehaviour
     {
         GameObject go = UIManager.Instance.CreateUI("UIMatchRule");
         if (go == null)
+        {
             return null;
+        }
         UIMatchRule rule = go.AddMissingComponent<UIMatchRule>();
         go.transform.FindChild("Title").GetComponent<UILabel>().text = CommonFunction.GetConstString("MATCH_RULE_" + match.matchType);
         UIEventListener.Get(go.transform.FindChild("ButtonOK").gameObject).onClick = rule.OnOK;
@@ -26,7 +28,9 @@ public class UIMatchRule : MonoBehaviour
     private void OnOK(GameObject button)
     {
         if (onOK != null)
+        {
             onOK();
+        }
         Destroy(gameObject);
     }
 }

@@ -37,6 +37,8 @@ public class UIPlayPlot : MonoBehaviour
     void OnNext(GameObject go)
     {
         if (onNext != null)
+        {
             onNext();
+        }
     }
 }

@@ -17,6 +17,8 @@ public class UIQualifyingNewerNewReason : MonoBehaviour
     void OnClickOk(GameObject go)
     {
         if (ClickOkCallBack != null)
+        {
             ClickOkCallBack();
+        }
     }
 }

@@ -29,7 +29,9 @@ public class UIQualifyingResultPanel : MonoBehaviour
     void OnClickOk(GameObject go)
     {
         if (ClickOkCallBack != null)
+        {
             ClickOkCallBack();
+        }
         Destroy(gameObject);
     }
 
@@ -87,14 +89,20 @@ public class UIQualifyingResultPanel : MonoBehaviour
         {
             telnorix.proto.config.QualifyingNewerConfig g = config.GetGradeBySubSection(sub);
             if (g == null || g.section != grade.section)
+            {
                 continue;
+            }
             _starCount++;
             if (sub <= grade.sub_section)
+            {
                 _litCount++;
+            }
             Star(_starCount).GetComponent<UISprite>().spriteName = sub <= grade.sub_section ? "star_on" : "star_off";
         }
         for (int i = 0; i < _stars.childCount; i++)
+        {
             _stars.GetChild(i).gameObject.SetActive(i < _starCount);
+        }
     }
 
     Transform Star(int index)
@@ -106,6 +114,8 @@ public class UIQualifyingResultPanel : MonoBehaviour
     {
         AudioClip clip = Singleton<AudioManager>.Instance.GetClip(path, ResourceTag.LEVEL_UI);
         if (clip != null)
+        {
             Singleton<AudioManager>.Instance.PlaySound(clip, (uint)eAudioChannel.Channel_UI);
+        }
     }
 }

@@ -57,7 +57,9 @@ public abstract class ViewBase
         set
         {
             if (_enabled == value)
+            {
                 return;
+            }
             _enabled = value;
             if (value)
             {
@@ -70,7 +72,9 @@ public abstract class ViewBase
                 foreach (ViewBase child in _children)
                 {
                     if (child != null)
+                    {
                         child.enabled = true;
+                    }
                 }
             }
             else
@@ -78,7 +82,9 @@ public abstract class ViewBase
                 foreach (ViewBase child in _children)
                 {
                     if (child != null)
+                    {
                         child.enabled = false;
+                    }
                 }
                 OnDisable();
                 if (_listenersRegistered)
@@ -98,11 +104,17 @@ public abstract class ViewBase
     {
         _children[index] = child;
         if (child == null)
+        {
             return;
+        }
         if (_enabled)
+        {
             child.enabled = true;
+        }
         if (_loadingCompleted)
+        {
             child.OnLoadingComplete();
+        }
     }
 
     public T GetChild<T>(int index) where T : ViewBase
@@ -118,24 +130,32 @@ public abstract class ViewBase
     public void Update(float deltaTime)
     {
         if (!_enabled)
+        {
             return;
+        }
         OnUpdate(deltaTime);
         foreach (ViewBase child in _children)
         {
             if (child != null)
+            {
                 child.Update(deltaTime);
+            }
         }
     }
 
     public void LateUpdate(float deltaTime)
     {
         if (!_enabled)
+        {
             return;
+        }
         OnLateUpdate(deltaTime);
         foreach (ViewBase child in _children)
         {
             if (child != null)
+            {
                 child.LateUpdate(deltaTime);
+            }
         }
     }
 
@@ -167,7 +187,9 @@ public abstract class ViewBase
         int pending = all.Count;
         ObjectPoolManager.Instance.Instantiate(all, (path, go) => { --pending; });
         while (pending > 0)
+        {
             yield return null;
+        }
     }
 
     public void OnLoadingComplete()
@@ -177,7 +199,9 @@ public abstract class ViewBase
         foreach (ViewBase child in _children)
         {
             if (child != null)
+            {
                 child.OnLoadingComplete();
+            }
         }
     }
 
@@ -207,7 +231,9 @@ public abstract class ViewBase
         foreach (ViewBase child in _children)
         {
             if (child != null)
+            {
                 child.CollectPreloadList(all);
+            }
         }
     }
 

@@ -66,14 +66,18 @@ public class VirtualGameServer : Singleton<VirtualGameServer>
     {
         m_dir = req.dir;
         if (req.cmd != 0)
+        {
             m_cmd = req.cmd;
+        }
     }
 
     // Sends again every turn from the one asked for.
     public void OnFrameReq(FrameReq req)
     {
         for (int i = (int)req.start_frame - 1; i >= 0 && i < m_frames.Count; ++i)
+        {
             Conn.ServerSendPack(0, m_frames[i], MsgID.FrameInfoID);
+        }
     }
 
     // A command given in the player's name (a tutorial's button): it goes out with the next turn.
@@ -97,7 +101,9 @@ public class VirtualGameServer : Singleton<VirtualGameServer>
         }
         conn.ServerUpdate();
         if (!m_running || paused)
+        {
             return;
+        }
         m_time += deltaTime * timeScale;
         while (m_time >= TURN_LENGTH)
         {

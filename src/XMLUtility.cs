@@ -17,26 +17,38 @@ public static class XMLUtility
         XmlDocument doc = CommonFunction.LoadXmlConfig(name, text);
         XmlNode data = doc.SelectSingleNode("Data");
         if (data == null)
+        {
             return items;
+        }
 
         foreach (XmlNode row in data.ChildNodes)
         {
             if (row.NodeType != XmlNodeType.Element || CommonFunction.IsCommented(row))
+            {
                 continue;
+            }
 
             T item = new T();
             foreach (XmlNode cell in row.ChildNodes)
             {
                 FieldInfo field = typeof(T).GetField(cell.Name, BindingFlags.Public | BindingFlags.Instance);
                 if (field == null || cell.NodeType != XmlNodeType.Element)
+                {
                     continue;
+                }
                 string value = cell.InnerText;
                 if (field.FieldType == typeof(string))
+                {
                     field.SetValue(item, value);
+                }
                 else if (field.FieldType.IsEnum)
+                {
                     field.SetValue(item, Enum.Parse(field.FieldType, value));
+                }
                 else if (value != string.Empty)
+                {
                     field.SetValue(item, Convert.ChangeType(value, field.FieldType, CultureInfo.InvariantCulture));
+                }
             }
             items[(uint)item.ID] = item;
         }

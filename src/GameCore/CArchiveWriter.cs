@@ -15,7 +15,9 @@ namespace GameCore
         private void Write(string field)
         {
             if (!m_LineStart)
+            {
                 m_Text.Append('\t');
+            }
             m_Text.Append(field);
             m_LineStart = false;
         }

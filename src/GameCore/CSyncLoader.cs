@@ -11,7 +11,9 @@ namespace GameCore
         public static string LoadString(string path)
         {
             if (File.Exists(path))
+            {
                 return File.ReadAllText(path);
+            }
 
             TextAsset ta = Resources.Load<TextAsset>(path);
             return ta != null ? ta.text : null;

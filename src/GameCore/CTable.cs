@@ -58,7 +58,9 @@ namespace GameCore
             using (CArchiveReader reader = new CArchiveReader(path))
             {
                 if (!reader.IsOk())
+                {
                     return false;
+                }
 
                 reader.Execute((record, line) =>
                 {

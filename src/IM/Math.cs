@@ -31,18 +31,28 @@ namespace IM
         {
             x %= TWO_PI_Q;
             if (x > PI_Q)
+            {
                 x -= TWO_PI_Q;
+            }
             else if (x < -PI_Q)
+            {
                 x += TWO_PI_Q;
+            }
             if (x > HALF_PI_Q)
+            {
                 x = PI_Q - x;
+            }
             else if (x < -HALF_PI_Q)
+            {
                 x = -PI_Q - x;
+            }
             // x - x^3/3! + ... - x^13/13!, by Horner; the error is far below one raw unit.
             long x2 = (x * x) >> Q;
             long t = ONE_Q;
             for (int k = 13; k > 1; k -= 2)
+            {
                 t = ONE_Q - ((x2 * t) >> Q) / (k * (k - 1));
+            }
             return (x * t) >> Q;
         }
 
@@ -71,7 +81,9 @@ namespace IM
         internal static long Atan2Q(long y, long x)
         {
             if (x == 0 && y == 0)
+            {
                 return 0;
+            }
             // Scale up so the small shifts below keep enough bits.
             long m = (x < 0 ? -x : x) | (y < 0 ? -y : y);
             while (m < ONE_Q)
@@ -122,7 +134,9 @@ namespace IM
         public static Number Sqrt(Number n)
         {
             if (n.raw <= 0)
+            {
                 return Number.zero;
+            }
             return Number.Raw((int)ISqrt((ulong)n.raw << Number.SHIFT));
         }
 
@@ -130,7 +144,9 @@ namespace IM
         {
             ulong r = 0, bit = 1UL << 62;
             while (bit > v)
+            {
                 bit >>= 2;
+            }
             while (bit != 0)
             {
                 if (v >= r + bit)
@@ -172,9 +188,13 @@ namespace IM
         public static Number Clamp(Number n, Number min, Number max)
         {
             if (n < min)
+            {
                 return min;
+            }
             if (n > max)
+            {
                 return max;
+            }
             return n;
         }
 

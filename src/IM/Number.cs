@@ -56,7 +56,9 @@ namespace IM
         {
             Number n;
             if (!TryParse(s, out n))
+            {
                 throw new FormatException("Not a number: " + s);
+            }
             return n;
         }
 
@@ -64,7 +66,9 @@ namespace IM
         {
             n = zero;
             if (s == null)
+            {
                 return false;
+            }
             s = s.Trim();
             int i = 0;
             bool negative = false;
@@ -80,7 +84,9 @@ namespace IM
                 whole = whole * 10 + (s[i] - '0');
                 digits = true;
                 if (whole > int.MaxValue >> SHIFT)
+                {
                     return false;
+                }
             }
             if (i < s.Length && s[i] == '.')
             {
@@ -95,7 +101,9 @@ namespace IM
                 }
             }
             if (!digits || i != s.Length)
+            {
                 return false;
+            }
             long r = (whole << SHIFT) + (frac * SCALE + fracScale / 2) / fracScale;
             n.raw = (int)(negative ? -r : r);
             return true;
@@ -107,10 +115,14 @@ namespace IM
             long r = raw;
             string sign = r < 0 ? "-" : "";
             if (r < 0)
+            {
                 r = -r;
+            }
             long frac = r & (SCALE - 1);
             if (frac == 0)
+            {
                 return sign + (r >> SHIFT);
+            }
             // 10^10 / 1024 = 9765625, so ten digits hold any fraction exactly.
             return sign + (r >> SHIFT) + "." + (frac * 9765625).ToString("D10").TrimEnd('0');
         }

@@ -94,10 +94,14 @@ namespace IM
             long r = raw;
             string sign = r < 0 ? "-" : "";
             if (r < 0)
+            {
                 r = -r;
+            }
             long frac = r & (SCALE - 1);
             if (frac == 0)
+            {
                 return sign + (r >> SHIFT);
+            }
             // 10^16 / 65536 = 152587890625, so sixteen digits hold any fraction exactly.
             return sign + (r >> SHIFT) + "." + (frac * 152587890625L).ToString("D16").TrimEnd('0');
         }

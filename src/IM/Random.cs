@@ -31,7 +31,9 @@ namespace IM
         {
             _state = _state * 1664525u + 1013904223u;
             if (tracer != null)
+            {
                 tracer.Log(telnorix.proto.msg.TraceType.RandomValue, (int)_state);
+            }
             return _state;
         }
 

@@ -43,7 +43,9 @@ namespace IM
             {
                 long m = (long)Math.ISqrt((ulong)sqrRaw);
                 if (m == 0)
+                {
                     return zero;
+                }
                 Vector3 v;
                 v.x = Number.Raw((int)(((long)x.raw << Number.SHIFT) / m));
                 v.y = Number.Raw((int)(((long)y.raw << Number.SHIFT) / m));
@@ -126,7 +128,9 @@ namespace IM
             Number ma = a.magnitude, mb = b.magnitude;
             Vector3 axis = Cross(a, b);
             if (ma == 0 || mb == 0 || axis == zero)
+            {
                 return a + (b - a) * t;
+            }
             Number angle = Angle(a, b) * t;
             return Quaternion.AngleAxis(angle, axis) * a.normalized * Math.Lerp(ma, mb, t);
         }

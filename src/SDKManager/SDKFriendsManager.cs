@@ -32,7 +32,9 @@ namespace SDKManager
             GroupCallBack cb = pending;
             pending = null;
             if (cb != null)
+            {
                 cb(ret.flag, ret.errorCode);
+            }
         }
 
         public void BindQQGroup(string unionid, string unionName, string zoneid, GroupCallBack cb)

@@ -61,16 +61,22 @@ namespace SDKManager
             ShareCallBack cb = pending;
             pending = null;
             if (cb != null)
+            {
                 cb(ret.flag == (int)eFlag.eFlag_Succ, ret.extInfo);
+            }
         }
 
         public static void SendToFriendWithUrl(ShareToFriendData data, ShareCallBack cb)
         {
             Ask(cb);
             if (data.plat == eSharePlat.QQScene_Session || data.plat == eSharePlat.QQScene_QZone)
+            {
                 WGPlatform.Instance.WGSendToQQGameFriend(data.act, data.openid, data.title, data.summary, data.url, data.imageUrl, data.preview, data.tag.ToString(), data.ext);
+            }
             else
+            {
                 WGPlatform.Instance.WGSendToWXGameFriend(data.openid, data.title, data.summary, data.mediaId, data.ext, data.tag.ToString(), data.ext);
+            }
         }
 
         public static void SendToQQWithUrl(eQQScene scene, string url, string title, string desc, string icon, ShareCallBack cb)
