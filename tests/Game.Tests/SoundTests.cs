@@ -81,8 +81,8 @@ namespace Game.Tests
                 Assert.Contains(audio.m_BgmChannel.sources, s => s.clip != null && s.clip.name == "First");
                 UnityPlayer.RunFrames(15);
                 Assert.DoesNotContain(audio.m_BgmChannel.sources, s => s.clip != null && s.clip.name == "Second");
-                UnityPlayer.RunFrames(30);
-                Assert.Contains(audio.m_BgmChannel.sources, s => s.clip != null && s.clip.name == "Second");
+                // Looked for each frame: the manager drops idle sources every three seconds.
+                MatchTests.WaitFor(() => audio.m_BgmChannel.sources.Exists(s => s.clip != null && s.clip.name == "Second"), 30);
             }
             finally
             {

@@ -145,7 +145,6 @@ namespace Game.Tests
         public void DesignersToolsWorkWhenPlacedWithAdd()
         {
             Engine.Start();
-            UnityPlayer.Execute("add TestScene");
             UnityPlayer.Execute("add SolutionSet");
             UnityPlayer.Execute("add solutionSectorDisplay");
             UnityPlayer.RunFrames(1);
@@ -154,7 +153,7 @@ namespace Game.Tests
             UnityPlayer.RunFrames(1);
             Assert.Equal(2048, Singleton<ShootSimulation>.Instance.xFixed.raw);
             Assert.Equal(512, Singleton<ShootSimulation>.Instance.yFixed.raw);
-            foreach (string name in new[] { "TestScene", "SolutionSet", "solutionSectorDisplay" })
+            foreach (string name in new[] { "SolutionSet", "solutionSectorDisplay" })
                 UnityEngine.Object.Destroy(GameObject.Find(name));
         }
 
