@@ -221,30 +221,47 @@ namespace UnityEngine
             return list.ToArray();
         }
 
+        // The whole copy is made, its scripts' references to copied objects lead to the copies, then it wakes.
         internal GameObject Clone(Transform parent)
         {
+            Dictionary<Object, Object> copies = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
+            GameObject copy = Copy(parent, copies);
+            foreach (KeyValuePair<Object, Object> c in copies)
+            {
+                if (c.Value is MonoBehaviour)
+                {
+                    ((Component)c.Key).CopyFields((Component)c.Value, copies);
+                }
+            }
+            foreach (Behaviour b in UnityPlayer.BehavioursIn(copy, true))
+            {
+                b.EnsureAwake();
+                if (b.enabled)
+                {
+                    UnityPlayer.Call(b, "OnEnable");
+                }
+            }
+            return copy;
+        }
+        GameObject Copy(Transform parent, Dictionary<Object, Object> copies)
+        {
             GameObject copy = new GameObject(parent == null ? name + "(Clone)" : name);
+            copies[this] = copy;
+            copies[transform] = copy.transform;
             copy.placeholder = placeholder;
             copy.layer = layer;
             copy.tag = tag;
             copy._activeSelf = _activeSelf;
             copy.transform.SetParent(parent, false);
             copy.transform.CopyPose(transform);
-            foreach (Transform child in transform) child.gameObject.Clone(copy.transform);
+            foreach (Transform child in transform) child.gameObject.Copy(copy.transform, copies);
             foreach (Component c in components)
             {
                 if (c is Transform || c.destroyed) continue;
                 Component cc = c.CloneFor(copy);
                 copy.Attach(cc);
+                copies[c] = cc;
             }
-            if (copy.activeInHierarchy)
-                foreach (Component cc in copy.components.ToArray())
-                    if (cc is Behaviour && cc.gameObject == copy)
-                    {
-                        Behaviour b = (Behaviour)cc;
-                        b.EnsureAwake();
-                        if (b.enabled) UnityPlayer.Call(b, "OnEnable");
-                    }
             return copy;
         }
 
@@ -280,23 +297,37 @@ namespace UnityEngine
         {
             Component copy = (Component)MemberwiseClone();
             copy.destroyed = false;
-            if (this is MonoBehaviour) CopyCollections(copy);
             return copy;
         }
 
         // A script's copy has lists of its own, as Unity's does: the serialized ones (public or [SerializeField])
-        // hold the same items, the others start empty.
-        void CopyCollections(Component copy)
+        // hold the same items, the others start empty; serialized references to objects of the copied hierarchy,
+        // alone or in a list, lead to their copies.
+        internal void CopyFields(Component copy, Dictionary<Object, Object> copies)
         {
             for (Type t = GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     object v = f.GetValue(this);
-                    if (v == null || v.GetType().Namespace != "System.Collections.Generic" || !(v is ICollection)) continue;
                     bool serialized = f.IsPublic || f.IsDefined(typeof(SerializeField), false);
+                    if (serialized)
+                    {
+                        f.SetValue(copy, CopyOf(v, copies));
+                    }
+                    if (v == null || v.GetType().Namespace != "System.Collections.Generic" || !(v is ICollection)) continue;
                     object fresh = serialized ? Activator.CreateInstance(v.GetType(), v) : Activator.CreateInstance(v.GetType());
+                    IList list = fresh as IList;
+                    for (int i = 0; list != null && i < list.Count; i++)
+                    {
+                        list[i] = CopyOf(list[i], copies);
+                    }
                     f.SetValue(copy, fresh);
                 }
+        }
+        static object CopyOf(object v, Dictionary<Object, Object> copies)
+        {
+            Object copy;
+            return v is Object && copies.TryGetValue((Object)v, out copy) ? copy : v;
         }
         internal override void DestroyNow()
         {

@@ -1,8 +1,10 @@
 // Stand-in for the Unity editor's prefab data: Resources/<path>.prefab lists, one object a line, the components a
 // prefab's objects carry and their set values ("child/path<TAB>Component<TAB>Component:field=value,field=value";
-// "." is the root; a Vector3 value is "x y z"; a "tag=Name" cell tags the object). The rest of the prefab is
-// blank, made when first asked for, as for art with no file.
+// "." is the root; a Vector3 value is "x y z"; a value that refers to an object of the prefab, or to one of its
+// components, is the object's path, a list of them the paths apart by spaces; a "tag=Name" cell tags the object).
+// The rest of the prefab is blank, made when first asked for, as for art with no file.
 using System;
+using System.Collections;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
@@ -30,7 +32,7 @@ namespace UnityEngine
                 {
                     string cell = cells[i].Trim();
                     if (cell.StartsWith("tag=")) t.gameObject.tag = cell.Substring(4);
-                    else AddComponent(t.gameObject, cell);
+                    else AddComponent(t.gameObject, cell, root.transform);
                 }
             }
             root.transform.SetParent(null, false);
@@ -46,7 +48,7 @@ namespace UnityEngine
             foreach (Transform child in t) Unregister(child);
         }
 
-        static void AddComponent(GameObject go, string spec)
+        static void AddComponent(GameObject go, string spec, Transform root)
         {
             int colon = spec.IndexOf(':');
             string typeName = colon < 0 ? spec : spec.Substring(0, colon);
@@ -60,16 +62,33 @@ namespace UnityEngine
                 int eq = pair.IndexOf('=');
                 string member = pair.Substring(0, eq).Trim(), text = pair.Substring(eq + 1);
                 FieldInfo f = type.GetField(member, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-                if (f != null) { f.SetValue(c, Convert(text, f.FieldType)); continue; }
+                if (f != null) { f.SetValue(c, Convert(text, f.FieldType, root)); continue; }
                 PropertyInfo p = type.GetProperty(member, BindingFlags.Public | BindingFlags.Instance);
                 if (p == null) throw new ArgumentException(typeName + " has no member " + member);
-                p.SetValue(c, Convert(text, p.PropertyType), null);
+                p.SetValue(c, Convert(text, p.PropertyType, root), null);
             }
         }
 
-        static object Convert(string text, Type type)
+        static object Convert(string text, Type type, Transform root)
         {
             if (type.IsEnum) return Enum.Parse(type, text);
+            if (type == typeof(GameObject))
+            {
+                return root.Find(text).gameObject;
+            }
+            if (typeof(Component).IsAssignableFrom(type))
+            {
+                return root.Find(text).GetComponent(type);
+            }
+            if (typeof(IList).IsAssignableFrom(type) && type.IsGenericType)
+            {
+                IList list = (IList)Activator.CreateInstance(type);
+                foreach (string item in text.Split(' '))
+                {
+                    list.Add(Convert(item, type.GetGenericArguments()[0], root));
+                }
+                return list;
+            }
             if (type == typeof(Vector3))
             {
                 string[] xyz = text.Split(' ');

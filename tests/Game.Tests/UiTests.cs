@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using GameServer;
 using UnityEngine;
 using Xunit;
@@ -308,14 +307,9 @@ namespace Game.Tests
             Engine.Start();
             PlayerModel model = new PlayerModel(new Player(new telnorix.proto.msg.RoleInfo { id = 1 }, null));
             model.Init(new RoleShape { body_id = 1 }, true);
-            GameObject window = new GameObject("Models");
-            window.SetActive(false);
-            ModelShowItem item = new GameObject("Item").AddComponent<ModelShowItem>();
-            item.playerModel = model;
-            ModelsShow show = window.AddComponent<ModelsShow>();
-            show.models = new List<ModelShowItem> { item };
-            show.nguiTexture = window.AddComponent<UITexture>();
-            window.SetActive(true);
+            // The window from its prefab; the scripts give its item the model to show before it starts.
+            ModelsShow show = UIManager.Instance.CreateUI("ModelsShow").GetComponent<ModelsShow>();
+            show.models[0].playerModel = model;
             UnityPlayer.RunFrames(1);
             Assert.Equal(new Vector3(500, 0, -5), model.gameObject.transform.position);
             Camera camera = GameObject.Find("RenderCamera").GetComponent<Camera>();
@@ -323,62 +317,46 @@ namespace Game.Tests
             Assert.Equal(LayerMask.NameToLayer("GUI"), model.gameObject.layer);
             Assert.Equal(camera.pixelWidth, show.nguiTexture.width);
             Assert.Equal(-5f - (camera.farClipPlane + camera.nearClipPlane) / 2, camera.transform.position.z, 3);
-            window.SetActive(false);
+            show.gameObject.SetActive(false);
             Assert.False(camera.gameObject.activeSelf);
-            UnityEngine.Object.Destroy(window);
-            UnityEngine.Object.Destroy(item.gameObject);
+            UnityEngine.Object.Destroy(show.gameObject);
             UnityEngine.Object.Destroy(model.gameObject);
         }
 
-        // A lottery pop-up as the designer lays it out: a start node, then a node a prize, "s" the rare one.
-        static GoodsLotteryPopupEffect Lottery(params string[] prizes)
+        // The lottery pop-up from its prefab: a start node, then three nodes a prize each, "s" the rare one.
+        static GoodsLotteryPopupEffect Lottery(Transform parent)
         {
-            GameObject popup = new GameObject("Lottery");
-            popup.SetActive(false);
-            List<Transform> nodes = new List<Transform> { new GameObject("Start").transform };
-            foreach (string prize in prizes)
-            {
-                Transform node = new GameObject("Node").transform;
-                node.parent = popup.transform;
-                new GameObject(prize).transform.parent = node;
-                nodes.Add(node);
-            }
-            GoodsLotteryPopupEffect effect = popup.AddComponent<GoodsLotteryPopupEffect>();
-            foreach (string field in new[] { "blueEffect", "yellowEffect" })
-            {
-                GameObject fx = new GameObject(field);
-                fx.AddComponent<TweenPosition>();
-                fx.transform.parent = popup.transform;
-                typeof(GoodsLotteryPopupEffect).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(effect, fx);
-            }
-            typeof(GoodsLotteryPopupEffect).GetField("nodes", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(effect, nodes);
-            return effect;
+            return UIManager.Instance.CreateUI("GoodsLotteryPopupEffect", parent).GetComponent<GoodsLotteryPopupEffect>();
         }
 
         [Fact]
         public void LotteryEffectsFlyToEachPrizeInTurnAndATouchSkipsTheRest()
         {
             Engine.Start();
-            GoodsLotteryPopupEffect effect = Lottery("s", "b", "c");
+            GoodsLotteryPopupEffect effect = Lottery(null);
             List<int> flown = new List<int>();
             effect.OnFlyOver = flown.Add;
-            effect.gameObject.SetActive(true);
             UnityPlayer.RunFor(3.2f);
             Assert.Equal(new[] { 1 }, flown);
-            Transform rare = effect.transform.GetChild(0);
-            Assert.Equal("yellowEffect(Clone)", rare.GetChild(1).name);
-            UnityPlayer.Execute("click Lottery");
+            Assert.Equal("YellowEffect(Clone)", effect.transform.Find("Node1").GetChild(1).name);
+            UnityPlayer.Execute("click UIRoot/BasePanel/GoodsLotteryPopupEffect(Clone)");
             UnityPlayer.RunFor(1f);
             Assert.Equal(new[] { 1, 3 }, flown);
-            Assert.Equal(1, effect.transform.GetChild(1).childCount);
+            Assert.Equal(1, effect.transform.Find("Node2").childCount);
             UnityEngine.Object.Destroy(effect.gameObject);
             // Nodes that hold no prize: nothing flies.
-            GoodsLotteryPopupEffect empty = Lottery();
+            GameObject holder = new GameObject("Holder");
+            holder.SetActive(false);
+            GoodsLotteryPopupEffect empty = Lottery(holder.transform);
+            foreach (string node in new[] { "Node1", "Node2", "Node3" })
+            {
+                UnityEngine.Object.DestroyImmediate(empty.transform.Find(node).GetChild(0).gameObject);
+            }
             empty.OnFlyOver = flown.Add;
-            empty.gameObject.SetActive(true);
+            holder.SetActive(true);
             UnityPlayer.RunFor(4f);
             Assert.Equal(2, flown.Count);
-            UnityEngine.Object.Destroy(empty.gameObject);
+            UnityEngine.Object.Destroy(holder);
         }
     }
 }
