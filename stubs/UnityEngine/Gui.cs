@@ -1,5 +1,7 @@
 // Stand-in for the Unity engine's immediate-mode GUI (GUI, GUILayout, GUIStyle): windows run their contents,
-// nothing is drawn and no button is ever pressed.
+// the labels of the frame's OnGUI are kept for the screen ("look"), nothing is drawn and no button is ever pressed.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
@@ -38,7 +40,10 @@ namespace UnityEngine
             func(id);
             return clientRect;
         }
-        public static void Label(Rect position, string text, GUIStyle style) { }
+        // The labels drawn in this frame's OnGUI calls, each by the object whose script drew it.
+        internal static readonly List<KeyValuePair<GameObject, string>> labels = new List<KeyValuePair<GameObject, string>>();
+        internal static GameObject drawing;
+        public static void Label(Rect position, string text, GUIStyle style) { labels.Add(new KeyValuePair<GameObject, string>(drawing, text)); }
         public static void DragWindow(Rect position) { }
     }
 

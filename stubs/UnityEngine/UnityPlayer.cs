@@ -152,6 +152,13 @@ namespace UnityEngine
                 if (!string.IsNullOrEmpty(text)) sb.AppendLine(path + ": \"" + text + "\"");
                 if (!string.IsNullOrEmpty(sprite)) sb.AppendLine(path + ": [" + sprite + "]");
             }
+            foreach (KeyValuePair<GameObject, string> label in GUI.labels)
+            {
+                if (label.Key == go && !string.IsNullOrEmpty(label.Value))
+                {
+                    sb.AppendLine(path + ": \"" + label.Value + "\"");
+                }
+            }
             foreach (Transform child in go.transform)
                 if (child.gameObject.activeSelf) LookAt(child.gameObject, path + "/" + child.gameObject.name, sb);
         }
@@ -197,6 +204,15 @@ namespace UnityEngine
             foreach (Behaviour b in live) if (Runs(b)) Call(b, "Update");
             ResumeCoroutines(false);
             foreach (Behaviour b in live) if (Runs(b)) Call(b, "LateUpdate");
+            GUI.labels.Clear();
+            foreach (Behaviour b in live)
+            {
+                if (Runs(b))
+                {
+                    GUI.drawing = b.gameObject;
+                    Call(b, "OnGUI");
+                }
+            }
             ResumeCoroutines(true);
             Input.EndFrame();
             foreach (KeyValuePair<float, Object> d in toDestroy.ToArray())

@@ -113,8 +113,13 @@ namespace Game.Tests
                 MatchTests.WaitFor(() => client.curClientState == Client.State.gaming, 1000);
                 Assert.Equal(match.sceneInfo.resourceId, ActiveScene);
 
-                // The game clock and the shot clock run.
                 MatchTests.WaitFor(() => match.m_stateMachine.m_curState.m_eState == MatchState.State.ePlaying, 1000);
+                // The designer's sector panel draws the main role's shot sector in its OnGUI, on the screen.
+                UnityPlayer.Execute("add solutionSectorDisplay");
+                UnityPlayer.RunFrames(1);
+                Assert.Matches("solutionSectorDisplay: \"\\d+\"", UnityPlayer.Look());
+                UnityEngine.Object.Destroy(GameObject.Find("solutionSectorDisplay"));
+                // The game clock and the shot clock run.
                 string clock = Text("UIMatch(Clone)/Top/TimerBoard(Clone)/Time");
                 string shotClock = Text("UIMatch(Clone)/Top/Counter24/Time");
                 UnityPlayer.RunFrames(45);
