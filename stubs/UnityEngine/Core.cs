@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's services: Time, Debug (to the console), Application, PlayerPrefs (a file),
 // Resources (files under Resources/, blank placeholders for art), Input (fed by typed "key" lines) and Screen.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -242,7 +243,25 @@ namespace UnityEngine.SceneManagement
             GameObject scene = Prefab.Load("Scenes/" + name);
             if (scene != null) Object.Instantiate(scene).name = name;
         }
-        public static AsyncOperation LoadSceneAsync(string name) { LoadScene(name); return new AsyncOperation(); }
+        // Loads over a few frames, its progress rising to 0.9, then the scene comes up, as Unity's does.
+        public static AsyncOperation LoadSceneAsync(string name)
+        {
+            AsyncOperation op = new AsyncOperation { isDone = false, progress = 0f };
+            UnityPlayer.StartCoroutine(null, Load(name, op));
+            return op;
+        }
+        static IEnumerator Load(string name, AsyncOperation op)
+        {
+            for (int step = 1; step <= 9; step++)
+            {
+                yield return null;
+                op.progress = step / 10f;
+            }
+            yield return null;
+            LoadScene(name);
+            op.progress = 1f;
+            op.isDone = true;
+        }
     }
 }
 

@@ -300,7 +300,7 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; } = true;
-        public float progress { get { return isDone ? 1f : 0f; } }
+        public float progress { get; internal set; } = 1f;
         public bool allowSceneActivation { get; set; } = true;
     }
 

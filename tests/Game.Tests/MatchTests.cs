@@ -53,7 +53,9 @@ namespace Game.Tests
             ServerManager.Instance.CurrentBigAreaInfo.AreaInfoList[0].ip = "127.0.0.1:" + port;
             UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/Server");
             UnityPlayer.Execute("click UIRoot/BasePanel/UILogin/UIServerList/Window/Right/Scroll/Grid/-0");
-            WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState == GameState.InGame && MonoSingleton<ConfigManager>.Instance.pendingFileCount == 0, 2000);
+            // The hall is up once its scene's loading screen has gone.
+            WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState == GameState.InGame && MonoSingleton<ConfigManager>.Instance.pendingFileCount == 0
+                && UnityEngine.Object.FindObjectOfType<SceneLoading>() == null, 2000);
             return server;
         }
 
@@ -67,8 +69,8 @@ namespace Game.Tests
 
         internal static void LogOut(Server server)
         {
-            // A scene still loading (the hall's) would set the player in game once it is up.
-            WaitFor(() => SceneManager.Instance.CurrentSceneState == LoadSceneState.NotLoading, 300);
+            // A scene still loading (the hall's) would set the player in game once its loading screen goes.
+            WaitFor(() => SceneManager.Instance.CurrentSceneState == LoadSceneState.NotLoading && UnityEngine.Object.FindObjectOfType<SceneLoading>() == null, 300);
             foreach (UnityEngine.Object popup in UnityEngine.Object.FindObjectsOfType(typeof(UIPopupMsg)))
                 UnityEngine.Object.Destroy(((UIPopupMsg)popup).gameObject);
             client.Reset();

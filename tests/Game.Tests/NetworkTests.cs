@@ -161,8 +161,7 @@ namespace Game.Tests
             }
             finally
             {
-                nm.ReturnToLogin();
-                server.Stop();
+                MatchTests.LogOut(server);
             }
         }
 

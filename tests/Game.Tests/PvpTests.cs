@@ -70,9 +70,7 @@ namespace Game.Tests
             }
             finally
             {
-                client.Reset();
-                GameSystem.Instance.mNetworkManager.ReturnToLogin();
-                server.Stop();
+                MatchTests.LogOut(server);
             }
         }
     }

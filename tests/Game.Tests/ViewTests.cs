@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using GameServer;
 using telnorix.proto.msg;
@@ -84,7 +85,20 @@ namespace Game.Tests
             bool changed = false;
             SceneManager.Instance.ChangeScene("Loading", true, true, () => { changed = true; });
             Assert.NotNull(GameObject.Find("UIRoot/BasePanel/UISwitchLoading"));
-            MatchTests.WaitFor(() => changed, 30);
+            // The bar rises as the scene loads, over a few frames.
+            List<float> shown = new List<float>();
+            MatchTests.WaitFor(() =>
+            {
+                GameObject num = GameObject.Find("UIRoot/BasePanel/UISwitchLoading/Point/Num");
+                float percent = num == null ? 0 : float.Parse(num.GetComponent<UILabel>().text.TrimEnd('%'));
+                if (percent > 0 && !shown.Contains(percent))
+                {
+                    shown.Add(percent);
+                }
+                return changed;
+            }, 30);
+            Assert.True(shown.Count > 3);
+            Assert.Equal(shown.OrderBy(p => p), shown);
             Assert.Equal("Loading", ActiveScene);
             Assert.Equal(LoadSceneState.NotLoading, SceneManager.Instance.CurrentSceneState);
             UnityPlayer.RunFrames(1);
