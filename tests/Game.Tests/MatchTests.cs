@@ -70,7 +70,9 @@ namespace Game.Tests
             UnityPlayer.RunFrames(2);
             Server server = new Server(new Dictionary<string, ErrorID>());
             ChooseServer(server.Start(new int[] { 0 })[0], account);
-            WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState == GameState.InGame && MonoSingleton<ConfigManager>.Instance.pendingFileCount == 0, 2000);
+            // The hall is up once its scene's loading screen has gone.
+            WaitFor(() => GameSystem.Instance.mNetworkManager.CurrentGameState == GameState.InGame && MonoSingleton<ConfigManager>.Instance.pendingFileCount == 0
+                && UnityEngine.Object.FindObjectOfType<SceneLoading>() == null, 2000);
             return server;
         }
 
@@ -84,8 +86,8 @@ namespace Game.Tests
 
         internal static void LogOut(Server server)
         {
-            // A scene still loading (the hall's) would set the player in game once it is up.
-            WaitFor(() => SceneManager.Instance.CurrentSceneState == LoadSceneState.NotLoading, 300);
+            // A scene still loading (the hall's) would set the player in game once its loading screen goes.
+            WaitFor(() => SceneManager.Instance.CurrentSceneState == LoadSceneState.NotLoading && UnityEngine.Object.FindObjectOfType<SceneLoading>() == null, 300);
             foreach (UnityEngine.Object popup in UnityEngine.Object.FindObjectsOfType(typeof(UIPopupMsg)))
                 UnityEngine.Object.Destroy(((UIPopupMsg)popup).gameObject);
             client.Reset();

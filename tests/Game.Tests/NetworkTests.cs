@@ -81,8 +81,7 @@ namespace Game.Tests
             finally
             {
                 Loader.CLoaderHelper.Instance.configPath = "Config";
-                nm.ReturnToLogin();
-                server.Stop();
+                MatchTests.LogOut(server);
             }
         }
 
@@ -163,8 +162,7 @@ namespace Game.Tests
             }
             finally
             {
-                nm.ReturnToLogin();
-                server.Stop();
+                MatchTests.LogOut(server);
             }
         }
 

@@ -55,9 +55,7 @@ namespace Game.Tests
             }
             finally
             {
-                client.Reset();
-                GameSystem.Instance.mNetworkManager.ReturnToLogin();
-                server.Stop();
+                MatchTests.LogOut(server);
             }
         }
     }

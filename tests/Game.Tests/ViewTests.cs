@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using GameServer;
 using telnorix.proto.msg;
@@ -84,7 +85,20 @@ namespace Game.Tests
             bool changed = false;
             SceneManager.Instance.ChangeScene("Loading", true, true, () => { changed = true; });
             Assert.NotNull(GameObject.Find("UIRoot/BasePanel/UISwitchLoading"));
-            MatchTests.WaitFor(() => changed, 30);
+            // The bar rises as the scene loads, over a few frames.
+            List<float> shown = new List<float>();
+            MatchTests.WaitFor(() =>
+            {
+                GameObject num = GameObject.Find("UIRoot/BasePanel/UISwitchLoading/Point/Num");
+                float percent = num == null ? 0 : float.Parse(num.GetComponent<UILabel>().text.TrimEnd('%'));
+                if (percent > 0 && !shown.Contains(percent))
+                {
+                    shown.Add(percent);
+                }
+                return changed;
+            }, 30);
+            Assert.True(shown.Count > 3);
+            Assert.Equal(shown.OrderBy(p => p), shown);
             Assert.Equal("Loading", ActiveScene);
             Assert.Equal(LoadSceneState.NotLoading, SceneManager.Instance.CurrentSceneState);
             UnityPlayer.RunFrames(1);
@@ -117,8 +131,13 @@ namespace Game.Tests
                 MatchTests.WaitFor(() => client.curClientState == Client.State.gaming, 1000);
                 Assert.Equal(match.sceneInfo.resourceId, ActiveScene);
 
-                // The game clock and the shot clock run.
                 MatchTests.WaitFor(() => match.m_stateMachine.m_curState.m_eState == MatchState.State.ePlaying, 1000);
+                // The designer's sector panel draws the main role's shot sector in its OnGUI, on the screen.
+                UnityPlayer.Execute("add solutionSectorDisplay");
+                UnityPlayer.RunFrames(1);
+                Assert.Matches("solutionSectorDisplay: \"\\d+\"", UnityPlayer.Look());
+                UnityEngine.Object.Destroy(GameObject.Find("solutionSectorDisplay"));
+                // The game clock and the shot clock run.
                 string clock = Text("UIMatch(Clone)/Top/TimerBoard(Clone)/Time");
                 string shotClock = Text("UIMatch(Clone)/Top/Counter24/Time");
                 UnityPlayer.RunFrames(45);
@@ -149,7 +168,6 @@ namespace Game.Tests
         public void DesignersToolsWorkWhenPlacedWithAdd()
         {
             Engine.Start();
-            UnityPlayer.Execute("add TestScene");
             UnityPlayer.Execute("add SolutionSet");
             UnityPlayer.Execute("add solutionSectorDisplay");
             UnityPlayer.RunFrames(1);
@@ -158,7 +176,7 @@ namespace Game.Tests
             UnityPlayer.RunFrames(1);
             Assert.Equal(2048, Singleton<ShootSimulation>.Instance.xFixed.raw);
             Assert.Equal(512, Singleton<ShootSimulation>.Instance.yFixed.raw);
-            foreach (string name in new[] { "TestScene", "SolutionSet", "solutionSectorDisplay" })
+            foreach (string name in new[] { "SolutionSet", "solutionSectorDisplay" })
                 UnityEngine.Object.Destroy(GameObject.Find(name));
         }
 
