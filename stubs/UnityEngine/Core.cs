@@ -15,9 +15,7 @@ namespace UnityEngine
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float timeScale { get; set; } = 1f;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
         public static int frameCount { get; internal set; }
-        public static float realtimeSinceStartup { get { return (float)UnityPlayer.clock.Elapsed.TotalSeconds; } }
         internal static void Advance(float dt)
         {
             unscaledDeltaTime = dt;
@@ -114,9 +112,7 @@ namespace UnityEngine
             string s;
             return Values.TryGetValue(key, out s) ? s : defaultValue;
         }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
-        public static void DeleteAll() { Values.Clear(); Save(); }
         public static void Save()
         {
             StringBuilder sb = new StringBuilder();
@@ -190,7 +186,6 @@ namespace UnityEngine
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public TouchPhase phase;
         // The typed clicks are light touches on a screen that senses no pressure.
@@ -207,10 +202,8 @@ namespace UnityEngine
         internal static void Touch(Vector2 position) { touches.Add(new Touch { position = position, phase = TouchPhase.Ended }); }
         internal static void EndFrame() { down.Clear(); touches.Clear(); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-        public static bool GetKey(KeyCode key) { return down.Contains(key); }
         public static bool GetMouseButton(int button) { return down.Contains(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonDown(int button) { return down.Contains(KeyCode.Mouse0 + button); }
-        public static Vector3 mousePosition { get { return Vector3.zero; } }
         public static int touchCount { get { return touches.Count; } }
         public static Touch GetTouch(int index) { return touches[index]; }
     }
@@ -265,11 +258,7 @@ namespace UnityEngine.SceneManagement
     }
 }
 
+// The profiler's namespace, which ConfigManager imports (no type of it is used).
 namespace UnityEngine.Profiling
 {
-    public static class Profiler
-    {
-        public static void BeginSample(string name) { }
-        public static void EndSample() { }
-    }
 }

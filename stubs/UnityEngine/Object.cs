@@ -360,7 +360,6 @@ namespace UnityEngine
                 if (awoken && gameObject.activeInHierarchy) UnityPlayer.Call(this, value ? "OnEnable" : "OnDisable");
             }
         }
-        public bool isActiveAndEnabled { get { return _enabled && gameObject.activeInHierarchy; } }
 
         internal void EnsureAwake()
         {
@@ -383,16 +382,10 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string method) { return StartCoroutine((IEnumerator)UnityPlayer.Call(this, method)); }
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.stopped = true; }
         public void StopCoroutine(IEnumerator routine) { UnityPlayer.StopCoroutines(this, routine); }
-        public void StopAllCoroutines() { UnityPlayer.StopCoroutines(this, null); }
         public void Invoke(string method, float time)
         {
-            StartCoroutine(UnityPlayer.InvokeLater(this, method, time, -1f));
+            StartCoroutine(UnityPlayer.InvokeLater(this, method, time));
         }
-        public void InvokeRepeating(string method, float time, float repeatRate)
-        {
-            StartCoroutine(UnityPlayer.InvokeLater(this, method, time, repeatRate));
-        }
-        public void CancelInvoke() { UnityPlayer.StopCoroutines(this, null); }
         public static void print(object message) { Debug.Log(message); }
     }
 

@@ -270,14 +270,10 @@ namespace UnityEngine
         {
             foreach (Coroutine co in coroutines) if (co.owner == owner && (routine == null || co.root == routine)) co.stopped = true;
         }
-        internal static IEnumerator InvokeLater(MonoBehaviour owner, string method, float time, float repeat)
+        internal static IEnumerator InvokeLater(MonoBehaviour owner, string method, float time)
         {
             yield return new WaitForSeconds(time);
-            do
-            {
-                Call(owner, method);
-                if (repeat >= 0) yield return new WaitForSeconds(repeat);
-            } while (repeat >= 0);
+            Call(owner, method);
         }
         static void ResumeCoroutines(bool endOfFrame)
         {
@@ -306,7 +302,6 @@ namespace UnityEngine
     {
         public bool isDone { get; internal set; } = true;
         public float progress { get; internal set; } = 1f;
-        public bool allowSceneActivation { get; set; } = true;
     }
 
     // A running coroutine: a stack of enumerators (nested ones run inside it) and what it waits for.
