@@ -458,7 +458,11 @@ public class PlayerState_Dunk : PlayerState_Skill, IStateDunk
         m_player.forward = m_player.dirToBasket;
         m_eventTime = m_player.GetAnimKeyFrameTime(m_eState, m_curAction, "OnDunk");
         ShootHelper.StretchToBasket(m_player, m_curAction, m_eventTime, new IM.Number(0, 300));
-        m_player.m_blockable.Init(m_player.m_animAttributes.GetAnimAttrById(m_eState, m_curAction), m_player.animMgr.GetFrameRate(m_curAction));
+        PlayerAnimAttribute.AnimAttr animAttr = m_player.m_animAttributes.GetAnimAttrById(m_eState, m_curAction);
+        m_player.m_blockable.Init(animAttr, m_player.animMgr.GetFrameRate(m_curAction));
+        // The view eases the lift in over the dunk's offset frames after OnDunk.
+        m_easingTime = animAttr != null ? animAttr.dunkOffSet / m_player.animMgr.GetFrameRate(m_curAction) : IM.Number.zero;
+        m_costEasingTime = 0f;
         DunkHelper.CalcDunkRate(m_player, out m_dunkRate);
         m_player.mStatistics.ReadyToCountShoot();
         m_match.playerMgr.IsolateCollision(m_player, true);
