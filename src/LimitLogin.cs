@@ -185,7 +185,16 @@ public class LimitLogin : Singleton<LimitLogin>
     /// </summary>
     public bool CheckIsFailCountOut()
     {
-        return false;
+        // While the lock holds, the login's message box shows the countdown, which
+        // UpdateLimitLoginCountDown then counts down.
+        float timeValue = m_LimitLoginEndTime - Time.time;
+        if (m_LimitLoginEndTime == 0f || timeValue <= 0f)
+        {
+            return false;
+        }
+        UIPopupMsg popup = CommonFunction.ShowPopupMsg(GetTimeTipStr((int)timeValue));
+        m_CountDownTipsLal = popup.transform.FindChild("Window/Msg").GetComponent<UILabel>();
+        return true;
     }
 
     /// <summary>

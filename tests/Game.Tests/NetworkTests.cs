@@ -86,7 +86,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void RefusedLoginsTakeTheFailurePathAndOnlyCountedErrorsAddToTheLimit()
+        public void RefusedLoginsTakeTheFailurePathAndTheThirdCountedOneLocksTheLogin()
         {
             NetworkManager nm = Boot();
             Dictionary<string, ErrorID> refused = new Dictionary<string, ErrorID>();
@@ -96,19 +96,33 @@ namespace Game.Tests
             int port = server.Start(new int[] { 0 })[0];
             try
             {
-                int before = LoginFailCount();
+                Singleton<LimitLogin>.Instance.MakeZeroCount();
                 MatchTests.ChooseServer(port, "frozen");
                 Assert.Equal(CommonFunction.GetErrorMessage(ErrorID.ACCOUNT_FROZEN), AnswerPopup());
                 MatchTests.ChooseServer(port, "");
                 Assert.Equal(CommonFunction.GetErrorMessage(ErrorID.LOGIN_EMPTY_CDKEY), AnswerPopup());
                 MatchTests.ChooseServer(port, "closed");
                 Assert.Equal(UILogin.Instance.ServerCloseTips, AnswerPopup());
-                Assert.Equal(before + 2, LoginFailCount());
+                Assert.Equal(2, LoginFailCount());
                 Assert.Null(nm.m_platConn);
+                MatchTests.ChooseServer(port, "frozen");
+                AnswerPopup();
+                // Locked for 10 s: a click shows the countdown, which counts down, and sends nothing.
+                MatchTests.ChooseServer(port, "guest");
+                UILabel countdown = UnityEngine.Object.FindObjectOfType<UIPopupMsg>().transform.Find("Window/Msg").GetComponent<UILabel>();
+                Assert.Equal("9秒后可再次登录", countdown.text);
+                UnityPlayer.RunFrames(90);
+                Assert.Equal("6秒后可再次登录", countdown.text);
+                Assert.Null(nm.m_loginConn);
+                UnityPlayer.RunFrames(240);
+                Assert.Equal(CommonFunction.GetConstString("ACCOUNT_LOGIN_AGIN"), AnswerPopup());
+                MatchTests.ChooseServer(port, "guest");
+                MatchTests.WaitSeconds(() => nm.CurrentGameState == GameState.InGame);
+                Assert.Equal(0, LoginFailCount());
             }
             finally
             {
-                server.Stop();
+                MatchTests.LogOut(server);
             }
         }
 
