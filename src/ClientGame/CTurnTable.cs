@@ -50,14 +50,26 @@ namespace ClientGame
 				ar.WriteText(OperationList[i].acc_id);
 			}
         }
+		// The frame's number and its inputs, one operation each.
 		internal void _LoadFrame(FrameInfo fi){
-			
+			frameNum = fi.frameNum;
+			foreach (PlayerInput input in fi.inputs) {
+				COperation co = new COperation();
+				co.dir = input.dir;
+				co.cmd = input.cmd;
+				OperationList.Add(co);
+			}
 		}
 		internal FrameInfo _MakeFrame(){
 			FrameInfo rtn = new FrameInfo();
-			
+			rtn.frameNum = frameNum;
+			foreach (COperation co in OperationList) {
+				PlayerInput input = new PlayerInput();
+				input.dir = co.dir;
+				input.cmd = co.cmd;
+				rtn.inputs.Add(input);
+			}
 			return rtn;
-			
 		}
     }
 

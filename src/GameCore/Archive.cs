@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace GameCore
@@ -184,6 +185,7 @@ namespace GameCore
                 // Field count comes from the first line only; later rows may be shorter or longer.
                 if (m_LineCount == 0) 
                     m_FieldCount = linearray.Length;
+                m_Rows.Add(linearray);
 
                 onRecord(new CArchiveRecord(linearray), m_LineCount);
 
@@ -209,15 +211,23 @@ namespace GameCore
             }
         }
 
+        // Rows counted from the title row (row 0); empty where the row or column is missing.
         public string GetDataByRowAndCol(int nRow, int nCol)
         {
-        	
-            return string.Empty;
+            if (nRow < 0 || nRow >= m_Rows.Count || nCol < 0 || nCol >= m_Rows[nRow].Length)
+                return string.Empty;
+            return m_Rows[nRow][nCol];
         }
 
+        // The row whose first column is the id, the column the title row names.
         public string GetDataByIdAndName(int nId, string strName)
         {
- 
+            int nCol = m_Rows.Count > 0 ? Array.IndexOf(m_Rows[0], strName) : -1;
+            for (int nRow = 1; nRow < m_Rows.Count; nRow++)
+            {
+                if (m_Rows[nRow][0] == nId.ToString())
+                    return GetDataByRowAndCol(nRow, nCol);
+            }
             return string.Empty;
         }
 
@@ -246,5 +256,8 @@ namespace GameCore
         private int m_LineCount;
 
         private int m_FieldCount;
+
+        // The rows Execute read, the title row first.
+        private List<string[]> m_Rows = new List<string[]>();
     }
 }

@@ -24,9 +24,18 @@ namespace GameCore {
 		public static Dictionary<string, CTable>.ValueCollection Values { get { return m_TableList.Values; } }
 
 		public static void ForEach(Action<string, CTable> callback) {
+			foreach (KeyValuePair<string, CTable> pair in m_TableList) {
+				callback(pair.Key, pair.Value);
+			}
 		}
 
+		// The first table the callback accepts, or null.
 		public static CTable Find(Predicate<CTable> callback) {
+			foreach (CTable table in m_TableList.Values) {
+				if (callback(table)) {
+					return table;
+				}
+			}
 			return null;
 		}
 

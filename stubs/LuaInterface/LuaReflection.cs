@@ -22,7 +22,8 @@ public partial class LuaScriptMgr
         Dictionary<string, List<MethodBase>> groups = new Dictionary<string, List<MethodBase>>();
         foreach (MethodInfo m in t.GetMethods(flags))
         {
-            if (m.IsSpecialName || m.ContainsGenericParameters || m.IsDefined(typeof(NoToLuaAttribute), false)) continue;
+            // An indexer goes by its accessors, get_Item and set_Item, as in the wraps.
+            if ((m.IsSpecialName && m.Name != "get_Item" && m.Name != "set_Item") || m.ContainsGenericParameters || m.IsDefined(typeof(NoToLuaAttribute), false)) continue;
             if (!groups.ContainsKey(m.Name)) groups[m.Name] = new List<MethodBase>();
             groups[m.Name].Add(m);
         }

@@ -236,6 +236,40 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void FramesMakeATurnTableThatGivesThemBackAndTablesAnswerByRowIdAndTitle()
+        {
+            FrameInfo frame = new FrameInfo { frameNum = 7 };
+            frame.inputs.Add(new PlayerInput { dir = 3, cmd = 2 });
+            CTurnTable table = CTurnTable.CreateTurnTable("turns", new List<FrameInfo> { frame, new FrameInfo { frameNum = 8 } });
+            Queue<FrameInfo> turns = CTurnTable.ExportTurns(table);
+            FrameInfo back = turns.Dequeue();
+            Assert.Equal(7u, back.frameNum);
+            Assert.Equal(3u, back.inputs[0].dir);
+            Assert.Equal(2u, back.inputs[0].cmd);
+            Assert.Equal(8u, turns.Dequeue().frameNum);
+
+            new CTableManager()["turns"] = table;
+            List<string> names = new List<string>();
+            CTableManager.ForEach((name, t) => names.Add(name));
+            Assert.Equal(new List<string> { "turns" }, names);
+            Assert.Same(table, CTableManager.Find(t => t.Name == "turns"));
+            Assert.Null(CTableManager.Find(t => t.Name == "none"));
+            CTableManager.Clear();
+
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "ID\tname\tlevel\r\n10\tPG\t3\r\n20\tC\t5\r\n");
+            using (CArchiveReader reader = new CArchiveReader(path))
+            {
+                reader.Execute((record, line) => { });
+                Assert.Equal("C", reader.GetText(7));
+                Assert.Equal(5, reader.GetInt(8));
+                Assert.Equal("3", reader.GetDataByIdAndName(10, "level"));
+                Assert.Equal("", reader.GetDataByIdAndName(30, "level"));
+            }
+            File.Delete(path);
+        }
+
+        [Fact]
         public void CdnCacheDownloadsOnceLoadsTextureAndClearsUnrequestedFiles()
         {
             Engine.Start();
