@@ -15,7 +15,6 @@ public class ConveyorBall : MonoBehaviour
     public static void AddNewBall(bool special)
     {
         GameObject go = Object.Instantiate(firstBall.gameObject) as GameObject;
-        go.name = (s_balls.Count + 1).ToString();
         go.transform.parent = firstBall.transform.parent;
         go.transform.localScale = Vector3.one;
         go.SetActive(true);
@@ -49,10 +48,12 @@ public class ConveyorBall : MonoBehaviour
         s_balls.Clear();
     }
 
+    // The balls are named 1, 2... from the front, as they are laid out.
     private static void Lay()
     {
         for (int i = 0; i < s_balls.Count; ++i)
         {
+            s_balls[i].name = (i + 1).ToString();
             s_balls[i].transform.localPosition = firstBall.transform.localPosition + new Vector3(GAP * i, 0f, 0f);
         }
     }

@@ -29,6 +29,16 @@ public class GameMatch_Practise : GameMatch
         }
     }
 
+    // The skill guide's tip goes with its match.
+    public override void OnDestroy()
+    {
+        if (matchType == MatchType.MT_SKILLGUIDE)
+        {
+            Singleton<GuideSystem>.Instance.HideTip();
+        }
+        base.OnDestroy();
+    }
+
     public override AISystem CreateAISystem(Player player)
     {
         return practise_behaviour.CreateAISystem(this, player);

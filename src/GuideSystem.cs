@@ -20,4 +20,12 @@ public class GuideSystem : Singleton<GuideSystem>
         m_tip.tip = CommonFunction.GetConstString("GUIDE_TIP_" + step);
         m_tip.Show();
     }
+
+    public void HideTip()
+    {
+        if (m_tip != null)
+        {
+            m_tip.Hide();
+        }
+    }
 }

@@ -59,8 +59,13 @@ namespace Game.Tests
                     }
                     return In(match, MatchState.State.ePlaying);
                 }, 1000);
+                // The conveyor's balls are numbered from the front once a ball is taken off it.
+                if (type == MatchType.MT_BLOCK_STORM)
+                    Assert.Contains("BallConveyor(Clone)/1:", UnityPlayer.Look());
                 match.m_gameTime.remainingTime = new IM.Number(2);
                 MatchTests.WaitFor(() => client.mCurMatch == null && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Hall", 3000);
+                // The skill guide's tip went with its match.
+                Assert.DoesNotContain("GuideTip", UnityPlayer.Look());
 
                 if (type == MatchType.MT_FREEPRACTICE)
                 {
