@@ -39,20 +39,15 @@ namespace UnityEngine
         }
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-        public static Object Instantiate(Object original)
+        public static Object Instantiate(Object original) { return Instantiate(original, null); }
+        // The copy is made under its parent, and wakes only if it is active there.
+        public static Object Instantiate(Object original, Transform parent)
         {
-            if (original is GameObject) return ((GameObject)original).Clone(null);
-            if (original is Component) return ((Component)original).gameObject.Clone(null).GetComponent(original.GetType());
+            if (original is GameObject) return ((GameObject)original).Clone(parent);
+            if (original is Component) return ((Component)original).gameObject.Clone(parent).GetComponent(original.GetType());
             Object copy = (Object)original.MemberwiseClone();
             copy.destroyed = false;
             return copy;
-        }
-        public static Object Instantiate(Object original, Transform parent)
-        {
-            Object o = Instantiate(original);
-            GameObject go = o is GameObject ? (GameObject)o : (o as Component)?.gameObject;
-            if (go != null) go.transform.SetParent(parent, false);
-            return o;
         }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
@@ -226,6 +221,7 @@ namespace UnityEngine
         {
             Dictionary<Object, Object> copies = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             GameObject copy = Copy(parent, copies);
+            copy.name = name + "(Clone)";
             foreach (KeyValuePair<Object, Object> c in copies)
             {
                 if (c.Value is MonoBehaviour)
@@ -245,7 +241,7 @@ namespace UnityEngine
         }
         GameObject Copy(Transform parent, Dictionary<Object, Object> copies)
         {
-            GameObject copy = new GameObject(parent == null ? name + "(Clone)" : name);
+            GameObject copy = new GameObject(name);
             copies[this] = copy;
             copies[transform] = copy.transform;
             copy.placeholder = placeholder;

@@ -344,7 +344,7 @@ namespace Game.Tests
             Assert.Equal(new[] { 1, 3 }, flown);
             Assert.Equal(1, effect.transform.Find("Node2").childCount);
             UnityEngine.Object.Destroy(effect.gameObject);
-            // Nodes that hold no prize: nothing flies.
+            // Nodes that hold no prize before the pop-up wakes: nothing flies, and nothing fails.
             GameObject holder = new GameObject("Holder");
             holder.SetActive(false);
             GoodsLotteryPopupEffect empty = Lottery(holder.transform);
@@ -353,8 +353,11 @@ namespace Game.Tests
                 UnityEngine.Object.DestroyImmediate(empty.transform.Find(node).GetChild(0).gameObject);
             }
             empty.OnFlyOver = flown.Add;
-            holder.SetActive(true);
-            UnityPlayer.RunFor(4f);
+            Assert.DoesNotContain("Exception", Printed.By(() =>
+            {
+                holder.SetActive(true);
+                UnityPlayer.RunFor(4f);
+            }));
             Assert.Equal(2, flown.Count);
             UnityEngine.Object.Destroy(holder);
         }
