@@ -49,6 +49,12 @@ namespace GameServer
             { 24, new uint[][] { new uint[] { 10003 }, new uint[0] } },
             { 25, new uint[][] { new uint[] { 10003 }, new uint[] { 10001 } } },
         };
+        // The NPCs of an online match: the player's teammates (base roles) and the opponents (the game
+        // mode's NPCs), three against three.
+        static readonly Dictionary<MatchType, uint[][]> pvpNpcs = new Dictionary<MatchType, uint[][]>()
+        {
+            { MatchType.MT_NORMAL, new uint[][] { new uint[] { 2, 3 }, new uint[] { 10001, 10002, 10003 } } },
+        };
         // The practise (Resources/Config/Practise.txt) of each special training mode.
         static readonly Dictionary<uint, uint> practises = new Dictionary<uint, uint>()
         {
@@ -273,8 +279,14 @@ namespace GameServer
             data.game_mode_id = Array.IndexOf(args, "career") > 0 ? 4u : modes[type];
             foreach (string arg in args)
             {
-                if (arg.StartsWith("mode:"))
-                    data.game_mode_id = uint.Parse(arg.Substring(5));
+                if (!arg.StartsWith("mode:"))
+                    continue;
+                if (!uint.TryParse(arg.Substring(5), out uint mode))
+                {
+                    Console.WriteLine("match: mode:<id>, an id of Resources/Config/GameMode.txt");
+                    return false;
+                }
+                data.game_mode_id = mode;
             }
             // The ranked normal match's mode.
             if (Array.IndexOf(args, "qualifying") > 0)
@@ -303,12 +315,13 @@ namespace GameServer
             player.acc_id = account;
             player.name = account;
             player.is_home_field = 1;
-            uint roles = type == MatchType.MT_NORMAL ? 3u : 1u;
+            // Online, the account brings one role to any match, as the client's online code expects.
+            uint roles = type == MatchType.MT_NORMAL && data.isPvP == 0 ? 3u : 1u;
             for (uint id = 1; id <= roles; ++id)
                 player.roles.Add(new RoleInfo() { acc_id = account, id = id, index = id });
             data.role_players.Add(player);
             uint[][] sides;
-            if (npcs.TryGetValue(data.game_mode_id, out sides))
+            if (npcs.TryGetValue(data.game_mode_id, out sides) || (data.isPvP == 1 && pvpNpcs.TryGetValue(type, out sides)))
             {
                 for (int side = 0; side < 2; ++side)
                 {
