@@ -613,11 +613,11 @@ public class MatchTracer
         string dir = Path.Combine(Application.persistentDataPath, "MatchTrace");
         Directory.CreateDirectory(dir);
         string file = string.Format("{0}/{1}_{2}.zip", dir, Singleton<MainPlayer>.Instance.AccountID,
-            System.DateTime.Now.ToString("yyyy_MM_dd_hh_mm_ss"));
+            System.DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss"));
 
         // Requires match to be set, because the entry name uses its room id.
         string dataFile = string.Format("{0}_{1}_{2}.bytes", match.m_config.room_id, Singleton<MainPlayer>.Instance.AccountID,
-            System.DateTime.Now.ToString("yyyy_MM_dd_hh_mm_ss"));
+            System.DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss"));
 
         MemoryStream dataMS = new MemoryStream();
         ProtoBuf.Serializer.Serialize(dataMS, _traceData);

@@ -193,6 +193,9 @@ namespace Game.Tests
             }
             string path = turns.SaveTraceData();
             turns.End();
+            // Named by the time it is saved, on the 24-hour clock.
+            string name = Path.GetFileNameWithoutExtension(path);
+            Assert.InRange((DateTime.Now - DateTime.ParseExact(name.Substring(name.Length - 19), "yyyy_MM_dd_HH_mm_ss", null)).TotalSeconds, 0, 60);
             using (ZipFile zip = new ZipFile(path))
             {
                 foreach (ZipEntry entry in zip)
