@@ -7,12 +7,26 @@ public class AppCmtGuideManager : Singleton<AppCmtGuideManager>
 
     public AppCmtGuideManager()
     {
+        _mKey = "APP_CMT_GUIDE_PASSED_KEY";
+        _passedIdList = new List<uint>();
     }
 
     int flag;
 
+    /// <summary>
+    /// Shows the rating prompt of the type's row when value is one of its trigger values, unless the
+    /// player has passed it (saved) or the type has shown in this run.
+    /// </summary>
     public void TryTrigger(uint type, uint value)
     {
+        GetSwitchState();
+        AppStoreCmtConfig config = ConfigManager.Instance.GetConfig<AppStoreCmtConfig>();
+        if (flag == 1 || _passedIdList.Contains(type) || !config.Condition(type, value))
+        {
+            return;
+        }
+        _passedIdList.Add(type);
+        CommonFunction.ShowPopupMsg(config.GetTxtContent(type), null, go => SavePassedState());
     }
 
     void GetSwitchState()

@@ -101,6 +101,7 @@ public abstract class ConfigBase
                 watchLoad.Elapsed);
         }
 
+        memorySize = 0;
         for (int i = 0; i < _fileinfos.Count; i++)
         {
             var kv = _fileinfos[i];
@@ -109,6 +110,7 @@ public abstract class ConfigBase
             var fileinfo = _fileinfos[i].Value;
 
             // As in Parse, a failing table is logged and the module goes on.
+            var memoryBefore = GC.GetAllocatedBytesForCurrentThread();
             try
             {
                 fileinfo.Parse();
@@ -117,6 +119,7 @@ public abstract class ConfigBase
             {
                 Debug.LogError(exception);
             }
+            memorySize += (int)(GC.GetAllocatedBytesForCurrentThread() - memoryBefore);
 
             // Fires for every registered file, even one whose loaded content was null, so a
             // listener counting down by fileCount reaches zero.
@@ -138,6 +141,7 @@ public abstract class ConfigBase
             Debug.LogFormat("Auto load module {0} when parsing. Cost time:{1}", GetType().ToString(), watchLoad.Elapsed);
         }
 
+        memorySize = 0;
         for (int i = 0; i < _fileinfos.Count; i++)
         {
             var kv = _fileinfos[i];
@@ -147,6 +151,7 @@ public abstract class ConfigBase
 
             // A failing table is logged and the rest of the module still parses, and the module
             // still ends as Parsed.
+            var memoryBefore = GC.GetAllocatedBytesForCurrentThread();
             try
             {
                 fileinfo.Parse();
@@ -155,6 +160,7 @@ public abstract class ConfigBase
             {
                 Debug.LogError(exception);
             }
+            memorySize += (int)(GC.GetAllocatedBytesForCurrentThread() - memoryBefore);
 
             if (onFileParsed != null)
                 onFileParsed();

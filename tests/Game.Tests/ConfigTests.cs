@@ -51,6 +51,14 @@ namespace Game.Tests
             Assert.DoesNotContain("Error", Printed.By(() => UnityPlayer.RunFrames(80)));
             Assert.Equal(0, tables.pendingFileCount);
             Assert.Equal("3001:40", GameSystem.Instance.RoleShopConfig.GetConfig(1).discount_price);
+            // The O key reports the memory each config's parse took, in megabytes.
+            string report = Path.Combine(Application.persistentDataPath, "ConfigMemory.txt");
+            File.Delete(report);
+            UnityPlayer.Execute("key O");
+            Dictionary<string, float> sizes = new Dictionary<string, float>();
+            foreach (string line in File.ReadAllLines(report))
+                sizes[line.Split(' ', '|')[4]] = float.Parse(line.Split('|')[1]);
+            Assert.True(sizes["BaseDataConfig"] > 0 && sizes["GoodsConfig"] > 0);
             UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("ConfigTest"));
             UnityPlayer.RunFrames(1);
         }

@@ -21,6 +21,30 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void RatingPromptShowsOncePerTypeForItsValuesAndNeverAfterItsOk()
+        {
+            Engine.Start();
+            MatchTests.WaitSeconds(() => ConfigManager.Instance.GetConfig<AppStoreCmtConfig>().isReady, 10f);
+            PlayerPrefs.DeleteKey("APP_CMT_GUIDE_PASSED_KEY");
+            LuaHelper.TryTriggerAppCmt(1, 7);
+            LuaHelper.TryTriggerAppCmt(3, 1);
+            LuaHelper.TryTriggerAppCmt(9, 1);
+            UnityPlayer.RunFrames(1);
+            Assert.Null(Object.FindObjectOfType<UIPopupMsg>());
+            LuaHelper.TryTriggerAppCmt(1, 10);
+            LuaHelper.TryTriggerAppCmt(1, 20);
+            UnityPlayer.RunFrames(1);
+            Assert.Single(Object.FindObjectsOfType(typeof(UIPopupMsg)));
+            Assert.Equal("喜欢这款游戏吗？给我们评个分吧！", Object.FindObjectOfType<UIPopupMsg>().transform.Find("Window/Msg").GetComponent<UILabel>().text);
+            UnityPlayer.Execute("click UIRoot/BasePanel/UIPopupMsg/Window/OK");
+            UnityPlayer.RunFrames(1);
+            Assert.Equal(1, PlayerPrefs.GetInt("APP_CMT_GUIDE_PASSED_KEY"));
+            LuaHelper.TryTriggerAppCmt(2, 3);
+            UnityPlayer.RunFrames(1);
+            Assert.Null(Object.FindObjectOfType<UIPopupMsg>());
+        }
+
+        [Fact]
         public void NewTipReplacesTheOneShowing()
         {
             Engine.Start();
