@@ -57,7 +57,7 @@ public class AreaOfCConfig : Singleton<AreaOfCConfig>
             AreaData data = new AreaData();
 
             //读这一行的每个属性
-            for (int j = 0, jLen = values.Length; j < jLen; j++)
+            for (int j = 0, jLen = Math.Min(values.Length, keys.Length); j < jLen; j++)
             {
                 string key = keys[j];
                 string value = values[j];
