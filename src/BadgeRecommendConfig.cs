@@ -74,7 +74,7 @@ public class BadgeRecommendConfig : ConfigBase{
             UnityEngine.Debug.LogErrorFormat("配置文件{0}，未读出内容！", name);
             return;
         }
-        var arrNames = arrRow[0].Split(new string[] { "\t" }, System.StringSplitOptions.RemoveEmptyEntries);
+        var arrNames = arrRow[0].Split(new string[] { "\t" }, System.StringSplitOptions.None);
         for (int rowid = 1, count = arrRow.Length; rowid < count; rowid++)
         {
             if (string.IsNullOrEmpty(arrRow[rowid]))
@@ -84,7 +84,7 @@ public class BadgeRecommendConfig : ConfigBase{
             var arrInfo = arrRow[rowid].Split(new string[] { "\t" }, System.StringSplitOptions.None);
             bool isValid = true;
             BadgeRecommendBaseConfig cell = new BadgeRecommendBaseConfig();
-            for (int colid = 0, end = arrInfo.Length; colid < end; colid++)
+            for (int colid = 0, end = Math.Min(arrInfo.Length, arrNames.Length); colid < end; colid++)
             {
                 string sName = arrNames[colid];
                 string sValue = arrInfo[colid];
