@@ -206,11 +206,10 @@ public class BaseDataConfig : ConfigBase
                         if (DateTime.TryParse(resTime, out tempDateTime))
                         {
                             DateTime startDateTime = DateTime.Parse("1970-1-1");//一定要从1970-1-1开始
-                            // Gives seconds from the startDateTime base minus one day
-                            // (864000000000 ticks = 86400 s). A time exactly one day after the
-                            // base gives 0, and one day plus 60 s gives 60. Neither value is
+                            // Gives seconds from the startDateTime base. A time exactly at the
+                            // base gives 0, and 60 s after it gives 60. Neither value is
                             // converted between time zones.
-                            TimeSpan ts = new TimeSpan(tempDateTime.Ticks - startDateTime.Ticks - 864000000000);
+                            TimeSpan ts = new TimeSpan(tempDateTime.Ticks - startDateTime.Ticks);
                             RoleData.startTime = (long)ts.TotalSeconds;
                         }
                         else
