@@ -84,8 +84,8 @@ public class BasketView : ViewBase, GameScene.IListener, UBasket.IListener
         var lastusedSkill = ball.m_castedSkill;
         if(lastusedSkill == null && ball.m_actor != null)
         {
-            PlayerState_Skill skillState = (PlayerState_Skill)ball.m_actor.m_StateMachine.m_curState;
-            lastusedSkill = skillState.m_curExecSkill;
+            PlayerState_Skill skillState = ball.m_actor.m_StateMachine.m_curState as PlayerState_Skill;
+            lastusedSkill = skillState != null ? skillState.m_curExecSkill : null;
         }
 
         if (lastusedSkill != null)
