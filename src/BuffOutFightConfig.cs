@@ -80,7 +80,7 @@ public class BuffOutFightConfig : ConfigBase
         }
         // The first row is the header. Cell j of each data row is read by the name in header cell
         // j.
-        string[] attributes = strs[0].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+        string[] attributes = strs[0].Split(new string[] { "\t" }, StringSplitOptions.None);
         for (int i = 1, imax = strs.Length; i < imax; ++i)
         {
             if (string.IsNullOrEmpty(strs[i]))
@@ -91,7 +91,7 @@ public class BuffOutFightConfig : ConfigBase
             bool needRead = true;
             BuffData buff = new BuffData();
             uint id = 0;
-            for (int j = 0, jmax = nums.Length; j < jmax; ++j)
+            for (int j = 0, jmax = Math.Min(nums.Length, attributes.Length); j < jmax; ++j)
             {
                 string attribute = attributes[j];
                 string num = nums[j];
