@@ -45,12 +45,14 @@ public class DunkRateConfig : ConfigBase
   //读txt格式配置
   private void ReadConfig_txt(string text)
   {
+    rates.Clear();
+
     //读到的内容以行为单位
     string[] rows = text.Split(new string[] { "\r\n" }, StringSplitOptions.None);
     if (rows.Length < 1) { UnityEngine.Debug.LogErrorFormat("未读到配置文件{0}的数据！", name); }
 
     //Row[0]：属性名
-    string[] keys = rows[0].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+    string[] keys = rows[0].Split(new string[] { "\t" }, StringSplitOptions.None);
 
     //从Row[1]开始读属性
     for (int i = 1, iLen = rows.Length; i < iLen; i++)
@@ -64,7 +66,7 @@ public class DunkRateConfig : ConfigBase
       bool valid = true;
 
       //读这一行的每个属性
-      for (int j = 0, jLen = values.Length; j < jLen; j++)
+      for (int j = 0, jLen = Math.Min(values.Length, keys.Length); j < jLen; j++)
       {
         if (keys[j] == "switch" && values[j] == "#")
         {

@@ -82,6 +82,16 @@ namespace Game.Tests
             Assert.Null(config.GetTxtContent(4));
         }
 
+        [Fact]
+        public void TablesKeepTheirColumnsOverEmptyHeaderCellsAndTrailingTabsAndParseAgain()
+        {
+            TextLoader loader = new TextLoader();
+            loader.files["DunkRate"] = "switch\tposition\t\tdunk_rate\r\n\t1\tnote\t0.5\t";
+            DunkRateConfig config = new DunkRateConfig { loader = loader };
+            Assert.DoesNotContain("Exception", Printed.By(() => { config.Parse(); config.Parse(); }));
+            Assert.Equal(IM.Number.half, config.GetRate((PositionType)1));
+        }
+
         // The pipeline of ConfigManager with a few of the real tables, reading the shipped files
         // through the loader helper as ConfigManager does.
         public class Tables : ConfigManagerBase<Tables>, ConfigBase.IConfigLoader
