@@ -46,7 +46,7 @@ public class ExperienceRoleConfig : ConfigBase
             Debug.LogErrorFormat("配置文件{0}，未读出内容！", path);
             return;
         }
-        var keys = lines[0].Split(new string[] { "\t" }, System.StringSplitOptions.RemoveEmptyEntries);
+        var keys = lines[0].Split(new string[] { "\t" }, System.StringSplitOptions.None);
 
         for (int i = 1, len = lines.Length; i < len; ++i)
         {
@@ -59,7 +59,7 @@ public class ExperienceRoleConfig : ConfigBase
             var cols = line.Split(new string[] { "\t" }, System.StringSplitOptions.None);
             ExperienceRoleData info = new ExperienceRoleData();
             bool bAccept = true;
-            for (int j = 0, colLen = cols.Length; j < colLen; ++j)
+            for (int j = 0, colLen = System.Math.Min(cols.Length, keys.Length); j < colLen; ++j)
             {
                 uint value = 0;
                 var key = keys[j];
