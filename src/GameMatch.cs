@@ -877,7 +877,7 @@ public abstract class GameMatch : GameScene.IListener
             }
         }
 
-        if (player1 != null)
+        if (player1 != null && player2 != null)
         {
             Number dist1 = player1.GetDistToOther(player2);
             Number dist2 = player2.GetDistToOther(player1);
@@ -892,12 +892,15 @@ public abstract class GameMatch : GameScene.IListener
     {
         // Balls are removed here, after the ball loop in GameUpdate, so the ball list never
         // changes while it is being iterated.
-        for (int i = 0; i < mCurScene.removeBalls.Count; ++i)
+        if (mCurScene != null)
         {
-            UBasketball ball = mCurScene.removeBalls[i];
-            mCurScene.balls.Remove(ball);
+            for (int i = 0; i < mCurScene.removeBalls.Count; ++i)
+            {
+                UBasketball ball = mCurScene.removeBalls[i];
+                mCurScene.balls.Remove(ball);
+            }
+            mCurScene.removeBalls.Clear();
         }
-        mCurScene.removeBalls.Clear();
 
         //update player late
         var playerMgr = this.playerMgr;
@@ -1748,11 +1751,14 @@ public abstract class GameMatch : GameScene.IListener
                 {
                     Debug.LogErrorFormat("不存在gamemodeId:{0}", matchData.game_mode_id);
                 }
-                matchData.match_type = gameMode.matchType;
-                matchData.league_type = gameMode.leagueType;
-                Debug.LogFormat("matchdata.matchtype:{0}", matchData.match_type.ToString());
-                matchData.match_time = gameMode.time;
-                matchData.scene_id = uint.Parse(gameMode.scene);
+                else
+                {
+                    matchData.match_type = gameMode.matchType;
+                    matchData.league_type = gameMode.leagueType;
+                    Debug.LogFormat("matchdata.matchtype:{0}", matchData.match_type.ToString());
+                    matchData.match_time = gameMode.time;
+                    matchData.scene_id = uint.Parse(gameMode.scene);
+                }
             }
 
             if (sceneId == 0)
