@@ -450,7 +450,7 @@ public class GameMatchFactory : Singleton<GameMatchFactory>
         // With account names hidden, the display name comes from config by role ID instead.
         if (!gameMatch.m_config.needShowAccountName)
         {
-            if (playerData.isNPC)
+            if (playerData.isNPC && roleid > 10000)
             {
                 playerData.m_name = MonoSingleton<ConfigManager>.Instance.GetConfig<NPCDataConfig>().GetConfigData(roleid).name;
             }
@@ -464,7 +464,10 @@ public class GameMatchFactory : Singleton<GameMatchFactory>
         {
             // The position enum name is split on '_', and its second piece plus the STR_NPC text
             // forms the name. The enum name therefore needs at least one underscore.
-            string[] nameStrParams = ((PositionType)MonoSingleton<ConfigManager>.Instance.GetConfig<NPCDataConfig>().GetConfigData(roleid).position).ToString().Split('_');
+            PositionType npcPosition = roleid > 10000
+                ? (PositionType)MonoSingleton<ConfigManager>.Instance.GetConfig<NPCDataConfig>().GetConfigData(roleid).position
+                : (PositionType)MonoSingleton<ConfigManager>.Instance.GetConfig<BaseDataConfig>().GetConfigData(roleid).position;
+            string[] nameStrParams = npcPosition.ToString().Split('_');
             playerData.m_name = CommonFunction.GetConstString(nameStrParams[1]) + CommonFunction.GetConstString("STR_NPC");
         }
 
