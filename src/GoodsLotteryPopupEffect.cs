@@ -79,14 +79,15 @@ public class GoodsLotteryPopupEffect : MonoBehaviour
             curIndexNode = validNodeCount;
 
         // With a single node, the effect starts at yellowEffect's position and lands on nodes[0].
-        // Otherwise flight k, counted from 1, starts at nodes[k-1] and lands on nodes[k].
+        // Otherwise flight k, counted from 1, lands on nodes[k-1]; the first starts at yellowEffect's
+        // position and later ones start at nodes[k-2].
         if (validNodeCount == 1)
         {
             node = nodes[0].transform.GetChild(0);
         }
         else
         {
-            node = nodes[curIndexNode].transform.GetChild(0);
+            node = nodes[curIndexNode - 1].transform.GetChild(0);
         }
 
         // A child named "s" gets the yellow effect. Any other name gets the blue one.
@@ -108,13 +109,13 @@ public class GoodsLotteryPopupEffect : MonoBehaviour
         
         TweenPosition tween = effect.GetComponent<TweenPosition>();
         tween.duration = flyTime;
-        if (validNodeCount == 1)
+        if (validNodeCount == 1 || curIndexNode == 1)
         {
             tween.from = effect.transform.localPosition;
         }
         else 
         {    
-            effect.transform.position = nodes[curIndexNode-1].transform.position;
+            effect.transform.position = nodes[curIndexNode-2].transform.position;
             tween.from = effect.transform.localPosition;
         }
         tween.to = Vector3.zero;

@@ -323,7 +323,7 @@ namespace Game.Tests
             UnityEngine.Object.Destroy(model.gameObject);
         }
 
-        // The lottery pop-up from its prefab: a start node, then three nodes a prize each, "s" the rare one.
+        // The lottery pop-up from its prefab: three nodes a prize each, "s" the rare one.
         static GoodsLotteryPopupEffect Lottery(Transform parent)
         {
             return UIManager.Instance.CreateUI("GoodsLotteryPopupEffect", parent).GetComponent<GoodsLotteryPopupEffect>();
