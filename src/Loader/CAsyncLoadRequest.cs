@@ -286,7 +286,7 @@ namespace Loader
                 {
                     for (int i = 0; i < reqList.Count; i++)
                     {
-                        if (asset != null)
+                        if (asset != null || (allAssets == null && reqList[i].Callback != null))
                         {
                             Callback(resPath, reqList[i], asset);
                         }
@@ -398,6 +398,7 @@ namespace Loader
                 if (!string.IsNullOrEmpty(www.error))
                 {
                     Debug.LogError("WWW download:" + www.error + "  path :  " + www.url);
+                    OnAssetLoaded(loadInfo, null);
                 }
                 else
                 {
