@@ -442,6 +442,10 @@ public static class LuaHelper
         // The delegate is stored per UI and message id so that UnRegisterMsgHandler can pass the
         // very same instance to UnregisterHandler, since delegate removal matches by instance.
         // Registering the same UI and id again replaces the stored entry.
+        if (dict.ContainsKey(msgID) && GameSystem.Instance.mNetworkManager != null)
+        {
+            UnRegisterMsgHandler(connType, msgID, uiName);
+        }
         dict[msgID] = handle;
 
         // Without a network manager the handler is only recorded here and is never attached to a

@@ -45,10 +45,13 @@ namespace Game.Tests
             int beats = 0;
             MsgHandler.Handle count = (Pack pack) => { beats++; };
             nm.m_platMsgHandler.RegisterHandler(MsgID.HeartbeatID, count);
+            // A screen of the scripts that registers its handler again, as on reopening, is called once a message.
+            LuaScriptMgr.Instance.DoString("luaBeats = 0 for i = 1, 2 do LuaHelper.RegisterPlatMsgHandler(" + (uint)MsgID.HeartbeatID + ", function() luaBeats = luaBeats + 1 end, 'UIBeats') end");
             try
             {
                 MatchTests.ChooseServer(port, "guest");
                 MatchTests.WaitSeconds(() => beats > 0);
+                Assert.Equal(new object[] { (double)beats }, LuaScriptMgr.Instance.DoString("return luaBeats"));
                 Assert.Null(nm.m_loginConn);
                 Assert.True(nm.m_platConn.IsConnected());
                 Assert.Equal("guest", ServerManager.Instance.GetServerListRoleByAreaId(1).name);
@@ -59,6 +62,7 @@ namespace Game.Tests
             finally
             {
                 nm.m_platMsgHandler.UnregisterHandler(MsgID.HeartbeatID, count);
+                LuaHelper.UnRegisterPlatMsgHandler((uint)MsgID.HeartbeatID, "UIBeats");
                 nm.ReturnToLogin();
                 server.Stop();
             }
