@@ -27,6 +27,11 @@ public static class LuaTool
 
         for (int i = 0; i < props.Length; i++)
         {
+            if (props[i].GetIndexParameters().Length > 0)
+            {
+                continue;
+            }
+
             table.Set(props[i].Name, props[i].GetValue(obj, null));
         }
 
