@@ -80,7 +80,7 @@ public class MatchSoundView : ViewBase, GameMatch.IListener, MatchStateMachine.I
 		if (scoreDiff == 0) {
 			if (isMain)
 				PlayWhistle(MatchSoundEvent.Equal);
-		} else if (scoreDiff > -3) {
+		} else if (scoreDiff < 0 && scoreDiff > -3) {
 			// The main team scored and was behind before this basket. Example: 10-11, main scores
 			// 2, giving 12-11 and scoreDiff -1, so TakeOver plays; at 15-11, scoreDiff is -4 and
 			// nothing plays.
