@@ -44,6 +44,7 @@ class MatchStateViewGoal : MatchView.IMatchStateView
         // Releases the goal zoom and stops the scorer's animation when leaving the goal state.
         _matchView.m_cam.m_Zoom.ReleaseZoom();
         isPlaying = false;
+        isPlaying2 = false;
         if (m_goalOwnerViewer != null)
         {
             m_goalOwnerViewer.animView.animation.Stop();
