@@ -48,6 +48,7 @@ public class MatchStateViewOver : MatchView.IMatchStateView
     void MatchView.IMatchStateView.Enter()
     {
         // With exactly two home-team members, the result poses and result camera are skipped.
+        _skip = false;
         if (_match.m_homeTeam.members.Count == 2)
         {
             _skip = true;
@@ -209,10 +210,13 @@ public class MatchStateViewOver : MatchView.IMatchStateView
 
         // After DELAY_TIME, this waits until the ending plays or the server responds, whichever
         // comes first.
-        while (!_state.endingPlaying && !MatchMsgCenter.serverResponsed)
+        while (!_state.endingPlaying && !MatchMsgCenter.serverResponsed && !_exited)
         {
             yield return null;
         }
+
+        if (_exited)
+            yield break;
 
         if (MatchMsgCenter.serverResponsed)
         {
@@ -249,6 +253,8 @@ public class MatchStateViewOver : MatchView.IMatchStateView
         anim.Play("UIGameOver");
 
 
+        // Over() uses isWin to choose the win or lose sound.
+        isWin = _matchView.mainRole.m_team == m_winTeam;
         if (!_skip)
         {
             var endings = _matchView.sceneView.m_endings;
@@ -256,9 +262,6 @@ public class MatchStateViewOver : MatchView.IMatchStateView
             // list throws.
             m_ending = endings[Random.Range(0, endings.Count)];
 
-            // isWin is assigned only on this path, and Over() uses it to choose the win or lose
-            // sound.
-            isWin = _matchView.mainRole.m_team == m_winTeam;
             m_matchResultCamCtrl = new MatchResultCameraControl(_matchView, m_ending, isWin);
 
             TeamEnding(m_winTeam, true, m_ending);
