@@ -40,6 +40,11 @@ public class MatchStateViewShowSkillGuide : MatchView.IMatchStateView
     void MatchView.IMatchStateView.Exit()
     {
         NGUITools.Destroy(maskPanel.gameObject);
+        if (indicator != null)
+        {
+            GameObject.Destroy(indicator);
+            indicator = null;
+        }
     }
 
     void MatchView.IMatchStateView.Update(float deltaTime)
