@@ -484,6 +484,10 @@ public class MatchTipView : ViewBase
             } 
         });
         ts.Play();
+        for (int i = ts.firstChild.transform.childCount - 1; i >= 0; i--)
+        {
+            NGUITools.Destroy(ts.firstChild.transform.GetChild(i).gameObject);
+        }
         // BG
         GameObject gameObject = ts.firstChild;
         UISprite sprite;
@@ -808,6 +812,14 @@ public class MatchTipView : ViewBase
 
     public void HideAllTip()
     {
+        foreach (var pooled in m_matchTips.Values)
+        {
+            if (pooled.root != null && pooled.root.transform.IsChildOf(m_tipPanel.transform))
+            {
+                pooled.root.SetActive(false);
+                pooled.root.transform.parent = GameSystem.Instance.mClient.mUIManager.m_uiRootBasePanel.transform;
+            }
+        }
         CommonFunction.ClearChild(m_tipPanel.transform);
     }
 
@@ -816,9 +828,9 @@ public class MatchTipView : ViewBase
         if (!_matchView.enabled)
             return;
         // Existing items move up first. The count of active items then picks the instance: none
-        // uses the first pooled item, one uses the second, and two or more clone a new one that
-        // destroys itself when its fade ends. Pooled items go back to the base panel when they
-        // fade, so they drop out of this count.
+        // uses the first pooled item, one uses the pooled item that is free, and two or more clone a
+        // new one that destroys itself when its fade ends. Pooled items go back to the base panel
+        // when they fade, so they drop out of this count.
         var items = m_tipPanel.GetComponentsInChildren<MatchAchievementItem>();
         int count = 0;
         foreach (var i in items)
@@ -852,9 +864,10 @@ public class MatchTipView : ViewBase
         else if (count == 1)
         {
             TipShow ts;
-            if (!m_matchTips.TryGetValue("MatchAchievementItem1", out ts))
+            string key = m_matchTips.TryGetValue("MatchAchievementItem1", out ts) && ts.root.transform.parent == m_tipPanel.transform ? "MatchAchievementItem" : "MatchAchievementItem1";
+            if (!m_matchTips.TryGetValue(key, out ts))
             {
-                Debug.LogError("MatchAchievementItem1 was not loaded yet!");
+                Debug.LogError(key + " was not loaded yet!");
                 return;
             }
             go = ts.root;
