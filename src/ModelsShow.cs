@@ -39,6 +39,10 @@ public class ModelsShow : MonoBehaviour
             var cameraObj = new GameObject("RenderCamera");
             renderCamera = cameraObj.AddComponent<Camera>();
         }
+        if (renderTexture == null)
+        {
+            renderTexture = new RenderTexture(Screen.width, Screen.height, 24);
+        }
         renderCamera.targetTexture = renderTexture;
         renderCamera.orthographic = true;
         renderCamera.orthographicSize = 2;

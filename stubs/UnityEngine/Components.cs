@@ -256,7 +256,10 @@ namespace UnityEngine
             s.Write(b, 0, b.Length);
         }
     }
-    public class RenderTexture : Texture { }
+    public class RenderTexture : Texture
+    {
+        public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
+    }
 
     public class Material : Object
     {
