@@ -60,7 +60,7 @@ public class PlayerActConfig : Singleton<PlayerActConfig>
 
                         // Fields after the wrap mode come in pairs of key frame and function text;
                         // "run,0,20,loop,5,Step(L)" gives one event at frame 5.
-                        for (int index = 4; index < vecAct.GetLength(0); index += 2)
+                        for (int index = 4; index + 1 < vecAct.GetLength(0); index += 2)
                         {
                             AnimConfigItem.AnimEvent curEvent = new AnimConfigItem.AnimEvent();
                             _ParseFunction(curEvent, vecAct[index], vecAct[index + 1].Trim());

@@ -223,6 +223,10 @@ namespace Game.Tests
             Assert.Equal(15, items[0].animEvents[1].keyFrame);
             Assert.Equal(0, items[0].animEvents[1].paramCnt);
             Assert.Equal(WrapMode.Once, items[1].wrapMode);
+            // A trailing comma leaves a key frame without its function: that field is not read.
+            File.WriteAllText(path, "run,0,20,loop,5,Step(L),\n");
+            Assert.True(PlayerActConfig.Instance.ReadConfig(path, out items));
+            Assert.Single(items[0].animEvents);
             File.Delete(path);
             Assert.False(PlayerActConfig.Instance.ReadConfig(path, out items));
             Assert.Empty(items);
