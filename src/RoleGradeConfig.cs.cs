@@ -52,9 +52,9 @@ public class RoleGradeConfig : ConfigBase
             return;
         }
 
-        // Header cells drop empties but row cells keep them, so a row with more cells than header
-        // names throws IndexOutOfRangeException at propertys[j].
-        string[] propertys = list[0].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+        // Header and row cells both keep empties so columns line up; cells beyond the header
+        // names are ignored.
+        string[] propertys = list[0].Split(new string[] { "\t" }, StringSplitOptions.None);
 
 
         for (int i = 1, max = list.Length; i < max; ++i)
@@ -71,7 +71,7 @@ public class RoleGradeConfig : ConfigBase
             bool switchFlag = true;
             // fill data
             RoleGradeData data = new RoleGradeData();
-            for (int j = 0, nmax = nodes.Length; j < nmax; ++j)
+            for (int j = 0, nmax = Math.Min(nodes.Length, propertys.Length); j < nmax; ++j)
             {
 
                 string valueKey = propertys[j];
