@@ -76,7 +76,7 @@ public class RoleTaskConfig : ConfigBase
 
 		// Header names map cells by position; a row longer than the header throws
 		// IndexOutOfRangeException.
-		string[] propertys = list[0].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+		string[] propertys = list[0].Split(new string[] { "\t" }, StringSplitOptions.None);
 
 
 		for (int i = 1, max = list.Length; i < max; ++i)
