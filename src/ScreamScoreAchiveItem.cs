@@ -67,6 +67,8 @@ public class ScreamScoreAchiveItem : MonoBehaviour
         tweenAlpha.from = 0;
         tweenAlpha.to = 1;
 
+        tweenPos.ResetToBeginning();
+        tweenAlpha.ResetToBeginning();
         tweenPos.PlayForward();
         tweenAlpha.PlayForward();
     }
