@@ -108,18 +108,20 @@ public class ShareActivityConfig : ConfigBase
                 else if (valueKey == "enterbtn_icon")
                 {
                     // Expects "atlas@path", e.g. "common@btn_share" gives atlas "common" and path
-                    // "btn_share". A value without '@', or an empty cell, throws
-                    // IndexOutOfRangeException at values[1]; parts after a second '@' are ignored.
+                    // "btn_share". A value without '@', or an empty cell, leaves the path
+                    // unset; parts after a second '@' are ignored.
                     string[] values = value.Split('@');
                     config.enterBtnAtlas = values[0];
-                    config.enterBtnIconPath = values[1];
+                    if (values.Length > 1)
+                        config.enterBtnIconPath = values[1];
                 }
                 else if (valueKey == "content_icon")
                 {
                     // Same "atlas@path" rule as enterbtn_icon.
                     string[] values = value.Split('@');
                     config.contentAtlas = values[0];
-                    config.contentIconPath = values[1];
+                    if (values.Length > 1)
+                        config.contentIconPath = values[1];
                 }
 				else if (valueKey == "award_pack1")
 				{
