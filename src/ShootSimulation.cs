@@ -464,7 +464,7 @@ public class ShootSimulation : Singleton<ShootSimulation>
         }
         else
         {
-            vy = IM.Math.Sign(endPos.y - startPos.y) * IM.Math.Sqrt(IM.Math.Abs(startPos.y - endPos.y) * 2 * g);
+            vy = endPos.y > startPos.y ? IM.Math.Sqrt(IM.Math.Abs(startPos.y - endPos.y) * 2 * g) : IM.Number.zero;
             s = IM.Math.Sqrt(2 * IM.Math.Abs(startPos.y - endPos.y) / g);
         }
         // The curve is y(t) = fY_a*t^2 + fY_b*t + fY_c, with x and z linear in t. Horizontal speed
