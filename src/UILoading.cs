@@ -135,7 +135,7 @@ public class UILoading : MonoBehaviour
 					int ioConfigPendingFileCount = MonoSingleton<ConfigManager>.Instance.pendingFileCount;
 					// With 20 pending at reset and 5 left, this gives 15/20, so the bar shows 0.75
 					// * 0.75 = 56%.
-					float configPercent = (float)(pendingFileCount - ioConfigPendingFileCount) / (float)pendingFileCount;
+					float configPercent = pendingFileCount > 0 ? (float)(pendingFileCount - ioConfigPendingFileCount) / (float)pendingFileCount : 1f;
 					pbProgressBar.value = ConfigMaxPercent * configPercent;
 					lbProcess.text = (int)((pbProgressBar.value * 100f)) + "%";
 					if (pbProgressBar.value >= ConfigMaxPercent)
