@@ -171,7 +171,7 @@ public class UIScreamScoreResultPanel : MonoBehaviour {
         if (starAuidoClip != null) {
             Singleton<AudioManager>.Instance.PlaySound(starAuidoClip, (uint)eAudioChannel.Channel_UI);
         }
-        TweenPosition.Begin(_starMoveEffect.gameObject, MOVE_STAR_TIME, _starMoveEffect.transform.InverseTransformPoint(moveTargetPostion));
+        TweenPosition.Begin(_starMoveEffect.gameObject, MOVE_STAR_TIME, _starMoveEffect.transform.parent.InverseTransformPoint(moveTargetPostion));
 
         yield return new WaitForSeconds(MOVE_STAR_TIME);
 
