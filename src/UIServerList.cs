@@ -206,6 +206,7 @@ public class UIServerList : MonoBehaviour {
 				UIServerItem item = null;
 				if(i < currentIndex){					
 					item = m_UIAreaInfoList[i];
+					item.areadata = AreaOfCConfig.Instance.GetListByKey(m_PreSelectedUIAreaGroupItem.AreaInfoList[i].AreaID);
 				}else{
 					GameObject go= CommonFunction.InstantiateObject(m_ServerItemPrefab,m_ServerItemGridTrans);
 					item = go.AddComponent<UIServerItem>();
