@@ -44,7 +44,7 @@ public class AreaOfCConfig : Singleton<AreaOfCConfig>
         if (rows.Length <= 1) { Debug.LogErrorFormat("配置文件{0}，未读出内容！", name); return; }
 
         //Row[0]：属性名
-        string[] keys = rows[0].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+        string[] keys = rows[0].Split(new string[] { "\t" }, StringSplitOptions.None);
 
         //从Row[1]开始读属性
         for (int i = 1, iLen = rows.Length; i < iLen; i++)

@@ -130,9 +130,9 @@ public class BGMConfig : ConfigBase
             Debug.LogErrorFormat("配置文件{0}，未读出内容！", name);
             return;
         }
-        // The header drops empty cells but data rows keep them. Columns line up only when every
-        // header cell is filled and no row is wider than the header.
-        var arrNames = arrRow[0].Split(new string[] { "\t" }, System.StringSplitOptions.RemoveEmptyEntries);
+        // Header and row cells both keep empties so columns line up; cells beyond the header
+        // names are ignored.
+        var arrNames = arrRow[0].Split(new string[] { "\t" }, System.StringSplitOptions.None);
         for (int rowid = 1, count = arrRow.Length; rowid < count; rowid++)
         {
             if (string.IsNullOrEmpty(arrRow[rowid]))
@@ -144,7 +144,7 @@ public class BGMConfig : ConfigBase
             uint id = 0;
             string bgmName = string.Empty;
             string path = string.Empty;
-            for (int colid = 0, end = arrInfo.Length; colid < end; colid++)
+            for (int colid = 0, end = System.Math.Min(arrInfo.Length, arrNames.Length); colid < end; colid++)
             {
                 string sName = arrNames[colid];
                 string sValue = arrInfo[colid];

@@ -133,9 +133,9 @@ public class CorpsGradeConfig : ConfigBase
             Debug.LogErrorFormat("配置文件{0}，未读出内容！", name);
             return;
         }
-        // Column names are matched to row cells by index, so each row needs no more cells than the
-        // header has names. Empty header names are dropped, which shifts every later column.
-        var keys = lines[0].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+        // Header and row cells both keep empties so columns line up; cells beyond the header
+        // names are ignored.
+        var keys = lines[0].Split(new string[] { "\t" }, StringSplitOptions.None);
 
         for (int i = 1, len = lines.Length; i < len; ++i)
         {
@@ -148,7 +148,7 @@ public class CorpsGradeConfig : ConfigBase
             var cols = line.Split(new string[] { "\t" }, StringSplitOptions.None);
             bool bAccept = true;
             CorpsGrade info = new CorpsGrade();
-            for (int j = 0, colLen = cols.Length; j < colLen; ++j)
+            for (int j = 0, colLen = Math.Min(cols.Length, keys.Length); j < colLen; ++j)
             {
                 var key = keys[j];
                 var value = cols[j];

@@ -71,9 +71,9 @@ public class CorpsIconInfoConfig : ConfigBase
             Debug.LogErrorFormat("配置文件{0}，未读出内容！", name);
             return;
         }
-        // Header names are matched to row cells by index, so a row with more cells than header
-        // names throws.
-        var keys = lines[0].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+        // Header and row cells both keep empties so columns line up; cells beyond the header
+        // names are ignored.
+        var keys = lines[0].Split(new string[] { "\t" }, StringSplitOptions.None);
 
         for (int i = 1, len = lines.Length; i < len; ++i)
         {
@@ -86,7 +86,7 @@ public class CorpsIconInfoConfig : ConfigBase
             var cols = line.Split(new string[] { "\t" }, StringSplitOptions.None);
             bool bAccept = true;
             CorpsIconInfo info = new CorpsIconInfo();
-            for (int j = 0, colLen = cols.Length; j < colLen; ++j)
+            for (int j = 0, colLen = Math.Min(cols.Length, keys.Length); j < colLen; ++j)
             {
                 var key = keys[j];
                 var value = cols[j];

@@ -46,9 +46,9 @@ public class FirstBoxWinConfig : ConfigBase
             Debug.LogErrorFormat("配置文件{0}，未读出内容！", "EffectLevel");
             return;
         }
-        // Empty header cells are dropped while empty data cells are kept, so a row with more cells
-        // than header titles throws at titles[j].
-        string[] titles = lines[0].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+        // Header and row cells both keep empties so columns line up; cells beyond the header
+        // names are ignored.
+        string[] titles = lines[0].Split(new string[] { "\t" }, StringSplitOptions.None);
         for (int i = 1,count = lines.Length ; i <count ; ++i)
         {
             if (string.IsNullOrEmpty(lines[i]))
@@ -58,7 +58,7 @@ public class FirstBoxWinConfig : ConfigBase
             string[] line = lines[i].Split(new string[] { "\t" }, StringSplitOptions.None);
             bool addData = true;
             FirstWinEffectLevelInfo info = new FirstWinEffectLevelInfo();
-            for (int j = 0, count2 = line.Length; j < count2; ++j)
+            for (int j = 0, count2 = Math.Min(line.Length, titles.Length); j < count2; ++j)
             {
                 uint temp = 0;
                 string title = titles[j];
@@ -116,7 +116,7 @@ public class FirstBoxWinConfig : ConfigBase
             Debug.LogErrorFormat("配置文件{0}，未读出内容！", "FirstBoxWin");
             return;
         }
-        string[] titles = lines[0].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+        string[] titles = lines[0].Split(new string[] { "\t" }, StringSplitOptions.None);
         for (int i = 1, count = lines.Length; i < count; ++i)
         {
             if (string.IsNullOrEmpty(lines[i]))
@@ -126,7 +126,7 @@ public class FirstBoxWinConfig : ConfigBase
             string[] line = lines[i].Split(new string[] { "\t" }, StringSplitOptions.None);
             bool addData = true;
             FirstWinBoxData data = new FirstWinBoxData();
-            for (int j = 0, count2 = line.Length; j < count2; ++j)
+            for (int j = 0, count2 = Math.Min(line.Length, titles.Length); j < count2; ++j)
             {
                 uint temp = 0;
                 string title = titles[j];

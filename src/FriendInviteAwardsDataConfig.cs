@@ -113,7 +113,7 @@ public class FriendInviteAwardsDataConfig : ConfigBase
             Debug.LogErrorFormat("配置文件{0}，未读出内容！", name);
             return;
         }
-        string[] titles = lines[0].Split(new string[] { "\t" }, System.StringSplitOptions.RemoveEmptyEntries);
+        string[] titles = lines[0].Split(new string[] { "\t" }, System.StringSplitOptions.None);
         for (int i = 1, j = lines.Length ; i < j ; ++i)
         {
             if (string.IsNullOrEmpty(lines[i]))
@@ -124,10 +124,8 @@ public class FriendInviteAwardsDataConfig : ConfigBase
             bool addData = true;
 
             FriendInviteConfig newPack = new FriendInviteConfig();
-            for (int l = 0, k = line.Length; l < k; ++l)
+            for (int l = 0, k = System.Math.Min(line.Length, titles.Length); l < k; ++l)
             {
-                // A row with more cells than header titles throws here, because empty header cells
-                // were dropped from titles.
                 string title = titles[l];
                 string value = line[l];
                 uint uint_temp = 0; ;

@@ -67,7 +67,7 @@ public class KeySettingConfig : ConfigBase
             return;
         }
 
-        string[] columnName = rows[0].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+        string[] columnName = rows[0].Split(new string[] { "\t" }, StringSplitOptions.None);
         KeySettings = new List<KeySetting>();
 
         for (int rowindex = 1, max = rows.Length; rowindex < max; ++rowindex)

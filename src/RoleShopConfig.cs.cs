@@ -39,7 +39,7 @@ public class RoleShopConfig : ConfigBase
             return;
         }
 
-        string[] propertys = list[0].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+        string[] propertys = list[0].Split(new string[] { "\t" }, StringSplitOptions.None);
 
 
         for (int i = 1, max = list.Length; i < max; ++i)
@@ -56,7 +56,7 @@ public class RoleShopConfig : ConfigBase
             bool switchFlag = true;
             // fill data
             RoleShopData cfg = new RoleShopData();
-            for (int j = 0, nmax = nodes.Length; j < nmax; ++j)
+            for (int j = 0, nmax = Math.Min(nodes.Length, propertys.Length); j < nmax; ++j)
             {
                 uint tempUint = 0;
                 string valueKey = propertys[j];

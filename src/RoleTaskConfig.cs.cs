@@ -74,8 +74,8 @@ public class RoleTaskConfig : ConfigBase
 			return;
 		}
 
-		// Header names map cells by position; a row longer than the header throws
-		// IndexOutOfRangeException.
+		// Header and row cells both keep empties so columns line up; cells beyond the header
+		// names are ignored.
 		string[] propertys = list[0].Split(new string[] { "\t" }, StringSplitOptions.None);
 
 
@@ -93,7 +93,7 @@ public class RoleTaskConfig : ConfigBase
 			bool switchFlag = true;
 			// fill data
 			RoleTaskData data = new RoleTaskData();
-			for (int j = 0, nmax = nodes.Length; j < nmax; ++j)
+			for (int j = 0, nmax = Math.Min(nodes.Length, propertys.Length); j < nmax; ++j)
 			{
 
 				string valueKey = propertys[j];

@@ -49,7 +49,7 @@ public class SceneDynamicADConfig : ConfigBase
 			return;
 		}
 
-		string[] propertys = list[0].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+		string[] propertys = list[0].Split(new string[] { "\t" }, StringSplitOptions.None);
 
 
 		for (int i = 1, max = list.Length; i < max; ++i)
@@ -66,7 +66,7 @@ public class SceneDynamicADConfig : ConfigBase
 			bool switchFlag = true;
 			// fill data
 			SceneDynamicADData cfg = new SceneDynamicADData();
-			for (int j = 0, nmax = nodes.Length; j < nmax; ++j)
+			for (int j = 0, nmax = Math.Min(nodes.Length, propertys.Length); j < nmax; ++j)
 			{
 				string valueKey = propertys[j];
 				string value = nodes[j];

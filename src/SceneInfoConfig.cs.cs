@@ -81,7 +81,7 @@ public class SceneInfoConfig :ConfigBase {
 			return;
 		}
 
-		string[] propertys = list[0].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+		string[] propertys = list[0].Split(new string[] { "\t" }, StringSplitOptions.None);
 
 		for (int i = 1, max = list.Length; i < max; ++i)
 		{
@@ -97,7 +97,7 @@ public class SceneInfoConfig :ConfigBase {
 			bool switchFlag = true;
 			// fill data
 			SceneData cfg = new SceneData();
-			for (int j = 0, nmax = nodes.Length; j < nmax; ++j)
+			for (int j = 0, nmax = Math.Min(nodes.Length, propertys.Length); j < nmax; ++j)
 			{
 				string valueKey = propertys[j];
 				string value = nodes[j];

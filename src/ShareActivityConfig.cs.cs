@@ -52,7 +52,7 @@ public class ShareActivityConfig : ConfigBase
         }
 
         //第一行为表头
-        string[] propertys = lineInfomation[0].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+        string[] propertys = lineInfomation[0].Split(new string[] { "\t" }, StringSplitOptions.None);
 
         // Row 0 is the header, so data starts at 1.
         for (int i = 1; i < lineInfomation.Length; i++)
@@ -70,7 +70,7 @@ public class ShareActivityConfig : ConfigBase
             ShareActivity config = new ShareActivity();
         
             //遍历每行的每列
-            for (int j = 0; j < nodes.Length; ++j)
+            for (int j = 0; j < nodes.Length && j < propertys.Length; ++j)
             {
                 // Reset per cell so one column's parsed value never carries into the next.
                 uint temUint = 0;

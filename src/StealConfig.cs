@@ -58,7 +58,7 @@ public class StealConfig : ConfigBase
 
         // The header row names the columns; it needs at least as many non-empty cells as any data
         // row, or firstArray[j] goes out of range.
-        string[] firstArray = lineArray[0].Split(new string[] { "\t" }, System.StringSplitOptions.RemoveEmptyEntries);
+        string[] firstArray = lineArray[0].Split(new string[] { "\t" }, System.StringSplitOptions.None);
         for (int i = 1, length = lineArray.Length; i < length; ++i)
         {
             string[] itemDataArray = lineArray[i].Split(new string[] { "\t" }, System.StringSplitOptions.None);
@@ -70,7 +70,7 @@ public class StealConfig : ConfigBase
             PlayerState.State state = PlayerState.State.eBackBlock;
             Number ratio = Number.zero;
             //赋值
-            for (int j = 0, length2 = itemDataArray.Length; j < length2; ++j)
+            for (int j = 0, length2 = System.Math.Min(itemDataArray.Length, firstArray.Length); j < length2; ++j)
             {
                 // A "#" in the switch column drops the whole row.
                 if (firstArray[j] == "switch" && itemDataArray[j] == "#")
