@@ -134,9 +134,9 @@ class YouMeVoiceToolBar : MonoBehaviour {
     }
 
     /// <summary>
-    /// Shows the speaker tip at most once, and only when the speaker is muted while the bar is
-    /// visible. The state goes NONE, then SHOW, then FINISH. Without a tip object it skips straight
-    /// to FINISH.
+    /// Shows the speaker tip at most once, and only when the speaker is not muted while the bar
+    /// is visible, as GCloudVoiceToolBar does. The state goes NONE, then SHOW, then FINISH.
+    /// Without a tip object it skips straight to FINISH.
     /// </summary>
     public void FreshPassTime(float passTime)
     {
